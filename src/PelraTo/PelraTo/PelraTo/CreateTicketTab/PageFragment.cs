@@ -1,0 +1,6 @@
+namespace CreateTicketTab
+{
+	class PageFragment
+	{
+	}
+}
