@@ -1,6 +1,6 @@
 using Android.OS;
 using Android.App;
-using database;
+using static CyvoLio.database;
 using Android.Content;
 using System;
 using Android.Views;

@@ -4,7 +4,6 @@ using Android.OS;
 using Android.Views;
 using Android.Widget;
 using CyvoLio.Screens;
-using CyvoLio.Screens.Lib;
 using System;
 using Android.Views.InputMethods;
 

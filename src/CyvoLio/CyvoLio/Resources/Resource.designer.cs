@@ -244,6 +244,9 @@ namespace CyvoLio
 			// aapt resource value: 0x7f020007
 			public const int dealerMgmt1 = 2130837511;
 			
+			// aapt resource value: 0x7f02000f
+			public const int gps_disabled = 2130837519;
+			
 			// aapt resource value: 0x7f020008
 			public const int Icon = 2130837512;
 			
@@ -277,6 +280,33 @@ namespace CyvoLio
 		
 		public partial class Id
 		{
+			
+			// aapt resource value: 0x7f0800e7
+			public const int ACCESSORY_item_AccessoryCode = 2131230951;
+			
+			// aapt resource value: 0x7f0800e8
+			public const int ACCESSORY_item_PartName = 2131230952;
+			
+			// aapt resource value: 0x7f0800e9
+			public const int ACCESSORY_item_Quantity = 2131230953;
+			
+			// aapt resource value: 0x7f0800ea
+			public const int ACCESSORY_item_TicketId = 2131230954;
+			
+			// aapt resource value: 0x7f0800eb
+			public const int APPERANCELIST_edittext_SearchApperance = 2131230955;
+			
+			// aapt resource value: 0x7f0800ec
+			public const int APPERANCELIST_listview_ApperanceName = 2131230956;
+			
+			// aapt resource value: 0x7f0800ed
+			public const int APPERANCE_item_AccessoryCode = 2131230957;
+			
+			// aapt resource value: 0x7f0800ee
+			public const int APPERANCE_item_TechinicanCode = 2131230958;
+			
+			// aapt resource value: 0x7f0800ef
+			public const int APPERANCE_item_TechinicanName = 2131230959;
 			
 			// aapt resource value: 0x7f080084
 			public const int AccessoriesCode_row = 2131230852;
@@ -362,11 +392,158 @@ namespace CyvoLio
 			// aapt resource value: 0x7f0800bb
 			public const int OldCompressoreditText = 2131230907;
 			
+			// aapt resource value: 0x7f0800f0
+			public const int PARTENTRY_edittext_Quantity = 2131230960;
+			
+			// aapt resource value: 0x7f0800f1
+			public const int PARTENTRY_spiner_PartName = 2131230961;
+			
+			// aapt resource value: 0x7f0800f2
+			public const int PARTLIST_edittext_SearchPartName = 2131230962;
+			
+			// aapt resource value: 0x7f0800f3
+			public const int PARTLIST_item_AccessoryCode = 2131230963;
+			
+			// aapt resource value: 0x7f0800f4
+			public const int PARTLIST_item_PartName = 2131230964;
+			
+			// aapt resource value: 0x7f0800f5
+			public const int PARTLIST_listview_PartName = 2131230965;
+			
+			// aapt resource value: 0x7f0800f6
+			public const int TECHNICALDETAIL_button_AddImage = 2131230966;
+			
+			// aapt resource value: 0x7f0800f7
+			public const int TECHNICALDETAIL_button_Appearance = 2131230967;
+			
+			// aapt resource value: 0x7f0800f8
+			public const int TECHNICALDETAIL_button_PartUsed = 2131230968;
+			
+			// aapt resource value: 0x7f0800f9
+			public const int TECHNICALDETAIL_edittext_GasVolume = 2131230969;
+			
+			// aapt resource value: 0x7f0800fa
+			public const int TECHNICALDETAIL_edittext_InSpec = 2131230970;
+			
+			// aapt resource value: 0x7f0800fb
+			public const int TECHNICALDETAIL_edittext_InspectRatio = 2131230971;
+			
+			// aapt resource value: 0x7f0800fc
+			public const int TECHNICALDETAIL_edittext_InspectSyrup = 2131230972;
+			
+			// aapt resource value: 0x7f0800fd
+			public const int TECHNICALDETAIL_edittext_InspectSyrupAge = 2131230973;
+			
+			// aapt resource value: 0x7f0800fe
+			public const int TECHNICALDETAIL_edittext_Lat = 2131230974;
+			
+			// aapt resource value: 0x7f0800ff
+			public const int TECHNICALDETAIL_edittext_Long = 2131230975;
+			
+			// aapt resource value: 0x7f080100
+			public const int TECHNICALDETAIL_edittext_NewCom = 2131230976;
+			
+			// aapt resource value: 0x7f080101
+			public const int TECHNICALDETAIL_edittext_OldCom = 2131230977;
+			
+			// aapt resource value: 0x7f080102
+			public const int TECHNICALDETAIL_edittext_Temprature = 2131230978;
+			
+			// aapt resource value: 0x7f080103
+			public const int TECHNICALDETAIL_edittext_Tested = 2131230979;
+			
+			// aapt resource value: 0x7f080104
+			public const int TECHNICALDETAIL_edittext_TestedRatio = 2131230980;
+			
+			// aapt resource value: 0x7f080105
+			public const int TECHNICALDETAIL_edittext_TestedSyrup = 2131230981;
+			
+			// aapt resource value: 0x7f080106
+			public const int TECHNICALDETAIL_edittext_TestedSyrupAge = 2131230982;
+			
+			// aapt resource value: 0x7f080107
+			public const int TECHNICALDETAIL_edittext_pressure = 2131230983;
+			
+			// aapt resource value: 0x7f080108
+			public const int TECHNICALDETAIL_edittext_remark = 2131230984;
+			
+			// aapt resource value: 0x7f080109
+			public const int TECHNICALDETAIL_iconEditText_Weightage = 2131230985;
+			
+			// aapt resource value: 0x7f08010a
+			public const int TECHNICALDETAIL_iconbutton_Save = 2131230986;
+			
+			// aapt resource value: 0x7f08010b
+			public const int TECHNICALDETAIL_listview_PartDetail = 2131230987;
+			
+			// aapt resource value: 0x7f08010c
+			public const int TECHNICALDETAIL_spiner_Alkalinity = 2131230988;
+			
+			// aapt resource value: 0x7f08010d
+			public const int TECHNICALDETAIL_spiner_Chlorine = 2131230989;
+			
+			// aapt resource value: 0x7f08010e
+			public const int TECHNICALDETAIL_spiner_Degree = 2131230990;
+			
+			// aapt resource value: 0x7f08010f
+			public const int TECHNICALDETAIL_spiner_Sensory = 2131230991;
+			
+			// aapt resource value: 0x7f080110
+			public const int TECHNICALDETAIL_spiner_Water = 2131230992;
+			
 			// aapt resource value: 0x7f080090
 			public const int TicketCount_row = 2131230864;
 			
 			// aapt resource value: 0x7f080008
 			public const int WorkOrderTypeID = 2131230728;
+			
+			// aapt resource value: 0x7f080111
+			public const int ageingandwise_date = 2131230993;
+			
+			// aapt resource value: 0x7f080112
+			public const int ageingandwise_pendings1 = 2131230994;
+			
+			// aapt resource value: 0x7f080113
+			public const int ageingandwise_pendings2 = 2131230995;
+			
+			// aapt resource value: 0x7f080114
+			public const int ageingandwise_pendings3 = 2131230996;
+			
+			// aapt resource value: 0x7f080115
+			public const int ageingandwise_pendings4 = 2131230997;
+			
+			// aapt resource value: 0x7f080116
+			public const int ageingandwise_slab1 = 2131230998;
+			
+			// aapt resource value: 0x7f080117
+			public const int ageingandwise_slab2 = 2131230999;
+			
+			// aapt resource value: 0x7f080118
+			public const int ageingandwise_slab3 = 2131231000;
+			
+			// aapt resource value: 0x7f080119
+			public const int ageingandwise_slab4 = 2131231001;
+			
+			// aapt resource value: 0x7f08011a
+			public const int altAdd = 2131231002;
+			
+			// aapt resource value: 0x7f08011b
+			public const int altArea = 2131231003;
+			
+			// aapt resource value: 0x7f08011c
+			public const int altBarcode = 2131231004;
+			
+			// aapt resource value: 0x7f08011d
+			public const int altDate = 2131231005;
+			
+			// aapt resource value: 0x7f08011e
+			public const int altMTag = 2131231006;
+			
+			// aapt resource value: 0x7f08011f
+			public const int altName = 2131231007;
+			
+			// aapt resource value: 0x7f080120
+			public const int appearance_item_Status = 2131231008;
 			
 			// aapt resource value: 0x7f08006a
 			public const int area = 2131230826;
@@ -394,6 +571,9 @@ namespace CyvoLio
 			
 			// aapt resource value: 0x7f0800e4
 			public const int btnForgotPassword = 2131230948;
+			
+			// aapt resource value: 0x7f080121
+			public const int btnGPS = 2131231009;
 			
 			// aapt resource value: 0x7f0800c0
 			public const int btnImage = 2131230912;
@@ -449,17 +629,26 @@ namespace CyvoLio
 			// aapt resource value: 0x7f0800a5
 			public const int btntechinicianStart = 2131230885;
 			
+			// aapt resource value: 0x7f080122
+			public const int buttonExit = 2131231010;
+			
 			// aapt resource value: 0x7f080075
 			public const int buttonFirstGroup = 2131230837;
 			
 			// aapt resource value: 0x7f08007b
 			public const int buttonFirstGroup1 = 2131230843;
 			
+			// aapt resource value: 0x7f080123
+			public const int buttonForgetPassword = 2131231011;
+			
 			// aapt resource value: 0x7f080070
 			public const int buttonGroup1 = 2131230832;
 			
 			// aapt resource value: 0x7f08006f
 			public const int buttonLeftGroup1 = 2131230831;
+			
+			// aapt resource value: 0x7f080124
+			public const int buttonLogin = 2131231012;
 			
 			// aapt resource value: 0x7f080072
 			public const int buttonReport = 2131230834;
@@ -494,8 +683,14 @@ namespace CyvoLio
 			// aapt resource value: 0x7f08009b
 			public const int editComplete = 2131230875;
 			
+			// aapt resource value: 0x7f080125
+			public const int editDate = 2131231013;
+			
 			// aapt resource value: 0x7f08009a
 			public const int editPending = 2131230874;
+			
+			// aapt resource value: 0x7f080126
+			public const int editPendingCall = 2131231014;
 			
 			// aapt resource value: 0x7f08009c
 			public const int editRecordStilltobesent = 2131230876;
@@ -671,6 +866,12 @@ namespace CyvoLio
 			// aapt resource value: 0x7f080098
 			public const int editTotalRecordSent = 2131230872;
 			
+			// aapt resource value: 0x7f080127
+			public const int editWorkOrderType = 2131231015;
+			
+			// aapt resource value: 0x7f080128
+			public const int editsearchcase = 2131231016;
+			
 			// aapt resource value: 0x7f080034
 			public const int edittextAssetStatus = 2131230772;
 			
@@ -704,14 +905,32 @@ namespace CyvoLio
 			// aapt resource value: 0x7f0800ab
 			public const int edittextInspectSyrupAge = 2131230891;
 			
+			// aapt resource value: 0x7f080129
+			public const int edittextSearchName = 2131231017;
+			
 			// aapt resource value: 0x7f08005e
 			public const int edittextServiceLocation = 2131230814;
 			
 			// aapt resource value: 0x7f0800ad
 			public const int edittextTemprature = 2131230893;
 			
+			// aapt resource value: 0x7f08012a
+			public const int edittextbarcode = 2131231018;
+			
+			// aapt resource value: 0x7f08012b
+			public const int edittextmetal = 2131231019;
+			
 			// aapt resource value: 0x7f08007d
 			public const int imageViewClicked1 = 2131230845;
+			
+			// aapt resource value: 0x7f08012c
+			public const int imgReport = 2131231020;
+			
+			// aapt resource value: 0x7f08012d
+			public const int imgSync = 2131231021;
+			
+			// aapt resource value: 0x7f08012e
+			public const int imgSyncM = 2131231022;
 			
 			// aapt resource value: 0x7f080071
 			public const int imgbtnDealer = 2131230833;
@@ -737,6 +956,15 @@ namespace CyvoLio
 			// aapt resource value: 0x7f0800d7
 			public const int inputSearchAppearance = 2131230935;
 			
+			// aapt resource value: 0x7f08012f
+			public const int input_date = 2131231023;
+			
+			// aapt resource value: 0x7f080130
+			public const int input_pendingcall = 2131231024;
+			
+			// aapt resource value: 0x7f080131
+			public const int input_search = 2131231025;
+			
 			// aapt resource value: 0x7f080001
 			public const int linearLayout1 = 2131230721;
 			
@@ -761,6 +989,12 @@ namespace CyvoLio
 			// aapt resource value: 0x7f080078
 			public const int linearLayout91 = 2131230840;
 			
+			// aapt resource value: 0x7f080132
+			public const int listSearchName = 2131231026;
+			
+			// aapt resource value: 0x7f080133
+			public const int lnlLayMaster = 2131231027;
+			
 			// aapt resource value: 0x7f080017
 			public const int lstAccessories = 2131230743;
 			
@@ -773,11 +1007,20 @@ namespace CyvoLio
 			// aapt resource value: 0x7f0800bf
 			public const int lstPartDetail = 2131230911;
 			
+			// aapt resource value: 0x7f080134
+			public const int lstPartName = 2131231028;
+			
+			// aapt resource value: 0x7f080135
+			public const int lstSurvey = 2131231029;
+			
 			// aapt resource value: 0x7f08006d
 			public const int lstTicket = 2131230829;
 			
 			// aapt resource value: 0x7f080000
 			public const int main = 2131230720;
+			
+			// aapt resource value: 0x7f080136
+			public const int nextButton = 2131231030;
 			
 			// aapt resource value: 0x7f08007e
 			public const int pager = 2131230846;
@@ -797,11 +1040,17 @@ namespace CyvoLio
 			// aapt resource value: 0x7f080009
 			public const int searchButton = 2131230729;
 			
+			// aapt resource value: 0x7f080137
+			public const int searchText = 2131231031;
+			
 			// aapt resource value: 0x7f080018
 			public const int shAssetDetail = 2131230744;
 			
 			// aapt resource value: 0x7f080049
 			public const int shCustomerDetail = 2131230793;
+			
+			// aapt resource value: 0x7f080138
+			public const int shRetailerMsg = 2131231032;
 			
 			// aapt resource value: 0x7f080091
 			public const int shSalesmanMsg = 2131230865;
@@ -829,6 +1078,9 @@ namespace CyvoLio
 			
 			// aapt resource value: 0x7f0800a1
 			public const int signature_prompt = 2131230881;
+			
+			// aapt resource value: 0x7f080139
+			public const int spType = 2131231033;
 			
 			// aapt resource value: 0x7f0800b6
 			public const int spinnerAlkalinity = 2131230902;
@@ -862,6 +1114,12 @@ namespace CyvoLio
 			
 			// aapt resource value: 0x7f0800dd
 			public const int textV = 2131230941;
+			
+			// aapt resource value: 0x7f08013a
+			public const int textView4 = 2131231034;
+			
+			// aapt resource value: 0x7f08013b
+			public const int textView5 = 2131231035;
 			
 			// aapt resource value: 0x7f08005b
 			public const int textViewAddress = 2131230811;
@@ -959,8 +1217,32 @@ namespace CyvoLio
 			// aapt resource value: 0x7f080079
 			public const int textViewserver = 2131230841;
 			
+			// aapt resource value: 0x7f08013c
+			public const int textctrspinnerbooster = 2131231036;
+			
+			// aapt resource value: 0x7f08013d
+			public const int textctrspinnerboostercode = 2131231037;
+			
 			// aapt resource value: 0x7f08008f
 			public const int ticketArea_row = 2131230863;
+			
+			// aapt resource value: 0x7f08013e
+			public const int tvArea = 2131231038;
+			
+			// aapt resource value: 0x7f08013f
+			public const int txtAppNameVersion = 2131231039;
+			
+			// aapt resource value: 0x7f080140
+			public const int txtDate = 2131231040;
+			
+			// aapt resource value: 0x7f080141
+			public const int txtDate1 = 2131231041;
+			
+			// aapt resource value: 0x7f080142
+			public const int txtDealerName = 2131231042;
+			
+			// aapt resource value: 0x7f080143
+			public const int txtLocation = 2131231043;
 			
 			// aapt resource value: 0x7f080096
 			public const int txtViewDate = 2131230870;
@@ -968,8 +1250,14 @@ namespace CyvoLio
 			// aapt resource value: 0x7f080095
 			public const int txtViewVendorName = 2131230869;
 			
+			// aapt resource value: 0x7f080144
+			public const int txtWindowtitle = 2131231044;
+			
 			// aapt resource value: 0x7f080002
 			public const int txtticketinfo = 2131230722;
+			
+			// aapt resource value: 0x7f080145
+			public const int workorder = 2131231045;
 
             static Id()
 			{
@@ -984,17 +1272,29 @@ namespace CyvoLio
 		public partial class Layout
 		{
 			
+			// aapt resource value: 0x7f030022
+			public const int AddTicketCustomerDetails = 2130903074;
+			
 			// aapt resource value: 0x7f030000
 			public const int AgeingReport = 2130903040;
 			
 			// aapt resource value: 0x7f030001
 			public const int areadialogue = 2130903041;
 			
+			// aapt resource value: 0x7f030023
+			public const int AssetDetail = 2130903075;
+			
+			// aapt resource value: 0x7f030024
+			public const int AssetOutList = 2130903076;
+			
 			// aapt resource value: 0x7f030002
 			public const int AssetsDetail = 2130903042;
 			
 			// aapt resource value: 0x7f030003
 			public const int CreateTicketMobile = 2130903043;
+			
+			// aapt resource value: 0x7f030025
+			public const int CreateWorkOrder = 2130903077;
 			
 			// aapt resource value: 0x7f030004
 			public const int CustomerDetail = 2130903044;
@@ -1005,17 +1305,26 @@ namespace CyvoLio
 			// aapt resource value: 0x7f030006
 			public const int Dashboard = 2130903046;
 			
+			// aapt resource value: 0x7f030026
+			public const int Dealer = 2130903078;
+			
 			// aapt resource value: 0x7f030007
 			public const int dealerMain = 2130903047;
 			
 			// aapt resource value: 0x7f030008
 			public const int dealerMain_Tab = 2130903048;
 			
+			// aapt resource value: 0x7f030027
+			public const int fragmentlayoutnew = 2130903079;
+			
 			// aapt resource value: 0x7f030009
 			public const int ImagePhoto1 = 2130903049;
 			
 			// aapt resource value: 0x7f03000a
 			public const int ImagePhotoNew = 2130903050;
+			
+			// aapt resource value: 0x7f030028
+			public const int LayoutTabDashboard = 2130903080;
 			
 			// aapt resource value: 0x7f03000b
 			public const int listitem = 2130903051;
@@ -1025,6 +1334,15 @@ namespace CyvoLio
 			
 			// aapt resource value: 0x7f03000d
 			public const int MasterTab = 2130903053;
+			
+			// aapt resource value: 0x7f030029
+			public const int NoticeView = 2130903081;
+			
+			// aapt resource value: 0x7f03002a
+			public const int NoticeView1 = 2130903082;
+			
+			// aapt resource value: 0x7f03002b
+			public const int ReasonCode = 2130903083;
 			
 			// aapt resource value: 0x7f03000e
 			public const int recoedViewAccessorysMaster = 2130903054;
@@ -1044,14 +1362,29 @@ namespace CyvoLio
 			// aapt resource value: 0x7f030013
 			public const int ReportSummary = 2130903059;
 			
+			// aapt resource value: 0x7f03002c
+			public const int SearchListView = 2130903084;
+			
+			// aapt resource value: 0x7f03002d
+			public const int SearchSurveyListItem = 2130903085;
+			
+			// aapt resource value: 0x7f03002e
+			public const int SecReasonCode = 2130903086;
+			
 			// aapt resource value: 0x7f030014
 			public const int signature_pad_layout = 2130903060;
 			
 			// aapt resource value: 0x7f030015
 			public const int signaturepad = 2130903061;
 			
+			// aapt resource value: 0x7f03002f
+			public const int SurveyListItem_NewResol = 2130903087;
+			
 			// aapt resource value: 0x7f030016
 			public const int Tab = 2130903062;
+			
+			// aapt resource value: 0x7f030030
+			public const int TechnicalDetailEntry = 2130903088;
 			
 			// aapt resource value: 0x7f030017
 			public const int TechnicalDetails = 2130903063;
@@ -1062,8 +1395,29 @@ namespace CyvoLio
 			// aapt resource value: 0x7f030019
 			public const int TechnicalTab = 2130903065;
 			
+			// aapt resource value: 0x7f030031
+			public const int ticketapperanceentry = 2130903089;
+			
+			// aapt resource value: 0x7f030032
+			public const int ticketapperanceentryitem = 2130903090;
+			
 			// aapt resource value: 0x7f03001a
 			public const int TicketDetail = 2130903066;
+			
+			// aapt resource value: 0x7f030033
+			public const int ticketpartdetailitem = 2130903091;
+			
+			// aapt resource value: 0x7f030034
+			public const int ticketpartentry = 2130903092;
+			
+			// aapt resource value: 0x7f030035
+			public const int ticketpartslist = 2130903093;
+			
+			// aapt resource value: 0x7f030036
+			public const int ticketpartslistitem = 2130903094;
+			
+			// aapt resource value: 0x7f030037
+			public const int TotalDashboard = 2130903095;
 			
 			// aapt resource value: 0x7f03001b
 			public const int UpdateAppearenceEntry = 2130903067;

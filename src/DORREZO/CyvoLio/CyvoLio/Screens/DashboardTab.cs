@@ -10,9 +10,7 @@ using Android.Widget;
 using Android.Views.InputMethods;
 using Android.Graphics;
 using Android.Content.PM;
-using XML.Data;
-using XML;
-using database;
+using static CyvoLio.database;
 namespace CyvoLio.Screens
 {
 	[Activity(Label = "Business List", ConfigurationChanges = Android.Content.PM.ConfigChanges.Orientation, ScreenOrientation = ScreenOrientation.Portrait)]

@@ -6,14 +6,12 @@ using Android.OS;
 using Android.Views;
 using Android.Views.InputMethods;
 using Android.Text;
-using database=CyvoLio.database.database;
 using Android.Widget;
 using Android.Database;
 using Android.App;
 using Android.Content.PM;
 using Android.Support.V4.App;
 using Android.Content;
-using WCFCommonService;
 using System.Data;
 
 namespace CyvoLio.Screens

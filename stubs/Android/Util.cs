@@ -1,0 +1,97 @@
+// Stand-in for Mono.Android's Android.Util: Log (logcat is not shown by the stand-in device) and Base64 as Android encodes.
+using System;
+using System.Text;
+
+namespace Android.Util
+{
+	public static class Log
+	{
+		// Returns the number of bytes written, as Android's Log.d does; the stand-in keeps no logcat.
+		public static int Debug(string tag, string msg)
+		{
+			return Encoding.UTF8.GetByteCount(tag + msg) + 2;
+		}
+
+		public static int Debug(string tag, string format, params object[] args)
+		{
+			return Debug(tag, string.Format(format, args));
+		}
+	}
+
+	[Flags]
+	public enum Base64Flags
+	{
+		Default = 0,
+		NoPadding = 1,
+		NoWrap = 2,
+		Crlf = 4,
+		UrlSafe = 8,
+		NoClose = 16,
+	}
+
+	public static class Base64
+	{
+		const int LineLength = 76;
+
+		// Android's encoder: by default a line break after every 76 characters and at the end.
+		public static string EncodeToString(byte[] input, Base64Flags flags)
+		{
+			string text = Convert.ToBase64String(input);
+			if ((flags & Base64Flags.UrlSafe) != 0)
+			{
+				text = text.Replace('+', '-').Replace('/', '_');
+			}
+			if ((flags & Base64Flags.NoPadding) != 0)
+			{
+				text = text.TrimEnd('=');
+			}
+			if ((flags & Base64Flags.NoWrap) != 0)
+			{
+				return text;
+			}
+			string newline = (flags & Base64Flags.Crlf) != 0 ? "\r\n" : "\n";
+			var wrapped = new StringBuilder();
+			for (int i = 0; i < text.Length; i += LineLength)
+			{
+				wrapped.Append(text, i, Math.Min(LineLength, text.Length - i)).Append(newline);
+			}
+			return wrapped.ToString();
+		}
+
+		// Android's decoder skips characters outside the alphabet (white space, line breaks) and accepts missing padding;
+		// input that cannot be whole bytes is an IllegalArgumentException.
+		public static byte[] Decode(string str, Base64Flags flags)
+		{
+			bool urlSafe = (flags & Base64Flags.UrlSafe) != 0;
+			var text = new StringBuilder();
+			foreach (char c in str)
+			{
+				if ((c >= 'A' && c <= 'Z') || (c >= 'a' && c <= 'z') || (c >= '0' && c <= '9'))
+				{
+					text.Append(c);
+				}
+				else if (urlSafe ? c == '-' : c == '+')
+				{
+					text.Append('+');
+				}
+				else if (urlSafe ? c == '_' : c == '/')
+				{
+					text.Append('/');
+				}
+			}
+			string trimmed = text.ToString();
+			if (trimmed.Length % 4 == 1)
+			{
+				throw new Java.Lang.IllegalArgumentException("bad base-64");
+			}
+			try
+			{
+				return Convert.FromBase64String(trimmed.PadRight((trimmed.Length + 3) / 4 * 4, '='));
+			}
+			catch (FormatException)
+			{
+				throw new Java.Lang.IllegalArgumentException("bad base-64");
+			}
+		}
+	}
+}
