@@ -70,6 +70,7 @@ namespace CyvoLio.Screens
 				base.OnCreate (savedInstanceState);
 				_num = Arguments != null ? Arguments.GetInt ("num") : 1;
 				database.Global.sendTODO = true;
+				database.Global.isMobile = false;
 			}
 
 			public void spinnerworkOrderTypeID_ItemSelected(object sender, Spinner.ItemSelectedEventArgs e)
@@ -84,6 +85,8 @@ namespace CyvoLio.Screens
 				base.OnResume ();
 				filSpinnerModel ();
 				setUnitData ();
+				if (handlersOn == v) return;
+				handlersOn = v;
 				spinnerWorkOrderType.ItemSelected += new EventHandler<Spinner.ItemSelectedEventArgs> (spinnerworkOrderTypeID_ItemSelected);
 				AutoCompleteModelCode.ItemClick += (sender, e) => {
 					var textView = (sender as AutoCompleteTextView).Text;
@@ -195,7 +198,7 @@ namespace CyvoLio.Screens
 								try {
 									Convert.ToDecimal (barcode.Text.Substring (1, barcode.Text.Length - 1));
 								} catch (Exception) {
-									int temp = editTextBarCode.Text.Length;
+									int temp = barcode.Text.Length;
 									temp = temp - 1;
 									barcode.Text = barcode.Text.Substring (0, temp);
 									barcode.SetSelection (temp);
@@ -242,7 +245,7 @@ namespace CyvoLio.Screens
 				}		
 			}		
 
-			View v;
+			View v, handlersOn;
 			public override View OnCreateView (LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState)
 			{
 				flval1 = Resources.Configuration.ScreenHeightDp;

@@ -78,6 +78,11 @@ namespace CyvoLio.Screens
         public override void OnBackPressed()
         {
             Intent screen = new Intent(this, typeof(TechnicalDetailEntry));
+            if (database.Global.isMobile)
+            {
+                // A phone-made ticket is created by now: its entry skips the location attempts (clickCount = 4)
+                screen.PutExtra("TicketCreate", "1");
+            }
             StartActivity(screen);
             Finish();
         }

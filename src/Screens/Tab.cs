@@ -104,6 +104,12 @@ namespace CyvoLio.Screens
                 info.SetCancelable(false);
                 info.SetPositiveButton("OK", (o, v) =>
                 {
+                    if (isApproved)
+                    {
+                        // TicketDetail reads the approved entry again and locks its inputs.
+                        StartActivity(new Intent(this, typeof(Tab)));
+                        Finish();
+                    }
                 });
                 info.Create().Show();
             });

@@ -13,15 +13,31 @@ namespace CyvoLio.Tests
 {
 	public abstract class DeviceTest : IDisposable
 	{
+		// The app's Global fields as they stand when the app is loaded, put back before each test.
+		static readonly System.Reflection.FieldInfo[] globals = typeof(database.Global).GetFields(System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Static);
+		static readonly object[] atStart = globals.Select(f => f.GetValue(null)).ToArray();
+
 		protected readonly string Dir = Path.Combine(Path.GetTempPath(), "cyvolio-test-" + Guid.NewGuid().ToString("N"));
 
 		protected DeviceTest()
 		{
 			Directory.CreateDirectory(Dir);
 			Environment.SetEnvironmentVariable("CYVOLIO_SERVER_DB", Path.Combine(Dir, "server.db"));
-			typeof(database.Global).TypeInitializer.Invoke(null, null);
-			Device.Boot(Path.Combine(Dir, "device"));
+			NewPhone();
 			new RetailOrder.Service1().GetStatusMaster();
+		}
+
+		// A phone with no app data: the device folder wiped, the app's Global fields as at its start.
+		protected void NewPhone()
+		{
+			string folder = Path.Combine(Dir, "device");
+			Device.Boot(folder);
+			SqliteConnection.ClearAllPools();
+			if (Directory.Exists(folder))
+				Directory.Delete(folder, true);
+			Device.Boot(folder);
+			for (int i = 0; i < globals.Length; i++)
+				globals[i].SetValue(null, atStart[i] is Array array ? array.Clone() : atStart[i]);
 		}
 
 		public void Dispose()

@@ -58,6 +58,7 @@ namespace CyvoLio.Screens
 
             EditSearchCase.AfterTextChanged += EditSearchCase_AfterTextChanged; ;
             lstTicket.ItemClick += lstTicket_Clicked;
+            strArea = Global.AREA;
             GetCursorViewArea(strArea, strType);
             btnArea.Click += (sender, e) =>
             {
@@ -190,6 +191,12 @@ namespace CyvoLio.Screens
             TextView txtDealerId = e.View.FindViewById<TextView>(Resource.Id.txtDealerName);
             Intent intent = new Intent(this, typeof(Tab));
             Global.strCurrentTicketNo = txtDealerId.Text;
+            Global.strPrimaryReasonCode = "";
+            Global.strSecondaryReasonCode = "";
+            Global.metal = "";
+            Global.barcode = "";
+            Global.strOTP = "";
+            Global.isMobile = false;
             this.StartActivity(intent);
             this.Finish();
         }
@@ -214,7 +221,6 @@ namespace CyvoLio.Screens
                         var fileAdapter = new SimpleCursorAdapter(this, Resource.Layout.SurveyListItem_NewResol, cursor, cols, moduleview);
                         lstTicket.Adapter = fileAdapter;
                     }
-                    cursor.Close();
                 }
                 catch (Exception ee)
                 {
@@ -242,7 +248,6 @@ namespace CyvoLio.Screens
                         var fileAdapter = new SimpleCursorAdapter(this, Resource.Layout.SurveyListItem_NewResol, cursor, cols, moduleview);
                         lstTicket.Adapter = fileAdapter;
                     }
-                    cursor.Close();
                 }
                 catch (Exception ee)
                 {

@@ -13,7 +13,7 @@ namespace StandIn
 	public static class Commands
 	{
 		public const string Help = "commands: screen | type ID TEXT | click ID | select ID N | item ID N | page N | press BUTTON-TEXT"
-			+ " | date YYYY-MM-DD | photo FILE | back | set network|gps|autotime on|off | set location LAT LNG | help | quit";
+			+ " | date YYYY-MM-DD | photo FILE | back | home | set network|gps|autotime on|off | set location LAT LNG | launch | help | quit";
 
 		static string lastScreen = "";
 		static int toastsSeen;
@@ -63,6 +63,21 @@ namespace StandIn
 						break;
 					case "photo": Device.Photo(rest); break;
 					case "back": Device.Back(); break;
+					case "home":
+						// The Home key, then back to the app from the recent apps: the top activity pauses and resumes.
+						Activity shown = Device.Current;
+						if (shown == null)
+							return "the app is not running";
+						shown.Pause();
+						Device.WaitIdle();
+						shown.Resume();
+						break;
+					case "launch":
+						// The app's icon: starts the launcher activity when none of the app's activities is left.
+						if (Device.Current != null)
+							return "the app is running";
+						Device.Launch(Device.App);
+						break;
 					case "set": Set(words[1], rest.Substring(words[1].Length).Trim()); break;
 					default: return "unknown command: " + words[0] + " (help lists them)";
 				}

@@ -103,7 +103,7 @@ namespace CyvoLio
 						}
 						if (iFlag == 2)
 						{
-							sqldb_query = "Update TicketMaster set inUpdate = 2,  AssetsId = ?,  MetalTagId  = ?,  OutletName  = ?,  Description = ?,  WorkOrderTypeId = ?,  Status = ?,  CustCode = ?,  TicketCreatedDateTime = ?,  Remarks = ?,  UpdatedContactNo = ?,  OutletMismatch = ?,  ServiceLocName = ?,  ServiceLocAdd = ?,  ServiceLocCity = ?,  CustName = ?,  CustAdd = ?,  CustCity = ?,  ContactNo = ?, EquipmentGroupCode = ?,EquipmentGroupName = ?,BarCode = ?,ModelNo = ?,ChangeInMetalTag = ?,ChangeInBarCode = ?,ModelDescription = ?, ServiceLocContact   = ?  where TicketId = ?";
+							sqldb_query = "Update TicketMaster set inUpdate = 2,  AssetsId = ?,  MetalTagId  = ?,  OutletName  = ?,  Description = ?,  WorkOrderTypeId = ?,  Status = case when Status = 3 then Status else ? end,  CustCode = ?,  TicketCreatedDateTime = ?,  Remarks = ?,  UpdatedContactNo = ?,  OutletMismatch = ?,  ServiceLocName = ?,  ServiceLocAdd = ?,  ServiceLocCity = ?,  CustName = ?,  CustAdd = ?,  CustCity = ?,  ContactNo = ?, EquipmentGroupCode = ?,EquipmentGroupName = ?,BarCode = ?,ModelNo = ?,ChangeInMetalTag = ?,ChangeInBarCode = ?,ModelDescription = ?, ServiceLocContact   = ?  where TicketId = ?";
 							sqldb.ExecSQL(sqldb_query, new Java.Lang.Object[] {
 								resSyncTicketMaster[i].AssetsId.ToString(),
 								resSyncTicketMaster[i].MetalTagId.ToString(),
@@ -237,7 +237,7 @@ namespace CyvoLio
 						}
 						if (iFlag == 2)
 						{
-							sqldb_query = "Update AssetsMaster set BARCODE = ?,  MODELNO = ?,  WARRANTYEXPIREDATE = ?, METALTAGNO = ?, MODELDESCRIPTION = ?, SUPPLIERSERIALNO = ?, EQUIPMENTGROUP = ?, EQUIPMENTGROUPNAME = ?, PURCHASEDATE = ?,  ASSETSTATUS = ?, ASSETSTATUSNAME = ?, GRAPHICS = ?, DATAAREAID = ?, GRAPHICSNAME = ? Where ASSETID = ?";
+							sqldb_query = "Update AssetsMaster set BARCODE = ?,  MODELNO = ?,  WARRANTYEXPIREDATE = ?, METALTAGNO = ?, MODELDESCRIPTION = ?, SUPPLIERSERIALNO = ?, EQUIPMENTGROUP = ?, EQUIPMENTGROUPNAME = ?, EquipmentType = ?, EquipmentTypeName = ?, PURCHASEDATE = ?,  ASSETSTATUS = ?, ASSETSTATUSNAME = ?, GRAPHICS = ?, DATAAREAID = ?, GRAPHICSNAME = ? Where ASSETID = ?";
 							sqldb.ExecSQL(sqldb_query, new Java.Lang.Object[] {
 								resAssetsMaster[i].BARCODE.ToString(),
 								resAssetsMaster[i].MODELNO.ToString(),
@@ -247,6 +247,8 @@ namespace CyvoLio
 								resAssetsMaster[i].SUPPLIERSERIALNO.ToString(),
 								resAssetsMaster[i].EQUIPMENTGROUP.ToString(),
 								resAssetsMaster[i].EQUIPMENTGROUPNAME.ToString(),
+								resAssetsMaster[i].EQUIPMENTTYPE.ToString(),
+								resAssetsMaster[i].EQUIPMENTTYPENAME.ToString(),
 								resAssetsMaster[i].PURCHASEDATE.ToString(),
 								resAssetsMaster[i].ASSETSTATUS.ToString(),
 								resAssetsMaster[i].ASSETSTATUSNAME.ToString(),

@@ -633,7 +633,7 @@ namespace CyvoLio.Screens
                 {
                     try
                     {
-                        if (database.Global.isMobile)
+                        if (isMobileLocal)
                         {
                             database.Global.isMobile = true;
                         }
@@ -748,7 +748,7 @@ namespace CyvoLio.Screens
                         }
                         else
                         {
-                            Toast.MakeText(this, "location not capture please try minimum 4 times your current attempt time is '" + count + "'",ToastLength.Long).Show();
+                            Toast.MakeText(this, "location not capture please try minimum 4 times your current attempt time is '" + clickCount + "'",ToastLength.Long).Show();
                         }
                     }
                     else

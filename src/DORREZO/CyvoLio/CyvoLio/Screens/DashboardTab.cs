@@ -313,6 +313,8 @@ namespace CyvoLio.Screens
 				Global.strSecondaryReasonName = "";
 				Global.metal = "";
 				Global.barcode = "";
+				Global.strOTP = "";
+				Global.isMobile = false;
 
 				StartActivity (i);
 				this.Activity.Finish ();

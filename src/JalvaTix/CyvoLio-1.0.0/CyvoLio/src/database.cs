@@ -499,7 +499,7 @@ namespace CyvoLio
                 //UPDATE USERINFO AND LOGON - USED TO STORE USER NAME FOR AUTO COMPLETE PURPOSE
                 if (Global.userInfoTableExists == false)
                 {
-                    Global.userInfoTableExists = true; updateLogUserLogon();
+                    Global.userInfoTableExists = true; sqldb_message = "Table Synched." + updateLogUserLogon();
                 }
             }
             catch (System.Exception e)

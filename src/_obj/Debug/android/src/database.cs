@@ -544,7 +544,7 @@ namespace CyvoLio
                         " ?,?,?,?,?,?,?,'', " +
                         "?, ?,'',2, " +
                         "?,1,0,'', " +
-                        "'',0,?,?)";
+                        "?,0,?,?)";
 
                     sqldb.ExecSQL(sqldb_query, SqlBindArgs(Global.strCurrentTicketNo, RatioInspect, RatioTested, Syrup_Press_Inspect,
                         Syrup_Press_Tested, Syrup_Age_Inspect, Syrup_Age_Tested, Ratio_Temprature, Ratio_Pressure,
@@ -552,7 +552,7 @@ namespace CyvoLio
                         ApperanceText, Global.barcode, Global.metal, Global.strSubStatusCode, Global.strWorkStatusCode, Weight, remark,
                         Global.strPrimaryReasonCode, Global.strSecondaryReasonCode,
                         System.DateTime.UtcNow.ToString("dd-MMM-yyyy HH:mm:ss"),
-                        strNewCompressor, strOldCompressor));
+                        Global.struserCode, strNewCompressor, strOldCompressor));
 
                 }
                 if (chkvalue == 2)

@@ -183,6 +183,7 @@ namespace CyvoLio.Screens
                 spinnerSubStatus.ItemSelected += new EventHandler<AdapterView.ItemSelectedEventArgs>(spinnerSubStatus_ItemSelected);
                 spinnerWorkStatus.ItemSelected += new EventHandler<AdapterView.ItemSelectedEventArgs>(spinnerWorkStatus_ItemSelected);
                 spinnerCaseSolved.ItemSelected += new EventHandler<AdapterView.ItemSelectedEventArgs>(spinnerCaseSolved_ItemSelected);
+                editTextOTP.AfterTextChanged += editTextOTP_AfterTextChanged;
 
                 editTextCallinDateTime.Enabled = false;
                 editTextOwner.Enabled = false;
