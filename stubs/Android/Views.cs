@@ -116,9 +116,9 @@ namespace Android.Views
 		{
 			string name = StandIn.Screen.NameOf(this);
 			if (!IsShown)
-				throw new InvalidOperationException("cannot " + action + " " + name + ": it is not visible");
+				throw new StandIn.Refused("cannot " + action + " " + name + ": it is not visible");
 			if (!Enabled)
-				throw new InvalidOperationException("cannot " + action + " " + name + ": it is disabled");
+				throw new StandIn.Refused("cannot " + action + " " + name + ": it is disabled");
 		}
 	}
 

@@ -54,7 +54,7 @@ namespace Android.Widget
 		{
 			CheckUsable("type into");
 			if (!(this is EditText) || !Focusable)
-				throw new InvalidOperationException("cannot type into " + StandIn.Screen.NameOf(this) + ": it is not editable");
+				throw new StandIn.Refused("cannot type into " + StandIn.Screen.NameOf(this) + ": it is not editable");
 			if (text.Length > 0)
 				ChangeText("", true);
 			foreach (char c in value ?? "")

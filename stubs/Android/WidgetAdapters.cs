@@ -71,7 +71,7 @@ namespace Android.Widget
 			CheckUsable("click a row of");
 			IAdapter adapter = RawAdapter;
 			if (adapter == null || position < 0 || position >= adapter.Count)
-				throw new InvalidOperationException(StandIn.Screen.NameOf(this) + " has no row " + position);
+				throw new StandIn.Refused(StandIn.Screen.NameOf(this) + " has no row " + position);
 			PerformItemClick(adapter.GetView(position, null, this), position, adapter.GetItemId(position));
 		}
 
@@ -167,7 +167,7 @@ namespace Android.Widget
 		{
 			CheckUsable("select in");
 			if (adapter == null || position < 0 || position >= adapter.Count)
-				throw new InvalidOperationException(StandIn.Screen.NameOf(this) + " has no item " + position);
+				throw new StandIn.Refused(StandIn.Screen.NameOf(this) + " has no item " + position);
 			selected = position;
 			CheckSelection();
 		}
@@ -249,9 +249,9 @@ namespace Android.Widget
 			CheckUsable("pick a suggestion of");
 			IListAdapter adapter = Adapter;
 			if (!IsPopupShowing || adapter == null)
-				throw new InvalidOperationException(StandIn.Screen.NameOf(this) + " shows no suggestions");
+				throw new StandIn.Refused(StandIn.Screen.NameOf(this) + " shows no suggestions");
 			if (position < 0 || position >= adapter.Count)
-				throw new InvalidOperationException(StandIn.Screen.NameOf(this) + " has no suggestion " + position);
+				throw new StandIn.Refused(StandIn.Screen.NameOf(this) + " has no suggestion " + position);
 			Java.Lang.Object item = adapter.GetItem(position);
 			View view = adapter.GetView(position, null, null);
 			blockCompletion = true;

@@ -10,6 +10,14 @@ using Android.Widget;
 
 namespace StandIn
 {
+	// What the user's hands can't do on this screen (tap a hidden view, type into a label, ...).
+	public class Refused : InvalidOperationException
+	{
+		public Refused(string message) : base(message)
+		{
+		}
+	}
+
 	public static class Commands
 	{
 		public const string Help = "commands: screen | type ID TEXT | click ID | select ID N | item ID N | page N | press BUTTON-TEXT"
@@ -86,7 +94,7 @@ namespace StandIn
 			{
 				return "missing argument (help lists the commands)";
 			}
-			catch (ArgumentException e)
+			catch (Exception e) when (e is ArgumentException || e is Refused)
 			{
 				return e.Message;
 			}

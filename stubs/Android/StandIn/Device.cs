@@ -204,7 +204,7 @@ namespace StandIn
 			Camera c = camera;
 			if (c == null)
 			{
-				throw new InvalidOperationException("No camera is waiting for a picture.");
+				throw new StandIn.Refused("No camera is waiting for a picture.");
 			}
 			var output = c.Intent.GetParcelableExtra(Android.Provider.MediaStore.ExtraOutput) as Android.Net.Uri;
 			if (output == null)
