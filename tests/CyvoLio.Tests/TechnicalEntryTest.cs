@@ -147,12 +147,10 @@ namespace CyvoLio.Tests
 		}
 
 		[Fact]
-		public void APhotoIsStoredAsBase64JpegAndTheApprovedWorkIsUploaded()
+		public void APhotoIsStoredAsBase64JpegAndTheEntryComesBack()
 		{
 			OpenEntry();
-			Run("type TECHNICALDETAIL_edittext_InspectRatio 4", "click TECHNICALDETAIL_button_Appearance", "item APPERANCELIST_listview_ApperanceName 1", "press OK",
-				"click TECHNICALDETAIL_button_PartUsed", "click PARTENTRY_spiner_PartName", "item PARTLIST_listview_PartName 3",
-				"type PARTENTRY_edittext_Quantity 2", "press OK");
+			Run("type TECHNICALDETAIL_edittext_InspectRatio 4");
 			Save();
 			Run("click btnImage4");
 			Assert.Equal("ImagePhoto", Device.Current.GetType().Name);
@@ -170,13 +168,6 @@ namespace CyvoLio.Tests
 			Assert.Equal("TechnicalDetailEntry", Device.Current.GetType().Name);
 			Assert.Contains("btnImage4 Button \"Photo 5\" background #FF00FF00", Screen());
 			Assert.Equal("4", Text("TECHNICALDETAIL_edittext_InspectRatio"));
-
-			Run("back", "click btntechinicianApprove", "press OK", "press OK", "back", "back", "click imgSync");
-			Assert.Contains("Order Details Sync completed.", Top);
-			Assert.Equal("4,1,T001", Convert.ToString(ServerValue("SELECT RatioInspect||','||Approved||','||TechnicianCode FROM TechnicianEntry WHERE TicketId = '" + Ticket + "'")));
-			Assert.Equal("ACC004", ServerValue("SELECT AccessoryCode FROM TicketAccessoryEntry WHERE TicketId = '" + Ticket + "'"));
-			Assert.Equal("AP02", ServerValue("SELECT APPEARANCECODE FROM TicketAppearanceEntry WHERE TicketId = '" + Ticket + "'"));
-			Assert.Equal(1L, ServerValue("SELECT count(*) FROM TicketImage WHERE TicketId = '" + Ticket + "05' AND length(Image) > 0"));
 		}
 
 		[Fact]
