@@ -28,7 +28,6 @@ namespace Android.App
 	public enum Result
 	{
 		Canceled = 0,
-		FirstUser = 1,
 		Ok = -1,
 	}
 
@@ -273,18 +272,18 @@ namespace Android.App
 		{
 			buttons.RemoveAll(b => b.Which == which);
 			buttons.Add(new DialogButton { Which = which, Text = text, Handler = handler });
-			// Android lays them out negative, neutral, positive
+			// Android lays them out negative, positive
 			buttons.Sort((a, b) => Order(a.Which).CompareTo(Order(b.Which)));
 		}
 
 		static int Order(int which)
 		{
-			return which == DialogButton.Negative ? 0 : which == DialogButton.Neutral ? 1 : 2;
+			return which == DialogButton.Negative ? 0 : 1;
 		}
 
 		internal sealed class DialogButton
 		{
-			public const int Positive = -1, Negative = -2, Neutral = -3;
+			public const int Positive = -1, Negative = -2;
 			public int Which;
 			public string Text;
 			public EventHandler<DialogClickEventArgs> Handler;
@@ -355,12 +354,6 @@ namespace Android.App
 			public Builder SetNegativeButton(string text, EventHandler<DialogClickEventArgs> handler)
 			{
 				buttons.Add((Dialog.DialogButton.Negative, text, handler));
-				return this;
-			}
-
-			public Builder SetNeutralButton(string text, EventHandler<DialogClickEventArgs> handler)
-			{
-				buttons.Add((Dialog.DialogButton.Neutral, text, handler));
 				return this;
 			}
 

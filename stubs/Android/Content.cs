@@ -191,16 +191,12 @@ namespace Android.Content.PM
 {
 	public enum ScreenOrientation
 	{
-		Unspecified = -1,
-		Landscape = 0,
 		Portrait = 1,
 	}
 
 	[Flags]
 	public enum ConfigChanges
 	{
-		Keyboard = 0x10,
-		KeyboardHidden = 0x20,
 		Orientation = 0x80,
 		ScreenSize = 0x400,
 	}

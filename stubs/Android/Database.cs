@@ -13,10 +13,8 @@ namespace Android.Database
 	public interface ICursor
 	{
 		int Count { get; }
-		bool IsClosed { get; }
 		bool MoveToFirst();
 		bool MoveToNext();
-		int GetColumnIndex(string columnName);
 		int GetColumnIndexOrThrow(string columnName);
 		string GetString(int columnIndex);
 		int GetInt(int columnIndex);
@@ -54,8 +52,6 @@ namespace Android.Database.Sqlite
 	public enum DatabaseOpenFlags
 	{
 		OpenReadwrite = 0,
-		OpenReadonly = 1,
-		NoLocalizedCollators = 0x10,
 		CreateIfNecessary = 0x10000000,
 	}
 
@@ -101,9 +97,7 @@ namespace Android.Database.Sqlite
 				{
 					return database;
 				}
-				var mode = (flags & DatabaseOpenFlags.OpenReadonly) != 0 ? SqliteOpenMode.ReadOnly
-					: (flags & DatabaseOpenFlags.CreateIfNecessary) != 0 ? SqliteOpenMode.ReadWriteCreate
-					: SqliteOpenMode.ReadWrite;
+				var mode = (flags & DatabaseOpenFlags.CreateIfNecessary) != 0 ? SqliteOpenMode.ReadWriteCreate : SqliteOpenMode.ReadWrite;
 				var builder = new SqliteConnectionStringBuilder { DataSource = fullPath, Mode = mode, Pooling = false };
 				var connection = new SqliteConnection(builder.ToString());
 				try

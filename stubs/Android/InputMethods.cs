@@ -6,7 +6,6 @@ namespace Android.Views.InputMethods
 	public enum HideSoftInputFlags
 	{
 		None = 0,
-		ImplicitOnly = 1,
 		NotAlways = 2,
 	}
 

@@ -69,45 +69,21 @@ namespace Java.Lang
 	// Mono.Android's chain: Throwable is a System.Exception.
 	public class Throwable : global::System.Exception
 	{
-		public Throwable()
-		{
-		}
-
 		public Throwable(string message) : base(message)
-		{
-		}
-
-		public Throwable(string message, global::System.Exception cause) : base(message, cause)
 		{
 		}
 	}
 
 	public class Exception : Throwable
 	{
-		public Exception()
-		{
-		}
-
 		public Exception(string message) : base(message)
-		{
-		}
-
-		public Exception(string message, global::System.Exception cause) : base(message, cause)
 		{
 		}
 	}
 
 	public class RuntimeException : Exception
 	{
-		public RuntimeException()
-		{
-		}
-
 		public RuntimeException(string message) : base(message)
-		{
-		}
-
-		public RuntimeException(string message, global::System.Exception cause) : base(message, cause)
 		{
 		}
 	}

@@ -26,9 +26,7 @@ namespace Android.Locations
 
 	public enum Accuracy
 	{
-		NoRequirement = 0,
 		Fine = 1,
-		Coarse = 2,
 	}
 
 	public class Criteria : Java.Lang.Object
@@ -89,11 +87,6 @@ namespace Android.Locations
 				providers = providers.Where(p => p == PassiveProvider || IsProviderEnabled(p)).ToList();
 			}
 			return providers;
-		}
-
-		public string GetBestProvider(Criteria criteria, bool enabledOnly)
-		{
-			return GetProviders(criteria, enabledOnly).FirstOrDefault(p => p != PassiveProvider);
 		}
 
 		public Location GetLastKnownLocation(string provider)

@@ -138,11 +138,6 @@ namespace Android.Support.V4.App
 			if (view != null)
 				container.RemoveView(view);
 		}
-
-		public override bool IsViewFromObject(global::Android.Views.View view, global::Java.Lang.Object @object)
-		{
-			return ((Fragment)@object).View == view;
-		}
 	}
 }
 
@@ -161,8 +156,6 @@ namespace Android.Support.V4.View
 		{
 			throw new NotSupportedException("Required method destroyItem was not overridden");
 		}
-
-		public abstract bool IsViewFromObject(global::Android.Views.View view, global::Java.Lang.Object @object);
 	}
 
 	// Shows one page at a time: the current page's view is the pager's only child.
@@ -191,19 +184,17 @@ namespace Android.Support.V4.View
 		public int CurrentItem
 		{
 			get { return currentItem; }
-			set { SetCurrentItem(value, true); }
-		}
-
-		public void SetCurrentItem(int item, bool smoothScroll)
-		{
-			if (adapter == null || adapter.Count <= 0)
-				return;
-			item = Math.Max(0, Math.Min(item, adapter.Count - 1));
-			if (item == currentItem && currentObject != null)
-				return;
-			HidePage();
-			currentItem = item;
-			ShowPage();
+			set
+			{
+				if (adapter == null || adapter.Count <= 0)
+					return;
+				int item = Math.Max(0, Math.Min(value, adapter.Count - 1));
+				if (item == currentItem && currentObject != null)
+					return;
+				HidePage();
+				currentItem = item;
+				ShowPage();
+			}
 		}
 
 		void HidePage()

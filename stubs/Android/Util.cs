@@ -22,11 +22,6 @@ namespace Android.Util
 	public enum Base64Flags
 	{
 		Default = 0,
-		NoPadding = 1,
-		NoWrap = 2,
-		Crlf = 4,
-		UrlSafe = 8,
-		NoClose = 16,
 	}
 
 	public static class Base64
@@ -37,23 +32,10 @@ namespace Android.Util
 		public static string EncodeToString(byte[] input, Base64Flags flags)
 		{
 			string text = Convert.ToBase64String(input);
-			if ((flags & Base64Flags.UrlSafe) != 0)
-			{
-				text = text.Replace('+', '-').Replace('/', '_');
-			}
-			if ((flags & Base64Flags.NoPadding) != 0)
-			{
-				text = text.TrimEnd('=');
-			}
-			if ((flags & Base64Flags.NoWrap) != 0)
-			{
-				return text;
-			}
-			string newline = (flags & Base64Flags.Crlf) != 0 ? "\r\n" : "\n";
 			var wrapped = new StringBuilder();
 			for (int i = 0; i < text.Length; i += LineLength)
 			{
-				wrapped.Append(text, i, Math.Min(LineLength, text.Length - i)).Append(newline);
+				wrapped.Append(text, i, Math.Min(LineLength, text.Length - i)).Append('\n');
 			}
 			return wrapped.ToString();
 		}
@@ -62,21 +44,12 @@ namespace Android.Util
 		// input that cannot be whole bytes is an IllegalArgumentException.
 		public static byte[] Decode(string str, Base64Flags flags)
 		{
-			bool urlSafe = (flags & Base64Flags.UrlSafe) != 0;
 			var text = new StringBuilder();
 			foreach (char c in str)
 			{
-				if ((c >= 'A' && c <= 'Z') || (c >= 'a' && c <= 'z') || (c >= '0' && c <= '9'))
+				if ((c >= 'A' && c <= 'Z') || (c >= 'a' && c <= 'z') || (c >= '0' && c <= '9') || c == '+' || c == '/')
 				{
 					text.Append(c);
-				}
-				else if (urlSafe ? c == '-' : c == '+')
-				{
-					text.Append('+');
-				}
-				else if (urlSafe ? c == '_' : c == '/')
-				{
-					text.Append('/');
 				}
 			}
 			string trimmed = text.ToString();

@@ -22,8 +22,6 @@ namespace Android.Views
 	[Flags]
 	public enum SoftInput
 	{
-		StateUnspecified = 0,
-		AdjustResize = 0x10,
 		AdjustPan = 0x20,
 	}
 
@@ -47,7 +45,6 @@ namespace Android.Views
 
 		// Stand-in state for what the app paints on the view.
 		public Android.Graphics.Color? BackgroundColor { get; private set; }
-		internal int BackgroundResource { get; private set; }
 
 		public event EventHandler Click;
 
@@ -96,7 +93,6 @@ namespace Android.Views
 
 		public void SetBackgroundResource(int resid)
 		{
-			BackgroundResource = resid;
 			BackgroundColor = null;
 		}
 
@@ -215,7 +211,6 @@ namespace Android.Views
 		// Stand-in: what the app set on the window.
 		public string Title { get; private set; }
 		public WindowManagerFlags Flags { get; private set; }
-		public SoftInput SoftInputMode { get; private set; }
 
 		public void SetTitle(string title)
 		{
@@ -225,11 +220,6 @@ namespace Android.Views
 		public void AddFlags(WindowManagerFlags flags)
 		{
 			Flags |= flags;
-		}
-
-		public void SetSoftInputMode(SoftInput mode)
-		{
-			SoftInputMode = mode;
 		}
 	}
 }

@@ -36,10 +36,9 @@ namespace Android.Widget
 		void ChangeText(string value, bool typed)
 		{
 			value = value ?? "";
-			string before = text;
 			text = value;
-			TextChanged?.Invoke(this, new TextChangedEventArgs(value, 0, before.Length, value.Length));
-			AfterTextChanged?.Invoke(this, new AfterTextChangedEventArgs(value));
+			TextChanged?.Invoke(this, new TextChangedEventArgs());
+			AfterTextChanged?.Invoke(this, new AfterTextChangedEventArgs());
 			OnTextSet(typed);
 		}
 
@@ -71,16 +70,10 @@ namespace Android.Widget
 			{
 				if (char.IsDigit(c))
 					return true;
-				if (c == '-' && (InputType & InputTypes.NumberFlagSigned) != 0)
-					return text.Length == 0;
 				if (c == '.' && (InputType & InputTypes.NumberFlagDecimal) != 0)
 					return !text.Contains(".");
 				return false;
 			}
-			if (cls == InputTypes.ClassPhone)
-				return char.IsDigit(c) || "+*#,;()/N.- ".IndexOf(c) >= 0;
-			if (cls == InputTypes.ClassDatetime)
-				return char.IsDigit(c) || "/-.: ".IndexOf(c) >= 0;
 			return true;
 		}
 	}
@@ -92,14 +85,10 @@ namespace Android.Widget
 			Focusable = true;
 		}
 
-		// Stand-in: the cursor position the app set.
-		internal int SelectionStart { get; private set; }
-
 		public void SetSelection(int index)
 		{
 			if (index < 0 || index > Text.Length)
 				throw new IndexOutOfRangeException("setSelection(" + index + ") out of range for length " + Text.Length);
-			SelectionStart = index;
 		}
 	}
 
@@ -119,32 +108,15 @@ namespace Android.Widget
 
 		public Android.Graphics.Drawables.Drawable Drawable { get; private set; }
 
-		// Stand-in: the drawable resource shown, if set by id.
-		internal int ImageResource { get; private set; }
-
 		public void SetImageBitmap(Android.Graphics.Bitmap bm)
 		{
-			ImageResource = 0;
 			Drawable = bm == null ? null : new Android.Graphics.Drawables.BitmapDrawable(Context.Resources, bm);
-		}
-
-		public void SetImageResource(int resId)
-		{
-			ImageResource = resId;
-			Drawable = null;
 		}
 	}
 
 	public class LinearLayout : ViewGroup
 	{
 		public LinearLayout(Context context) : base(context)
-		{
-		}
-	}
-
-	public class RelativeLayout : ViewGroup
-	{
-		public RelativeLayout(Context context) : base(context)
 		{
 		}
 	}
@@ -159,20 +131,6 @@ namespace Android.Widget
 	public class ScrollView : FrameLayout
 	{
 		public ScrollView(Context context) : base(context)
-		{
-		}
-	}
-
-	public class TableLayout : LinearLayout
-	{
-		public TableLayout(Context context) : base(context)
-		{
-		}
-	}
-
-	public class TableRow : LinearLayout
-	{
-		public TableRow(Context context) : base(context)
 		{
 		}
 	}

@@ -15,7 +15,6 @@ namespace Android.Widget
 	{
 		int Count { get; }
 		Java.Lang.Object GetItem(int position);
-		long GetItemId(int position);
 		View GetView(int position, View convertView, ViewGroup parent);
 	}
 
@@ -56,15 +55,6 @@ namespace Android.Widget
 		public event EventHandler<ItemClickEventArgs> ItemClick;
 		public event EventHandler<ItemSelectedEventArgs> ItemSelected;
 
-		public bool PerformItemClick(View view, int position, long id)
-		{
-			EventHandler<ItemClickEventArgs> handler = ItemClick;
-			if (handler == null)
-				return false;
-			handler(this, new ItemClickEventArgs(this, view, position, id));
-			return true;
-		}
-
 		// Stand-in: the user taps row `position`; the row view comes from the adapter's GetView.
 		public void PerformItemClick(int position)
 		{
@@ -72,45 +62,37 @@ namespace Android.Widget
 			IAdapter adapter = RawAdapter;
 			if (adapter == null || position < 0 || position >= adapter.Count)
 				throw new StandIn.Refused(StandIn.Screen.NameOf(this) + " has no row " + position);
-			PerformItemClick(adapter.GetView(position, null, this), position, adapter.GetItemId(position));
+			ItemClick?.Invoke(this, new ItemClickEventArgs(adapter.GetView(position, null, this), position));
 		}
 
 		internal void RaiseItemSelected(int position)
 		{
 			IAdapter adapter = RawAdapter;
-			ItemSelected?.Invoke(this, new ItemSelectedEventArgs(this, adapter.GetView(position, null, this), position, adapter.GetItemId(position)));
+			ItemSelected?.Invoke(this, new ItemSelectedEventArgs(adapter.GetView(position, null, this), position));
 		}
 
 		public class ItemClickEventArgs : EventArgs
 		{
-			public ItemClickEventArgs(AdapterView parent, View view, int position, long id)
+			public ItemClickEventArgs(View view, int position)
 			{
-				Parent = parent;
 				View = view;
 				Position = position;
-				Id = id;
 			}
 
-			public AdapterView Parent { get; }
 			public View View { get; }
 			public int Position { get; }
-			public long Id { get; }
 		}
 
 		public class ItemSelectedEventArgs : EventArgs
 		{
-			public ItemSelectedEventArgs(AdapterView parent, View view, int position, long id)
+			public ItemSelectedEventArgs(View view, int position)
 			{
-				Parent = parent;
 				View = view;
 				Position = position;
-				Id = id;
 			}
 
-			public AdapterView Parent { get; }
 			public View View { get; }
 			public int Position { get; }
-			public long Id { get; }
 		}
 	}
 
@@ -217,11 +199,6 @@ namespace Android.Widget
 			IsPopupShowing = true;
 		}
 
-		public void DismissDropDown()
-		{
-			IsPopupShowing = false;
-		}
-
 		// Android filters after each text change (the filter runs synchronously here); the list pops up
 		// only for the user's typing, when enough is typed and something matches.
 		internal override void OnTextSet(bool typed)
@@ -264,7 +241,7 @@ namespace Android.Widget
 				blockCompletion = false;
 			}
 			IsPopupShowing = false;
-			ItemClick?.Invoke(this, new AdapterView.ItemClickEventArgs(null, view, position, adapter.GetItemId(position)));
+			ItemClick?.Invoke(this, new AdapterView.ItemClickEventArgs(view, position));
 		}
 	}
 
@@ -272,7 +249,6 @@ namespace Android.Widget
 	{
 		public abstract int Count { get; }
 		public abstract Java.Lang.Object GetItem(int position);
-		public abstract long GetItemId(int position);
 		public abstract View GetView(int position, View convertView, ViewGroup parent);
 
 		public virtual View GetDropDownView(int position, View convertView, ViewGroup parent)
@@ -309,11 +285,6 @@ namespace Android.Widget
 		{
 			object item = objects[position];
 			return item as Java.Lang.Object ?? (item == null ? null : new Java.Lang.String(item.ToString()));
-		}
-
-		public override long GetItemId(int position)
-		{
-			return position;
 		}
 
 		public override View GetView(int position, View convertView, ViewGroup parent)
@@ -361,7 +332,6 @@ namespace Android.Widget
 		readonly ICursor cursor;
 		readonly int[] from;
 		readonly int[] to;
-		readonly int rowIdColumn = -1;
 
 		public SimpleCursorAdapter(Context context, int layout, ICursor c, string[] from, int[] to)
 		{
@@ -372,13 +342,11 @@ namespace Android.Widget
 			this.from = new int[from.Length];
 			if (c != null)
 			{
-				rowIdColumn = c.GetColumnIndexOrThrow("_id");
+				c.GetColumnIndexOrThrow("_id"); // Android's SimpleCursorAdapter needs the _id column
 				for (int i = 0; i < from.Length; i++)
 					this.from[i] = c.GetColumnIndexOrThrow(from[i]);
 			}
 		}
-
-		public ICursor Cursor => cursor;
 
 		public override int Count => cursor?.Count ?? 0;
 
@@ -388,14 +356,6 @@ namespace Android.Widget
 				return null;
 			MoveTo(position);
 			return cursor as Java.Lang.Object;
-		}
-
-		public override long GetItemId(int position)
-		{
-			if (cursor == null)
-				return 0;
-			MoveTo(position);
-			return cursor.GetLong(rowIdColumn);
 		}
 
 		public override View GetView(int position, View convertView, ViewGroup parent)

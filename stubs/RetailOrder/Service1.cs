@@ -127,11 +127,7 @@ namespace CyvoLio.RetailOrder
 
         public RetInfoPostedModified CreateTicketAccessoryEntry(TicketAccessoryEntryLog entry)
         {
-            using (SqliteConnection con = Open())
-            {
-                Save(con, "TicketAccessoryEntry", entry, "TicketId", "AccessoryCode");
-            }
-            return Posted();
+            return Post("TicketAccessoryEntry", entry, "TicketId", "AccessoryCode");
         }
 
         // The ticket's appearance set becomes the array's rows.
@@ -184,37 +180,25 @@ namespace CyvoLio.RetailOrder
         // Service location and outlet mismatch of a ticket; for a ticket made on the phone this comes before the ticket itself.
         public RetInfoPostedModified INS_CustDetails(CustTicketMasterEntry details)
         {
-            using (SqliteConnection con = Open())
-            {
-                Save(con, "TicketMaster", details, "TicketId");
-            }
-            return Posted();
+            return Post("TicketMaster", details, "TicketId");
         }
 
         // A ticket made on the phone, assigned to the technician who made it.
         public RetInfoPostedModified INS_TicketMasterEntry(TicketMasterEntry e)
         {
-            using (SqliteConnection con = Open())
+            return Post("TicketMaster", new
             {
-                Save(con, "TicketMaster", new
-                {
-                    e.TicketId, DataAreaId = e.DATAAREAID, TechnicianCode = e.UserCode, Status = e.STATUS, WorkOrderTypeId = e.WORKORDERTYPE,
-                    e.TicketCreatedDateTime, e.Remarks, CustName = e.CUSTNAME, CustAdd = e.CUSTADD, CustCity = e.CUSTCITY, ContactNo = e.CUSTCONTACTNO,
-                    e.AssetsId, ModelNo = e.MODELNO, ModelDescription = e.MODELDESCRIPTION, EquipmentGroupCode = e.EQUIPMENTSGROUP,
-                    EquipmentGroupName = e.EQUIPMENTSGROUPNAME, BarCode = e.BARCODE, e.MetalTagId, SupplierSerialNo = e.SUPPLIERSERIALNO,
-                    UnitCode = e.UNITCODE, ChangeInBarCode = e.ChangeInBarcode, ChangeInMetalTag = e.ChangeInMetaltag
-                }, "TicketId");
-            }
-            return Posted();
+                e.TicketId, DataAreaId = e.DATAAREAID, TechnicianCode = e.UserCode, Status = e.STATUS, WorkOrderTypeId = e.WORKORDERTYPE,
+                e.TicketCreatedDateTime, e.Remarks, CustName = e.CUSTNAME, CustAdd = e.CUSTADD, CustCity = e.CUSTCITY, ContactNo = e.CUSTCONTACTNO,
+                e.AssetsId, ModelNo = e.MODELNO, ModelDescription = e.MODELDESCRIPTION, EquipmentGroupCode = e.EQUIPMENTSGROUP,
+                EquipmentGroupName = e.EQUIPMENTSGROUPNAME, BarCode = e.BARCODE, e.MetalTagId, SupplierSerialNo = e.SUPPLIERSERIALNO,
+                UnitCode = e.UNITCODE, ChangeInBarCode = e.ChangeInBarcode, ChangeInMetalTag = e.ChangeInMetaltag
+            }, "TicketId");
         }
 
         public RetInfoPostedModified InsertCompetitorDetail_V_4_3_3(TicketImage image)
         {
-            using (SqliteConnection con = Open())
-            {
-                Save(con, "TicketImage", image, "TicketId");
-            }
-            return Posted();
+            return Post("TicketImage", image, "TicketId");
         }
 
         public InsertSyncLog CreateSyncLog(InsertSyncLog log)
@@ -224,6 +208,16 @@ namespace CyvoLio.RetailOrder
                 Save(con, "SyncLog", log);
                 return Read<InsertSyncLog>(con, "SELECT * FROM SyncLog WHERE LogId = last_insert_rowid()")[0];
             }
+        }
+
+        // Saves one row (see Save) and answers as the service does.
+        private static RetInfoPostedModified Post(string table, object row, params string[] keys)
+        {
+            using (SqliteConnection con = Open())
+            {
+                Save(con, table, row, keys);
+            }
+            return Posted();
         }
 
         private static RetInfoPostedModified Posted()

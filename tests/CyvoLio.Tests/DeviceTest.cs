@@ -32,7 +32,6 @@ namespace CyvoLio.Tests
 		{
 			string folder = Path.Combine(Dir, "device");
 			Device.Boot(folder);
-			SqliteConnection.ClearAllPools();
 			if (Directory.Exists(folder))
 				Directory.Delete(folder, true);
 			Device.Boot(folder);
@@ -43,7 +42,6 @@ namespace CyvoLio.Tests
 		public void Dispose()
 		{
 			Device.Boot(Path.Combine(Dir, "device"));
-			SqliteConnection.ClearAllPools();
 			Directory.Delete(Dir, true);
 		}
 

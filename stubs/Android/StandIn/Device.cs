@@ -53,25 +53,8 @@ namespace StandIn
 			}
 		}
 
-		public static IReadOnlyList<Activity> Stack
-		{
-			get
-			{
-				lock (sync)
-				{
-					return stack.ToArray();
-				}
-			}
-		}
-
 		// The application context of the current boot (Application.Context).
 		internal static Application Application { get; private set; }
-
-		// True while a StartActivityForResult(ActionImageCapture) waits for Photo.
-		internal static bool CameraPending
-		{
-			get { return camera != null; }
-		}
 
 		internal static bool OnUiThread
 		{

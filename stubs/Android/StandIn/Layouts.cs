@@ -144,25 +144,9 @@ namespace StandIn
 
 		static readonly Dictionary<string, InputTypes> inputTypes = new Dictionary<string, InputTypes>
 		{
-			{ "none", InputTypes.Null },
-			{ "text", InputTypes.ClassText },
-			{ "textCapCharacters", InputTypes.ClassText | InputTypes.TextFlagCapCharacters },
-			{ "textCapWords", InputTypes.ClassText | InputTypes.TextFlagCapWords },
-			{ "textCapSentences", InputTypes.ClassText | InputTypes.TextFlagCapSentences },
-			{ "textMultiLine", InputTypes.ClassText | InputTypes.TextFlagMultiLine },
-			{ "textNoSuggestions", InputTypes.ClassText | InputTypes.TextFlagNoSuggestions },
-			{ "textEmailAddress", InputTypes.ClassText | InputTypes.TextVariationEmailAddress },
 			{ "textPassword", InputTypes.ClassText | InputTypes.TextVariationPassword },
-			{ "textPersonName", InputTypes.ClassText | InputTypes.TextVariationPersonName },
-			{ "textPostalAddress", InputTypes.ClassText | InputTypes.TextVariationPostalAddress },
 			{ "number", InputTypes.ClassNumber },
-			{ "numberSigned", InputTypes.ClassNumber | InputTypes.NumberFlagSigned },
 			{ "numberDecimal", InputTypes.ClassNumber | InputTypes.NumberFlagDecimal },
-			{ "numberPassword", InputTypes.ClassNumber | InputTypes.NumberVariationPassword },
-			{ "phone", InputTypes.ClassPhone },
-			{ "datetime", InputTypes.ClassDatetime },
-			{ "date", InputTypes.ClassDatetime | InputTypes.DatetimeVariationDate },
-			{ "time", InputTypes.ClassDatetime | InputTypes.DatetimeVariationTime },
 		};
 
 		static InputTypes ParseInputType(string value)
