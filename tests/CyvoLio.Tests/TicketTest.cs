@@ -77,8 +77,8 @@ namespace CyvoLio.Tests
 			Assert.Equal("2", Text("editPendingCall"));
 			Assert.Equal("FIELD PM", Global.TYPE);
 
-			// The area picker, with its own search; the area is kept in Global.AREA.
-			Run("click btnArea", "type edittextSearchName Beng");
+			// The area picker, with its own search, opens once after a resume; the area is kept in Global.AREA.
+			Run("home", "click btnArea", "type edittextSearchName Beng");
 			Assert.Equal(new[] { "Bengaluru" }, Rows("listSearchName"));
 			Run("item listSearchName 0");
 			Assert.Empty(Device.Dialogs);
@@ -101,6 +101,8 @@ namespace CyvoLio.Tests
 			Pick("spType", "FIELD REPAIR");
 			Assert.Equal(new[] { "INCase-100001" }, Rows("lstSurvey"));
 			Run("type input_search MT1001");
+			Assert.Equal(new[] { "INCase-100001" }, Rows("lstSurvey"));
+			Run("type input_search ");
 			Assert.Equal(new[] { "INCase-100001" }, Rows("lstSurvey"));
 			// Its row opens that ticket, without the previous ticket's reasons, barcode or OTP.
 			Run("item lstSurvey 0");
@@ -167,7 +169,9 @@ namespace CyvoLio.Tests
 			Assert.Contains("toast: Please save technical entry first.", Run("click btntechinicianApprove"));
 			Assert.Equal(1L, LocalValue("SELECT Status FROM TicketMaster WHERE TicketId = 'INCase-100001'"));
 
-			Run("click btntechinicianStart");
+			// Reasons and sub status picked; Start, back without saving, and Start again keeps the picked codes.
+			Run("click btnPrimaryReason", "item lstPartName 0", "click btnSecondaryReason", "item lstPartName 0",
+				"select spinnerSubStatus 1", "click btntechinicianStart", "back", "click btntechinicianStart");
 			Assert.Equal("TechnicalDetailEntry", Device.Current.GetType().Name);
 			Assert.Equal(2L, LocalValue("SELECT Status FROM TicketMaster WHERE TicketId = 'INCase-100001'"));
 			Assert.Contains("Entry Save", Run("click TECHNICALDETAIL_iconbutton_Save", "press OK"));
@@ -180,7 +184,7 @@ namespace CyvoLio.Tests
 			Pick("spinnerCaseSolved", "Yes");
 
 			Assert.Contains("Ticket Approved", Run("click btntechinicianApprove", "press OK"));
-			Assert.Equal("1|3|4711|1", LocalValue("SELECT Approved || '|' || Status || '|' || OTP || '|' || CaseSolved"
+			Assert.Equal("1|3|4711|1|2", LocalValue("SELECT Approved || '|' || Status || '|' || OTP || '|' || CaseSolved || '|' || SubStatusCode"
 				+ " FROM TechnicianEntryNew WHERE TicketId = 'INCase-100001'"));
 			Assert.Equal(3L, LocalValue("SELECT Status FROM TicketMaster WHERE TicketId = 'INCase-100001'"));
 			Run("press OK");

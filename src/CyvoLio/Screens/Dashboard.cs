@@ -99,7 +99,7 @@ namespace CyvoLio.Screens
             }
             else
             {
-                GetCursorView();
+                GetCursorViewArea(strArea, strType);
             }
         }
 

@@ -67,7 +67,7 @@ namespace CyvoLio.Screens
 
 			private Android.App.AlertDialog alertView;
 			private Android.Content.Context mContext;
-			private Android.Views.View v;
+			private Android.Views.View v, handlersOn;
 
 			public PageFragment()
 			{
@@ -129,10 +129,12 @@ namespace CyvoLio.Screens
 						strArea = Global.AREA;
 						strType = Global.TYPE;
 					}
-					spType.ItemSelected += new EventHandler<AdapterView.ItemSelectedEventArgs> (spType_ItemSelected);
 
 					string strCount = (baseObj.fetchTicketCount ()); 
 					EditPendingCall.Text = strCount;
+					if (handlersOn == v) return;
+					handlersOn = v;
+					spType.ItemSelected += new EventHandler<AdapterView.ItemSelectedEventArgs> (spType_ItemSelected);
 					EditSearchCase.AfterTextChanged += EditSearchCase_AfterTextChanged;
 					lstTicket.ItemClick += lstTicket_Clicked;
 					btnArea.Click += delegate(object sender, EventArgs e) {

@@ -279,6 +279,8 @@ namespace CyvoLio.Screens
 
                             btnPrimaryReason.Text = CyvoLio.database.Global.strPrimaryReasonName;
                             btnSecondaryReason.Text = CyvoLio.database.Global.strSecondaryReasonName;
+                            arrPrimaryReasonCode = new string[] { CyvoLio.database.Global.strSubStatusCode };
+                            arrSecReasonCode = new string[] { CyvoLio.database.Global.strWorkStatusCode };
 
 
 
