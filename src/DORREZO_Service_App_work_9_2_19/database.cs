@@ -252,6 +252,7 @@ namespace CyvoLio
                     {
                         flag = 2;
                     }
+                    sqldb_cursor.Close();
                 }
                 else
                 {
@@ -311,6 +312,7 @@ namespace CyvoLio
                         sqldb_cursor.MoveToFirst();
                         do
                         {
+                            flag = "0";
                             error += "1";
 
                             using (var cn = new SqlConnection("Data Source=203.0.113.10; Initial Catalog=CyvoLio;  UID=sa ; Pwd=YOUR_PASSWORD; "))

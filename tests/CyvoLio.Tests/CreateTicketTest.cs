@@ -91,7 +91,10 @@ namespace CyvoLio.Tests
 			// The upload sync sends the ticket, its customer, status and entry.
 			Run("back", "back", "back");
 			Assert.Equal("dealerMain", Device.Current.GetType().Name);
-			Run("click imgSync");
+			Server("ALTER TABLE TicketMaster RENAME TO TicketMasterOff");
+			Assert.Contains("no such table: TicketMaster", Run("click imgSync"));
+			Server("ALTER TABLE TicketMasterOff RENAME TO TicketMaster");
+			Run("press OK", "click imgSync");
 			Assert.Contains("Order Details Sync completed.", Device.Dialogs.Last().Message);
 			Run("press OK");
 			Assert.Equal("T001|1|FIELD PM|VC500|A12345678|V12345678|MT2001|Ganesh Stores|Mandya|3 Market Road|9845099999|Ganesh Stores|9845099999",

@@ -16,6 +16,8 @@ namespace CyvoLio.Tests
 			Assert.Equal("Asha", database.Global.struserName);
 			Assert.Equal(1, database.Global.intLoginType);
 			Assert.Equal(1, database.Global.intUserBlocked);
+			db.UpdateConfigInfo();
+			Assert.Equal("U1 Asha", database.Global.strUserId + " " + database.Global.struserName);
 		}
 	}
 }

@@ -16,6 +16,7 @@ namespace CyvoLio.Tests
 		public void DownloadFillsTheLocalTablesAndTheListShowsTheTickets()
 		{
 			// First login on a new phone: the automatic master sync makes the tables and brings the tickets and masters.
+			Server("UPDATE PrimaryReasonMaster SET CREATEDTRANSACTIONID = 16777219, MODIFIEDTRANSACTIONID = 16777219 WHERE PRIMARYREASONCODE = 'PR04'");
 			string screen = LogIn();
 			Assert.Contains("activity dealerMain", screen);
 			Assert.Contains(Synced, screen);
@@ -30,13 +31,15 @@ namespace CyvoLio.Tests
 			// Offline, the download icon only says so.
 			Server("INSERT INTO TicketMaster (TicketId, DataAreaId, TechnicianCode, Status, WorkOrderTypeId, TicketCreatedDateTime, Description, OutletMismatch, CustCode, AssetsId)"
 				+ " VALUES ('INCase-100004', '1000', 'T001', 1, 'FIELD PM', datetime('now'), 'Tower check', 'NO', 'C002', 'AS1002')");
+			Server("INSERT INTO PrimaryReasonMaster VALUES ('PR05', 'Door seal', '1000', 16777220, 16777220)");
 			Assert.Contains(NoInternet, Run("press OK", "set network off", "click imgSyncM"));
 			Assert.Equal(3L, LocalValue("SELECT count(*) FROM TicketMaster"));
 
-			// Online, it brings the ticket assigned since, a second time the units stay single, and the list shows the four.
+			// Online, it brings the ticket assigned and the reason (ids past 16 million) added since, a second time the units stay single, and the list shows the four.
 			Assert.Contains(Synced, Run("press OK", "set network on", "click imgSyncM"));
 			Assert.Equal(2L, ServerValue("SELECT count(*) FROM SyncLog"));
 			Assert.Equal(3L, LocalValue("SELECT count(*) FROM UNITMASTER"));
+			Assert.Equal(5L, LocalValue("SELECT count(*) FROM PrimaryReasonMaster"));
 			screen = Run("press OK", "click lnlLayMaster");
 			Assert.Contains("ListView 4 rows", screen);
 			Assert.Matches(": INCase-100004 \\| MT1002 \\| Hotel Annapoorna \\|", screen);

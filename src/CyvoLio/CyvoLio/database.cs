@@ -71,7 +71,7 @@ namespace CyvoLio
 
                             intPosted = objRetInfoPostedModified.Posted.ToString();
                             validate = validate + objRetInfoPostedModified.Error.ToString();
-                            if (validate == "")
+                            if (objRetInfoPostedModified.Error.ToString() == "")
                             {
                                 sqldb_query = "Update TicketStatus Set Post = " + intPosted + " Where TicketId = ? ;";
                                 sqldb.ExecSQL(sqldb_query, new Java.Lang.Object[] { dbEnum.GetString(dbEnum.GetColumnIndexOrThrow("TicketId")) });
@@ -228,6 +228,7 @@ namespace CyvoLio
                                         DateTime dt = Convert.ToDateTime(objTicketCreatedDateCur.GetString(objTicketCreatedDateCur.GetColumnIndexOrThrow("TicketCreatedDateTime")));
                                         objMobCustInfoPosted.CreatedDate = dt.ToString("dd-MMM-yyyy HH:mm:ss");
                                     }
+                                    objTicketCreatedDateCur.Close();
                                 }
                                 else
                                 {
@@ -245,7 +246,7 @@ namespace CyvoLio
                             objRetInfoPostedModified = objService.CreateTechnicianEntryNew(objMobCustInfoPosted);
                             intPosted = objRetInfoPostedModified.Posted.ToString();
                             validate = validate + objRetInfoPostedModified.Error.ToString();
-                            if (validate == "")
+                            if (objRetInfoPostedModified.Error.ToString() == "")
                             {
                                 sqldb_query = "Update TechnicianEntryNew Set Post = " + intPosted + " Where TicketId = ? ";
                                 sqldb.ExecSQL(sqldb_query, new Java.Lang.Object[] { dbEnum.GetString(dbEnum.GetColumnIndexOrThrow("TicketId")) });
@@ -283,6 +284,8 @@ namespace CyvoLio
             
             try
             {
+                sqldb_query = "BEGIN IMMEDIATE TRANSACTION";
+                sqldb.ExecSQL(sqldb_query);
                 sqldb_query = "SELECT distinct * from TicketMasterMobile where Post=0;";
                 dbEnum = sqldb.RawQuery(sqldb_query, null);
                 if (dbEnum != null)
@@ -333,6 +336,8 @@ namespace CyvoLio
                     }
                     dbEnum.Close();
                 }
+                sqldb_query = "COMMIT TRANSACTION";
+                sqldb.ExecSQL(sqldb_query);
             }
             catch (SQLiteException s)
             {
@@ -359,6 +364,8 @@ namespace CyvoLio
             String validate = "";
             try
             {
+                sqldb_query = "BEGIN IMMEDIATE TRANSACTION";
+                sqldb.ExecSQL(sqldb_query);
                 sqldb_query = "SELECT distinct * from TicketMasterNew where Post=0;";
                 dbEnum = sqldb.RawQuery(sqldb_query, null);
                 if (dbEnum != null)
@@ -377,6 +384,7 @@ namespace CyvoLio
                             ICursor a = getDataAreaID();
                             a.MoveToNext();
                             string strDataAreaId = a.GetString(a.GetColumnIndexOrThrow("DATAAREAID"));
+                            a.Close();
                             objTmEntry.DATAAREAID = strDataAreaId;
                             objTmEntry.AssetsId = dbEnum.GetString(dbEnum.GetColumnIndexOrThrow("AssetsId"));
                             objTmEntry.MODELNO = dbEnum.GetString(dbEnum.GetColumnIndexOrThrow("ModelNo"));
@@ -419,6 +427,8 @@ namespace CyvoLio
                     }
                     dbEnum.Close();
                 }
+                sqldb_query = "COMMIT TRANSACTION";
+                sqldb.ExecSQL(sqldb_query);
             }
             catch (SQLiteException s)
             {
@@ -445,6 +455,8 @@ namespace CyvoLio
           
             try
             {
+                sqldb_query = "BEGIN IMMEDIATE TRANSACTION";
+                sqldb.ExecSQL(sqldb_query);
                 sqldb_query = "SELECT distinct * from TicketMaster where Post=0";
                 dbEnum = sqldb.RawQuery(sqldb_query, null);
                 if (dbEnum != null)
@@ -476,7 +488,8 @@ namespace CyvoLio
                     }
                     dbEnum.Close();
                 }
-
+                sqldb_query = "COMMIT TRANSACTION";
+                sqldb.ExecSQL(sqldb_query);
             }
             catch (SQLiteException s)
             {
@@ -505,6 +518,8 @@ namespace CyvoLio
           
             try
             {
+                sqldb_query = "BEGIN IMMEDIATE TRANSACTION";
+                sqldb.ExecSQL(sqldb_query);
                 sqldb_query = "SELECT distinct * from TicketMasterNew where Post=0";
                 dbEnum = sqldb.RawQuery(sqldb_query, null);
                 if (dbEnum != null)
@@ -536,7 +551,8 @@ namespace CyvoLio
                     }
                     dbEnum.Close();
                 }
-
+                sqldb_query = "COMMIT TRANSACTION";
+                sqldb.ExecSQL(sqldb_query);
             }
             catch (SQLiteException s)
             {
@@ -568,13 +584,11 @@ namespace CyvoLio
             }
             catch (SQLiteException s)
             {
-                sqldb.ExecSQL(sqldb_query, bindArgs);
                 sqldb_message = s.Message;
                 Global.InsertLogMsg = Global.InsertLogMsg + " insertTechnicianEntry " + sqldb_message + "";
             }
             catch (Exception s)
             {
-                sqldb.ExecSQL(sqldb_query, bindArgs);
                 sqldb_message = s.Message;
                 Global.InsertLogMsg = Global.InsertLogMsg + " insertTechnicianEntry " + sqldb_message + "";
             }

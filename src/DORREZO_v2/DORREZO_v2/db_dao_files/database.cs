@@ -38,8 +38,9 @@ namespace CyvoLio
                 if ((cursor_sync != null) && (cursor_sync.Count > 0))
                 {
                     cursor_sync.MoveToFirst();
-                    CreatedTransID = System.Convert.ToInt64(cursor_sync.GetFloat(cursor_sync.GetColumnIndexOrThrow("SyncCreatedRecID")));
-                    ModifiedTransID = System.Convert.ToInt64(cursor_sync.GetFloat(cursor_sync.GetColumnIndexOrThrow("SyncModifyRecID")));
+                    CreatedTransID = cursor_sync.GetLong(cursor_sync.GetColumnIndexOrThrow("SyncCreatedRecID"));
+                    ModifiedTransID = cursor_sync.GetLong(cursor_sync.GetColumnIndexOrThrow("SyncModifyRecID"));
+                    cursor_sync.Close();
                 }
                 Service1 service = new Service1();
                 Statusmaster[] custElements = service.GetStatusMaster();
@@ -134,8 +135,9 @@ namespace CyvoLio
                 if ((cursor_sync != null) && (cursor_sync.Count > 0))
                 {
                     cursor_sync.MoveToFirst();
-                    CreatedTransID = System.Convert.ToInt64(cursor_sync.GetFloat(cursor_sync.GetColumnIndexOrThrow("SyncCreatedRecID")));
-                    ModifiedTransID = System.Convert.ToInt64(cursor_sync.GetFloat(cursor_sync.GetColumnIndexOrThrow("SyncModifyRecID")));
+                    CreatedTransID = cursor_sync.GetLong(cursor_sync.GetColumnIndexOrThrow("SyncCreatedRecID"));
+                    ModifiedTransID = cursor_sync.GetLong(cursor_sync.GetColumnIndexOrThrow("SyncModifyRecID"));
+                    cursor_sync.Close();
                 }
 
                 Service1 service = new Service1();
@@ -238,8 +240,9 @@ namespace CyvoLio
                 if ((cursor_sync != null) && (cursor_sync.Count > 0))
                 {
                     cursor_sync.MoveToFirst();
-                    CreatedTransID = System.Convert.ToInt64(cursor_sync.GetFloat(cursor_sync.GetColumnIndexOrThrow("SyncCreatedRecID")));
-                    ModifiedTransID = System.Convert.ToInt64(cursor_sync.GetFloat(cursor_sync.GetColumnIndexOrThrow("SyncModifyRecID")));
+                    CreatedTransID = cursor_sync.GetLong(cursor_sync.GetColumnIndexOrThrow("SyncCreatedRecID"));
+                    ModifiedTransID = cursor_sync.GetLong(cursor_sync.GetColumnIndexOrThrow("SyncModifyRecID"));
+                    cursor_sync.Close();
                 }
 
                 Service1 service = new Service1();
@@ -342,8 +345,9 @@ namespace CyvoLio
                 if ((cursor_sync != null) && (cursor_sync.Count > 0))
                 {
                     cursor_sync.MoveToFirst();
-                    CreatedTransID = System.Convert.ToInt64(cursor_sync.GetFloat(cursor_sync.GetColumnIndexOrThrow("SyncCreatedRecID")));
-                    ModifiedTransID = System.Convert.ToInt64(cursor_sync.GetFloat(cursor_sync.GetColumnIndexOrThrow("SyncModifyRecID")));
+                    CreatedTransID = cursor_sync.GetLong(cursor_sync.GetColumnIndexOrThrow("SyncCreatedRecID"));
+                    ModifiedTransID = cursor_sync.GetLong(cursor_sync.GetColumnIndexOrThrow("SyncModifyRecID"));
+                    cursor_sync.Close();
                 }
 
                 Service1 service = new Service1();
@@ -446,8 +450,9 @@ namespace CyvoLio
                 if ((cursor_sync != null) && (cursor_sync.Count > 0))
                 {
                     cursor_sync.MoveToFirst();
-                    CreatedTransID = System.Convert.ToInt64(cursor_sync.GetFloat(cursor_sync.GetColumnIndexOrThrow("SyncCreatedRecID")));
-                    ModifiedTransID = System.Convert.ToInt64(cursor_sync.GetFloat(cursor_sync.GetColumnIndexOrThrow("SyncModifyRecID")));
+                    CreatedTransID = cursor_sync.GetLong(cursor_sync.GetColumnIndexOrThrow("SyncCreatedRecID"));
+                    ModifiedTransID = cursor_sync.GetLong(cursor_sync.GetColumnIndexOrThrow("SyncModifyRecID"));
+                    cursor_sync.Close();
                 }
 
                 Service1 service = new Service1();

@@ -75,7 +75,7 @@ namespace CyvoLio
             catch (Android.Database.Sqlite.SQLiteException e)
             {
                 sqldb_message = e.Message;
-                return true;
+                return false;
             }
         }
 
@@ -251,7 +251,7 @@ namespace CyvoLio
             {
                 try
                 {
-                    sqldb_query = "SELECT [_id], MobileNo, DATAAREAID,RecId, userId, UserPassword, userType, userCode, userName, state, Area,Blocked,levelCode from [ConfigInfo];";
+                    sqldb_query = "SELECT [_id], MobileNo, DATAAREAID,RecId, userId, UserPassword, userType, userCode, userName, state, Area,Blocked,LoginType from [ConfigInfo];";
                     sqlcur = sqldb.RawQuery(sqldb_query, null);
                     if (sqlcur != null)
                     {
@@ -273,7 +273,7 @@ namespace CyvoLio
                 }
                 catch (Android.Database.Sqlite.SQLiteException e)
                 {
-                    string strerr = e.Message;
+                    sqldb_message = e.Message;
                 }
             }
         }
@@ -525,6 +525,7 @@ namespace CyvoLio
                     isExist = true;
                 }
             } while ((res.MoveToNext()));
+            res.Close();
 
             return isExist;
         }
