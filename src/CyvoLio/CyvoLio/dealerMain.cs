@@ -421,7 +421,7 @@ namespace CyvoLio.Screens
                 }
                 else if (result == "Table Data Sync completed.")
                 {
-                    btnSyncStatus.SetBackgroundColor(Android.Graphics.Color.Green);
+                    btnSyncStatus?.SetBackgroundColor(Android.Graphics.Color.Green);
                     AlertDialog.Builder alert = new AlertDialog.Builder(this);
                     alert.SetTitle("Sync Successfully Done");
                     alert.SetMessage("Master data successfully synchronised.");
@@ -572,7 +572,7 @@ namespace CyvoLio.Screens
 
                             catch (Exception e)
                             {
-                                Toast.MakeText(this, (e.Message).ToString(), ToastLength.Long).Show();
+                                RunOnUiThread(() => Toast.MakeText(this, (e.Message).ToString(), ToastLength.Long).Show());
                             }
 
 
@@ -659,7 +659,7 @@ namespace CyvoLio.Screens
                 }
                 else if (result == "Table Data Sync completed.")
                 {
-                    btnSyncStatus.SetBackgroundColor(Android.Graphics.Color.Green);
+                    btnSyncStatus?.SetBackgroundColor(Android.Graphics.Color.Green);
                     AlertDialog.Builder alert = new AlertDialog.Builder(this);
                     alert.SetTitle("Sync Successfully Done");
                     alert.SetMessage("Master data successfully synchronised.");
@@ -834,6 +834,7 @@ namespace CyvoLio.Screens
             if (cursor_dr != null)
             {
                 imageCount = cursor_dr.Count;
+                cursor_dr.Close();
             }
         }
         public string SyncImage()

@@ -188,6 +188,7 @@ namespace CyvoLio
 					CreatedRecId = csrSyncRec.GetLong(csrSyncRec.GetColumnIndexOrThrow("SyncCreatedRecID"));
 					ModifiedRecId = csrSyncRec.GetLong(csrSyncRec.GetColumnIndexOrThrow("SyncModifyRecID"));
 				}
+				csrSyncRec.Close();
 				RetailOrder.Service1 objService = new RetailOrder.Service1();
 				RetailOrder.AssetsMaster[] resAssetsMaster = objService.GetAssetsMaster(Global.struserCode, CreatedRecId.ToString(), ModifiedRecId.ToString(), Global.DATAAREAID, Global.strUserId);
 				int recCount = (int)resAssetsMaster.Length;
@@ -295,7 +296,11 @@ namespace CyvoLio
 			sqldb_message = "";
 			try
 			{
+				sqldb_query = "BEGIN IMMEDIATE TRANSACTION";
+				sqldb.ExecSQL(sqldb_query);
 				sqldb_query = "delete from MODELMASTER ";
+				sqldb.ExecSQL(sqldb_query);
+				sqldb_query = "COMMIT TRANSACTION";
 				sqldb.ExecSQL(sqldb_query);
 			}
 			catch (SQLiteException e)
@@ -320,7 +325,11 @@ namespace CyvoLio
 			sqldb_message = "";
 			try
 			{
+				sqldb_query = "BEGIN IMMEDIATE TRANSACTION";
+				sqldb.ExecSQL(sqldb_query);
 				sqldb_query = "delete from UNITMASTER ";
+				sqldb.ExecSQL(sqldb_query);
+				sqldb_query = "COMMIT TRANSACTION";
 				sqldb.ExecSQL(sqldb_query);
 			}
 			catch (SQLiteException e)
@@ -356,6 +365,7 @@ namespace CyvoLio
 					Convert.ToInt64(csrSyncRec.GetFloat(csrSyncRec.GetColumnIndexOrThrow("SyncCreatedRecID")));
 					Convert.ToInt64(csrSyncRec.GetFloat(csrSyncRec.GetColumnIndexOrThrow("SyncModifyRecID")));
 				}
+				csrSyncRec.Close();
 				RetailOrder.Service1 objService = new RetailOrder.Service1();
 				RetailOrder.ModelMaster[] resModelMaster = objService.GetModelMaster(Global.DATAAREAID);
 				int recCount = (int)resModelMaster.Length;
@@ -372,7 +382,6 @@ namespace CyvoLio
 							resModelMaster[i].EQUIPMENTGROUPCODE.ToString(),
 							resModelMaster[i].EQUIPMENTTYPECODE.ToString(),
 							resModelMaster[i].EQUIPMENTNAME.ToString() });
-						csrSyncRec.Close();
 					}
 				}
 				sqldb_query = "COMMIT TRANSACTION";
@@ -411,6 +420,7 @@ namespace CyvoLio
 					Convert.ToInt64(csrSyncRec.GetFloat(csrSyncRec.GetColumnIndexOrThrow("SyncCreatedRecID")));
 					Convert.ToInt64(csrSyncRec.GetFloat(csrSyncRec.GetColumnIndexOrThrow("SyncModifyRecID")));
 				}
+				csrSyncRec.Close();
 				RetailOrder.Service1 objService = new RetailOrder.Service1();
 				RetailOrder.UNITMASTER[] resUnitMaster = objService.GetUnitMaster(Global.DATAAREAID);
 				int recCount = (int)resUnitMaster.Length;
@@ -463,6 +473,7 @@ namespace CyvoLio
 					Convert.ToInt64(csrSyncRec.GetFloat(csrSyncRec.GetColumnIndexOrThrow("SyncCreatedRecID")));
 					Convert.ToInt64(csrSyncRec.GetFloat(csrSyncRec.GetColumnIndexOrThrow("SyncModifyRecID")));
 				}
+				csrSyncRec.Close();
 				sqldb_query = "delete from SlabMaster";
 				sqldb.ExecSQL(sqldb_query);
 
@@ -524,6 +535,7 @@ namespace CyvoLio
 					CreatedRecId = 0;
 					ModifiedRecId = 0;
 				}
+				csrSyncRec.Close();
 				int iFlag = 0;
 				RetailOrder.Service1 objService = new RetailOrder.Service1();
 				RetailOrder.AppearanceMaster[] resAppearanceMaster = objService.GetAppearanceMaster(Global.struserCode, CreatedRecId.ToString(), ModifiedRecId.ToString(), Global.DATAAREAID, Global.strUserId);
@@ -622,6 +634,7 @@ namespace CyvoLio
 					CreatedRecId = 0;
 					ModifiedRecId = 0;
 				}
+				csrSyncRec.Close();
 				int iFlag = 0;
 				RetailOrder.Service1 objService = new RetailOrder.Service1();
 				RetailOrder.substatusmaster[] substatus = objService.GetAllstatus();
