@@ -124,6 +124,7 @@ namespace CyvoLio.Screens
 						AlertDialog.Builder builder = new AlertDialog.Builder (v.Context);
 						builder.SetOnDismissListener(this);
 						builder.SetView(v1);
+						AlertDialog delDialog = null;
 						btnSave.Click += (sender1, ee) => {
 							if(edittextCustCaseNo.Text.Length==0){
 								Toast.MakeText (v.Context, "Please fill Case NO.", ToastLength.Short).Show ();
@@ -152,10 +153,11 @@ namespace CyvoLio.Screens
 								database.Global.strSecondaryReasonCode="";
 								database.Global.strPrimaryReasonName="";
 								database.Global.strSecondaryReasonName="";
+								delDialog.Dismiss ();
 								setDataModel ();
 							}
 						};
-						AlertDialog delDialog = builder.Create();
+						delDialog = builder.Create();
 						delDialog.Show();
 					}
 				};	
@@ -390,10 +392,12 @@ namespace CyvoLio.Screens
 			void setData(string value)
 			{
 
-				if (baseObj == null || baseObj.fetchModelData(value) == null)
+				ICursor curCheck = null;
+				if (baseObj == null || (curCheck = baseObj.fetchModelData(value)) == null)
 				{
 				}
 				else{
+					curCheck.Close();
 					ICursor curModel = baseObj.fetchModelData(value);
 					if (curModel != null)
 					{
@@ -408,6 +412,7 @@ namespace CyvoLio.Screens
 						edittextEquipmentGroupCode.Text=MODELCODE;
 						editTextModelDescription.Enabled=false;
 						edittextEquipmentGroupCode.Enabled=false;					
+						curModel.Close();
 					}
 				}
 			}
@@ -455,6 +460,7 @@ namespace CyvoLio.Screens
 				class SuggestionsFilter : Filter
 				{
 					AutoAdapter adapter;
+					string[] matches;
 
 					public SuggestionsFilter(AutoAdapter adapter)
 					{
@@ -473,7 +479,7 @@ namespace CyvoLio.Screens
 							{
 								suggestions.Add(suggestion);
 							}
-							adapter.MatchItems = suggestions.ToArray();
+							matches = suggestions.ToArray();
 							Console.WriteLine("resultCount:"+suggestions.Count);
 							Java.Lang.Object[] nsuggestions = new Java.Lang.Object[suggestions.Count];
 							for (int i = 0; i < suggestions.Count; i++)
@@ -488,6 +494,8 @@ namespace CyvoLio.Screens
 
 					protected override void PublishResults(Java.Lang.ICharSequence constraint, FilterResults results)
 					{
+						if (constraint != null)
+							adapter.MatchItems = matches;
 						adapter.NotifyDataSetChanged();        
 					}
 				}
@@ -507,6 +515,8 @@ namespace CyvoLio.Screens
 					EditTextUnitCode.Enabled=false;
 					EditTextUnitName.Enabled=false;					
 				}
+				if (curUnitMaster != null)
+					curUnitMaster.Close();
 				Random r = new Random();
 				int n1 = r.Next(0, 10);
 				DateTime dateTime = System.DateTime.Now;
@@ -530,10 +540,12 @@ namespace CyvoLio.Screens
 			}
 			void filSpinnerModel()
 			{
-				if (baseObj == null || baseObj.fetchModel() == null)
+				ICursor curCheck = null;
+				if (baseObj == null || (curCheck = baseObj.fetchModel()) == null)
 				{
 				}
 				else{
+					curCheck.Close();
 					ICursor cur1=baseObj.fetchModel();
 					int i = 0;
 					if (cur1 != null && cur1.Count > 0)
@@ -550,6 +562,8 @@ namespace CyvoLio.Screens
 						AutoCompleteModelCode.Adapter = new AutoAdapter (Activity, Android.Resource.Layout.SimpleSpinnerItem, arArea);
 						AutoCompleteModelCode.Threshold = 1;
 					}
+					if (cur1 != null)
+						cur1.Close();
 				}
 			}
 			public void OnDismiss(IDialogInterface dialog)

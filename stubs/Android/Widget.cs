@@ -35,6 +35,9 @@ namespace Android.Widget
 
 		void ChangeText(string value, bool typed)
 		{
+			// Android's ViewRootImpl refuses a view touched off the UI thread (CalledFromWrongThreadException).
+			if (!StandIn.Device.OnUiThread)
+				throw new Java.Lang.RuntimeException("Only the original thread that created a view hierarchy can touch its views.");
 			value = value ?? "";
 			text = value;
 			TextChanged?.Invoke(this, new TextChangedEventArgs());

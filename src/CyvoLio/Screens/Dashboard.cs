@@ -29,6 +29,7 @@ namespace CyvoLio.Screens
         string[] arType;
         string strType;
         Button btnArea;
+        ICursor listCursor;
         protected override void OnCreate(Bundle bundle)
         {
             base.OnCreate(bundle);
@@ -88,6 +89,8 @@ namespace CyvoLio.Screens
                             var fileAdapter = new SimpleCursorAdapter(this, Resource.Layout.SearchSurveyListItem, cursor, cols, moduleview);
                             lstTicket.Adapter = fileAdapter;
                         }
+                        if (listCursor != null) listCursor.Close();
+                        listCursor = cursor;
 
 
                     }
@@ -221,6 +224,8 @@ namespace CyvoLio.Screens
                         var fileAdapter = new SimpleCursorAdapter(this, Resource.Layout.SurveyListItem_NewResol, cursor, cols, moduleview);
                         lstTicket.Adapter = fileAdapter;
                     }
+                    if (listCursor != null) listCursor.Close();
+                    listCursor = cursor;
                 }
                 catch (Exception ee)
                 {
@@ -248,6 +253,8 @@ namespace CyvoLio.Screens
                         var fileAdapter = new SimpleCursorAdapter(this, Resource.Layout.SurveyListItem_NewResol, cursor, cols, moduleview);
                         lstTicket.Adapter = fileAdapter;
                     }
+                    if (listCursor != null) listCursor.Close();
+                    listCursor = cursor;
                 }
                 catch (Exception ee)
                 {

@@ -196,6 +196,7 @@ namespace CyvoLio.Screens
                         days_tab1.Text = STARTDAY + " - " + ENDDAY;
                         pending_tab1.Text = PendingCalls;
                     }
+                    cur2.Close();
                     ICursor cur3 = baseObj.fetchSlabMaster("2");
                     if (cur3.Count > 0)
                     {
@@ -208,6 +209,7 @@ namespace CyvoLio.Screens
                         days_tab2.Text = STARTDAY + " - " + ENDDAY;
                         pending_tab2.Text = PendingCalls;
                     }
+                    cur3.Close();
                     ICursor cur4 = baseObj.fetchSlabMaster("3");
                     if (cur4.Count > 0)
                     {
@@ -220,6 +222,7 @@ namespace CyvoLio.Screens
                         days_tab3.Text = STARTDAY + " - " + ENDDAY;
                         pending_tab3.Text = PendingCalls;
                     }
+                    cur4.Close();
                     ICursor cur5 = baseObj.fetchSlabMaster("4");
                     if (cur5.Count > 0)
                     {
@@ -232,6 +235,7 @@ namespace CyvoLio.Screens
                         days_tab4.Text = STARTDAY+ " - Above" ;
                         pending_tab4.Text = PendingCalls;
                     }
+                    cur5.Close();
                 }
                 
                 else
@@ -278,7 +282,7 @@ namespace CyvoLio.Screens
                 }
                 protected override Java.Lang.Object DoInBackground(params Java.Lang.Object[] @params)
                 {
-                    ctx.setUpData(ctx.spinnerItem);
+                    ctx.Activity.RunOnUiThread(() => ctx.setUpData(ctx.spinnerItem));
                     return null;
                 }
 

@@ -64,6 +64,7 @@ namespace CyvoLio.Screens
 			string strType="";
 			EditText edittextSearchName;
 			ListView lstAreaName;
+			Android.Database.ICursor ticketCursor, areaCursor;
 
 			private Android.App.AlertDialog alertView;
 			private Android.Content.Context mContext;
@@ -194,6 +195,8 @@ namespace CyvoLio.Screens
 
 								lstAreaName.Adapter = adapter;
 							}
+							if (areaCursor != null) areaCursor.Close ();
+							areaCursor = valueCursor;
 
 						} catch (Exception e) {
 
@@ -238,6 +241,8 @@ namespace CyvoLio.Screens
 
 								lstTicket.Adapter = adapter;
 							}
+							if (ticketCursor != null) ticketCursor.Close ();
+							ticketCursor = valueCursor;
 
 						} catch (Exception e) {
 						}
@@ -270,6 +275,8 @@ namespace CyvoLio.Screens
 							var adapter = new SimpleCursorAdapter (v.Context, Resource.Layout.NoticeView, cs, from, to);
 							lstAreaName.Adapter = adapter;
 						}
+						if (areaCursor != null) areaCursor.Close ();
+						areaCursor = cs;
 					}
 					catch (Exception ex)
 					{ }
@@ -347,6 +354,8 @@ namespace CyvoLio.Screens
 
 							lstTicket.Adapter = adapter;
 						}
+						if (ticketCursor != null) ticketCursor.Close ();
+						ticketCursor = valueCursor;
 
 					} catch (Exception ex) {
 					}
@@ -380,6 +389,8 @@ namespace CyvoLio.Screens
 							lstTicket.Adapter = adapter;
 							EditPendingCall.Text = System.Convert.ToString (valueCursor.Count);
 						}
+						if (ticketCursor != null) ticketCursor.Close ();
+						ticketCursor = valueCursor;
 
 					} catch (Exception ex) {
 					}
