@@ -131,9 +131,8 @@ namespace CyvoLio.Screens
 
                 if (this.baseObj != null)
                 {
-                    if (this.baseObj.fetchTicketDetail() != null)
+                    if ((cursor = this.baseObj.fetchTicketDetail()) != null)
                     {
-                        cursor = baseObj.fetchTicketDetail();
                         if (cursor != null)
                         {
                             if (cursor.Count > 0)
@@ -161,6 +160,7 @@ namespace CyvoLio.Screens
                             editTextAssetModelCode.Text = cursorTicket.GetString(cursorTicket.GetColumnIndexOrThrow("ModelNo"));
                             editTextModelDescription.Text = cursorTicket.GetString(cursorTicket.GetColumnIndexOrThrow("ModelDescription"));
                         }
+                        cursorTicket.Close();
                     }
                     if (cursor != null)
                     {
@@ -197,7 +197,12 @@ namespace CyvoLio.Screens
                                 cursorNewTicket.MoveToFirst();
                                 editTextEquipmentDescription.Text = cursorNewTicket.GetString(cursorNewTicket.GetColumnIndexOrThrow("EquipmentTypeName"));
                             }
+                            if (cursorNewTicket != null)
+                            {
+                                cursorNewTicket.Close();
+                            }
                         }
+                        cursorNew.Close();
                     }
                 }
 

@@ -350,6 +350,8 @@ namespace Android.Widget
 
 		public override int Count => cursor?.Count ?? 0;
 
+		public ICursor Cursor => cursor;
+
 		public override Java.Lang.Object GetItem(int position)
 		{
 			if (cursor == null)

@@ -54,6 +54,8 @@ namespace CyvoLio.Tests
 			Refused("Temprature", "61", "please input between 2 To 60.");
 			Refused("pressure", "101", "please input between 0 To 100.");
 			Refused("GasVolume", "10.5", "please input between 0 To 10.");
+			Run("type TECHNICALDETAIL_edittext_Temprature 15", "type TECHNICALDETAIL_edittext_GasVolume .5");
+			Assert.Equal("15|.5", Text("TECHNICALDETAIL_edittext_Temprature") + "|" + Text("TECHNICALDETAIL_edittext_GasVolume"));
 			Run("type TECHNICALDETAIL_edittext_InspectRatio 5", "type TECHNICALDETAIL_edittext_Temprature 25",
 				"type TECHNICALDETAIL_edittext_pressure 50", "type TECHNICALDETAIL_edittext_GasVolume 3.5",
 				"select TECHNICALDETAIL_spiner_Water 2", "select TECHNICALDETAIL_spiner_Degree 1", "select TECHNICALDETAIL_spiner_Sensory 2",
@@ -183,6 +185,13 @@ namespace CyvoLio.Tests
 			Run("click btnGPS", "click btnGPS", "click TECHNICALDETAIL_iconbutton_Save");
 			Assert.Equal("location not capture please try minimum 4 times your current attempt time is '2'", Device.Toasts.Last());
 			Run("click btnGPS", "click btnGPS", "type TECHNICALDETAIL_edittext_Tested 7");
+			// The ticket's table refusing, the save shows the refusal and saves no entry; it saves once the table is back.
+			LocalValue("ALTER TABLE TicketMasterNew RENAME TO TicketMasterKept");
+			Run("click TECHNICALDETAIL_iconbutton_Save", "press OK");
+			Assert.Contains("no such table: TicketMasterNew", Top);
+			Assert.Equal("0", Local("SELECT count(*) FROM TechnicianEntryNew"));
+			LocalValue("ALTER TABLE TicketMasterKept RENAME TO TicketMasterNew");
+			Run("press OK");
 			Save();
 			Assert.Equal("Cafe X,PM", Local("SELECT ServiceLocName||','||EquipmentGroupCode FROM TicketMasterNew WHERE TicketId = '" + ticket + "'"));
 			Assert.Equal("2", Local("SELECT TicketStatus FROM TicketStatus WHERE TicketId = '" + ticket + "'"));

@@ -169,9 +169,8 @@ namespace CyvoLio.Screens
 
                 try
                 {
-                    if (baseObj != null && baseObj.fetchLatLongDetail() != null)
+                    if (baseObj != null && baseObj.fetchLatLongDetail() is ICursor cursor)
                     {
-                        ICursor cursor = baseObj.fetchLatLongDetail();
                         if (cursor != null)
                         {
                             if (cursor.Count > 0)
@@ -487,6 +486,7 @@ namespace CyvoLio.Screens
                                     editTextNewCompressor.Text = "";
                                 }
                             }
+                            cursordataNew.Close();
                         }
 
                     }
@@ -690,11 +690,18 @@ namespace CyvoLio.Screens
                                 {
                                
                                     strReturn = baseObj.InsertTicketStatusMobile("", strLat, strLong); 
-                                    strReturn = baseObj.InsertTicketMasterMobile(ticketModel.textCaseNo, database.Global.DATAAREAID, "", ticketModel.ModelNumberData, ticketModel.ModelDescription, ticketModel.EquipmentGroupCode, ticketModel.EquipmentName, 1, ticketModel.BarCode, ticketModel.ChangeInBarCode, ticketModel.MetalTagNumber, ticketModel.ChangeInMetalTag, ticketModel.SupplierSerialNumber, ticketModel.UnitCode, ticketModel.Name, ticketModel.City, ticketModel.Address, ticketModel.Contact, ticketModel.Remark, ticketModel.workOrderTypeID, 0); 
+                                    int status;
+                                    if (int.TryParse(strReturn, out status))
+                                    {
+                                        strReturn = baseObj.InsertTicketMasterMobile(ticketModel.textCaseNo, database.Global.DATAAREAID, "", ticketModel.ModelNumberData, ticketModel.ModelDescription, ticketModel.EquipmentGroupCode, ticketModel.EquipmentName, 1, ticketModel.BarCode, ticketModel.ChangeInBarCode, ticketModel.MetalTagNumber, ticketModel.ChangeInMetalTag, ticketModel.SupplierSerialNumber, ticketModel.UnitCode, ticketModel.Name, ticketModel.City, ticketModel.Address, ticketModel.Contact, ticketModel.Remark, ticketModel.workOrderTypeID, 0);
+                                    }
 
                                 }
 
-                                strReturn = baseObj.InsertTechnicianEntry(edittextInspectRatio.Text, editTextTestedRatio.Text, edittextInspectSyrup.Text, editTextTestedSyrup.Text, edittextInspectSyrupAge.Text, editTextTestedSyrupAge.Text, editTextTemprature.Text, editTextpressure.Text, editTextGasVolume.Text, editTextInSpec.Text, editTextTested.Text, strWater, strDEgree, strSensory, strChlorine, strAlkalinity, btnAPPearances.Text, editTextWeightage.Text, editTextRemark.Text, editTextLat.Text, editTextLong.Text, editTextNewCompressor.Text, editTextOldCompressor.Text);
+                                if (strReturn == "")
+                                {
+                                    strReturn = baseObj.InsertTechnicianEntry(edittextInspectRatio.Text, editTextTestedRatio.Text, edittextInspectSyrup.Text, editTextTestedSyrup.Text, edittextInspectSyrupAge.Text, editTextTestedSyrupAge.Text, editTextTemprature.Text, editTextpressure.Text, editTextGasVolume.Text, editTextInSpec.Text, editTextTested.Text, strWater, strDEgree, strSensory, strChlorine, strAlkalinity, btnAPPearances.Text, editTextWeightage.Text, editTextRemark.Text, editTextLat.Text, editTextLong.Text, editTextNewCompressor.Text, editTextOldCompressor.Text);
+                                }
 
                                 if (strReturn == "")
                                 {
@@ -1098,7 +1105,7 @@ namespace CyvoLio.Screens
             {
                 if (Convert.ToInt32(editTextTemprature.Text) < 2 || Convert.ToInt32(editTextTemprature.Text) > 60)
                 {
-                    if (editTextTemprature.Text != "-1")
+                    if (editTextTemprature.Text != "-1" && editTextTemprature.Text != "1") // "1" may still become 10 to 19
                     {
                         editTextTemprature.Text = "";
                         Toast.MakeText(this, "please input between 2 To 60.", ToastLength.Long).Show();
@@ -1120,7 +1127,7 @@ namespace CyvoLio.Screens
         }
         private async void editTextGasVolume_AfterTextChanged(object sender, Android.Text.AfterTextChangedEventArgs eventArgs)
         {
-            if (editTextGasVolume.Text.Length > 0)
+            if (editTextGasVolume.Text.Length > 0 && editTextGasVolume.Text != ".")
             {
                 if (Convert.ToDecimal(editTextGasVolume.Text) < 0m || Convert.ToDecimal(editTextGasVolume.Text) > 10)
                 {
@@ -1215,9 +1222,8 @@ namespace CyvoLio.Screens
         {
             try
             {
-                if (baseObj != null && baseObj.fetchApperanceDetail() != null)
+                if (baseObj != null && baseObj.fetchApperanceDetail() is ICursor cursordata)
                 {
-                    ICursor cursordata = baseObj.fetchApperanceDetail();
                     if (cursordata != null && cursordata.Count > 0)
                     {
                         cursordata.MoveToFirst();
@@ -1443,9 +1449,8 @@ namespace CyvoLio.Screens
         {
             if (baseObj != null)
             {
-                if (baseObj.fetchPartEntry() != null)
+                if (baseObj.fetchPartEntry() is ICursor cursordata)
                 {
-                    ICursor cursordata = baseObj.fetchPartEntry();
                     if (cursordata != null)
                     {
                         try

@@ -223,6 +223,10 @@ namespace CyvoLio.Screens
 
                         editTextOwner.Text = databaserow.GetString(databaserow.GetColumnIndexOrThrow("OutletName"));
                     }
+                    if (CheckAssetID != null)
+                    {
+                        CheckAssetID.Close();
+                    }
 
 
 
@@ -296,6 +300,7 @@ namespace CyvoLio.Screens
 
                             spinnerWorkStatus.Adapter = adap1;
                         }
+                        databaserowTicket.Close();
                     }
 
 
@@ -321,12 +326,17 @@ namespace CyvoLio.Screens
                                 editTextStatus.Text = databaserow.GetString(databaserow.GetColumnIndexOrThrow("Status"));
                             }
 
+                            detail.Close();
                         }
                     }
                     catch (Exception)
                     {
 
 
+                    }
+                    if (databaserow != null)
+                    {
+                        databaserow.Close();
                     }
 
 
@@ -361,6 +371,7 @@ namespace CyvoLio.Screens
                                 edittextbarcode.AfterTextChanged += delegate { checkTextCHangeInBarcode(edittextbarcode); };
                             }
                         }
+                        cr.Close();
                     }
 
 
@@ -440,6 +451,10 @@ namespace CyvoLio.Screens
                             String[] fromFieldNames = new String[] { "PRIMARYREASONNAME", "PRIMARYREASONCODE" };
                             int[] toViewIDs = new int[] { Resource.Id.textctrspinnerbooster, Resource.Id.textctrspinnerboostercode };
 
+                            if (lstPartName.Adapter != null)
+                            {
+                                ((SimpleCursorAdapter)lstPartName.Adapter).Cursor.Close();
+                            }
                             TicketDetail.flval1 = this.Resources.Configuration.ScreenHeightDp;
                             if (TicketDetail.flval1 >= CyvoLio.database.Global.flval)
                             {
@@ -507,6 +522,10 @@ namespace CyvoLio.Screens
                         String[] fromFieldNames = new String[] { "PRIMARYREASONNAME", "PRIMARYREASONCODE" };
                         int[] toViewIDs = new int[] { Resource.Id.textctrspinnerbooster, Resource.Id.textctrspinnerboostercode };
 
+                        if (lstPartName.Adapter != null)
+                        {
+                            ((SimpleCursorAdapter)lstPartName.Adapter).Cursor.Close();
+                        }
                         TicketDetail.flval1 = this.Resources.Configuration.ScreenHeightDp;
                         if (TicketDetail.flval1 >= CyvoLio.database.Global.flval)
                         {
@@ -555,6 +574,10 @@ namespace CyvoLio.Screens
                             String[] fromFieldNames = new String[] { "REASONMASTERNAME", "REASONMASTERCODE" };
                             int[] toViewIDs = new int[] { Resource.Id.textctrspinnerbooster, Resource.Id.textctrspinnerboostercode };
 
+                            if (lstPartName1.Adapter != null)
+                            {
+                                ((SimpleCursorAdapter)lstPartName1.Adapter).Cursor.Close();
+                            }
                             TicketDetail.flval1 = this.Resources.Configuration.ScreenHeightDp;
                             if (TicketDetail.flval1 >= CyvoLio.database.Global.flval)
                             {
@@ -621,6 +644,10 @@ namespace CyvoLio.Screens
                         String[] fromFieldNames = new String[] { "REASONMASTERNAME", "REASONMASTERCODE" };
                         int[] toViewIDs = new int[] { Resource.Id.textctrspinnerbooster, Resource.Id.textctrspinnerboostercode };
 
+                        if (lstPartName1.Adapter != null)
+                        {
+                            ((SimpleCursorAdapter)lstPartName1.Adapter).Cursor.Close();
+                        }
                         TicketDetail.flval1 = this.Resources.Configuration.ScreenHeightDp;
                         if (TicketDetail.flval1 >= CyvoLio.database.Global.flval)
                         {
