@@ -70,6 +70,7 @@ namespace CyvoLio
 						mCur.MoveToFirst();
 						strFetchValue = mCur.GetString(mCur.GetColumnIndexOrThrow("WorkOrderTypeId"));
 					}
+					mCur.Close();
 				}
 			}
 			catch (SQLiteException SQLex)
@@ -208,6 +209,7 @@ namespace CyvoLio
 						mCur.MoveToFirst();
 						strFetchValue = mCur.GetString(mCur.GetColumnIndexOrThrow("Ticket"));
 					}
+					mCur.Close();
 				}
 			}
 			catch (SQLiteException SQLex)
@@ -644,7 +646,7 @@ namespace CyvoLio
 				string strCount = "01";
 				sqldb_query = @"Insert into TicketImage(TicketId, ImageId, Image,Post,Approve) " +
 					" Values (?,?,?, 0,0);";
-				sqldb.ExecSQL(sqldb_query, new Java.Lang.Object[] { SqlArg(Global.strCurrentTicketNo), SqlArg(Global.strCurrentTicketNo) + strCount, pic.ToString() });
+				sqldb.ExecSQL(sqldb_query, new Java.Lang.Object[] { SqlArg(Global.strCurrentTicketNo), SqlArg(Global.strCurrentTicketNo) + strCount, Android.Util.Base64.EncodeToString(strIMage(pic), Android.Util.Base64Flags.Default) });
 			}
 			catch (SQLiteException SQLex)
 			{
@@ -655,11 +657,13 @@ namespace CyvoLio
 		public string UpdateTechnicianApprove(string strLat, string strLong)
 		{
 			string sqldb_message = "";
+			bool inTransaction = false;
 			try
 			{
 				
 				sqldb_query = "BEGIN IMMEDIATE TRANSACTION";
 				sqldb.ExecSQL(sqldb_query);
+				inTransaction = true;
 
 				sqldb_query = "update TechnicianEntryNew set PrimaryReasonCode = ?, " +
 					" SecondaryReasonCode=?, " +
@@ -671,7 +675,7 @@ namespace CyvoLio
 					
 					" metal = ?, "+
 					"Approved=1,Status = 3, "+
-					" Approveddatetext='" + System.DateTime.UtcNow.ToString("yyyyMMdd") + "', " +
+					" Approveddatetext='" + System.DateTime.Now.ToString("yyyyMMdd") + "', " +
 					" ApprovedDatetime='" + System.DateTime.UtcNow.ToString("dd-MMM-yyyy HH:mm:ss") + "'"+
 					" where TicketId = ?";
 				sqldb.ExecSQL(sqldb_query, new Java.Lang.Object[] { SqlArg(Global.strPrimaryReasonCode), SqlArg(Global.strSecondaryReasonCode), SqlArg(Global.strCaseSolved), SqlArg(Global.strWorkStatusCode), SqlArg(Global.strSubStatusCode), SqlArg(Global.strOTP), SqlArg(Global.barcode), SqlArg(Global.metal), SqlArg(Global.strCurrentTicketNo) });
@@ -702,8 +706,11 @@ namespace CyvoLio
 			}
 			catch (SQLiteException SQLex)
 			{
-				sqldb_query = "RollBack";
-				sqldb.ExecSQL(sqldb_query);
+				if (inTransaction)
+				{
+					sqldb_query = "RollBack";
+					sqldb.ExecSQL(sqldb_query);
+				}
 				sqldb_message = SQLex.Message;
 			}
 			return sqldb_message;
@@ -713,11 +720,13 @@ namespace CyvoLio
 		public string UpdateTicketMaster(string ticketID,string OutletMismatch, string ServiceLocName, string ServiceLocAdd, string ServiceLocCity, string ServiceLocContact)
 		{
 			string sqldb_message = "";
+			bool inTransaction = false;
 			try
 			{
 				
 				sqldb_query = "BEGIN IMMEDIATE TRANSACTION";
 				sqldb.ExecSQL(sqldb_query);
+				inTransaction = true;
 
 				sqldb_query = @"update TicketMaster set OutletMismatch = ?, " +
 					" ServiceLocName=?, " +
@@ -740,8 +749,11 @@ namespace CyvoLio
 			}
 			catch (SQLiteException SQLex)
 			{
-				sqldb_query = "RollBack";
-				sqldb.ExecSQL(sqldb_query);
+				if (inTransaction)
+				{
+					sqldb_query = "RollBack";
+					sqldb.ExecSQL(sqldb_query);
+				}
 				sqldb_message = SQLex.Message;
 			}
 			return sqldb_message;
@@ -752,11 +764,13 @@ namespace CyvoLio
 		public string UpdateTechnicianFailed()
 		{
 			string sqldb_message = "";
+			bool inTransaction = false;
 			try
 			{
 				
 				sqldb_query = "BEGIN IMMEDIATE TRANSACTION";
 				sqldb.ExecSQL(sqldb_query);
+				inTransaction = true;
 
 
 				sqldb_query = "update TechnicianEntryNew set PrimaryReasonCode = ?, " +
@@ -791,8 +805,11 @@ namespace CyvoLio
 			}
 			catch (SQLiteException SQLex)
 			{
-				sqldb_query = "RollBack";
-				sqldb.ExecSQL(sqldb_query);
+				if (inTransaction)
+				{
+					sqldb_query = "RollBack";
+					sqldb.ExecSQL(sqldb_query);
+				}
 				sqldb_message = SQLex.Message;
 			}
 			return sqldb_message;
@@ -837,6 +854,7 @@ namespace CyvoLio
 							{
 								counter = 1;
 							}
+							mcur2.Close();
 						}
 					}
 					else

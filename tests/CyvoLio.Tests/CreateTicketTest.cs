@@ -150,6 +150,11 @@ namespace CyvoLio.Tests
 			Assert.Equal("MasterTab", Device.Current.GetType().Name);
 			Assert.False(Global.isMobile);
 			Assert.Equal(0L, LocalValue("SELECT count(*) FROM TicketMasterNew"));
+
+			// A ticket table without a column the save writes refuses the ticket; the entry saved after it is kept.
+			LocalValue("ALTER TABLE TicketMasterNew DROP COLUMN OutletMismatch");
+			Run("type editTextContact 9845099999", "click btnSave", "click TECHNICALDETAIL_iconbutton_Save", "press OK");
+			Assert.Equal(1L, LocalValue("SELECT count(*) FROM TechnicianEntryNew"));
 		}
 	}
 }

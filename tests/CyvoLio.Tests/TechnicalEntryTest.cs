@@ -4,6 +4,7 @@ using System;
 using System.IO;
 using System.Linq;
 using Android.Widget;
+using Microsoft.Data.Sqlite;
 using SkiaSharp;
 using StandIn;
 using Xunit;
@@ -71,8 +72,20 @@ namespace CyvoLio.Tests
 			Assert.Equal("fan cleaned", Text("TECHNICALDETAIL_edittext_remark"));
 			Assert.Equal("Fail", ((Spinner)StandIn.Screen.Find("TECHNICALDETAIL_spiner_Degree")).SelectedItem.ToString());
 			Assert.True(StandIn.Screen.Find("btnImage").Enabled);
+			// Saved while the ticket table is missing, the database is left free: the table can be put back.
+			LocalValue("ALTER TABLE TicketMasterNew RENAME TO TicketMasterNewOff");
 			Save();
+			LocalValue("ALTER TABLE TicketMasterNewOff RENAME TO TicketMasterNew");
 			Assert.Equal("5,-1,25,50,3.5,2120,NC7,fan cleaned,T001", Local(row));
+
+			// While another connection holds the database, Save says so.
+			using (var other = new SqliteConnection("Data Source=" + LocalDb + ";Pooling=False"))
+			{
+				other.Open();
+				using (other.BeginTransaction())
+					Run("click TECHNICALDETAIL_iconbutton_Save", "press OK");
+			}
+			Assert.StartsWith("database is locked", Top);
 		}
 
 		[Fact]

@@ -3,6 +3,7 @@
 using System;
 using System.Linq;
 using Android.Widget;
+using Microsoft.Data.Sqlite;
 using StandIn;
 using Xunit;
 using Global = CyvoLio.database.Global;
@@ -183,6 +184,15 @@ namespace CyvoLio.Tests
 			Assert.Equal("4711", Text("editTextOTP"));
 			Pick("spinnerCaseSolved", "Yes");
 
+			// While another connection holds the database, Approve says so and the ticket stays open.
+			using (var other = new SqliteConnection("Data Source=" + LocalDb + ";Pooling=False"))
+			{
+				other.Open();
+				using (other.BeginTransaction())
+					Assert.Contains("database is locked", Run("click btntechinicianApprove", "press OK"));
+			}
+			Run("press OK");
+			Assert.Equal(2L, LocalValue("SELECT Status FROM TicketMaster WHERE TicketId = 'INCase-100001'"));
 			Assert.Contains("Ticket Approved", Run("click btntechinicianApprove", "press OK"));
 			Assert.Equal("1|3|4711|1|2", LocalValue("SELECT Approved || '|' || Status || '|' || OTP || '|' || CaseSolved || '|' || SubStatusCode"
 				+ " FROM TechnicianEntryNew WHERE TicketId = 'INCase-100001'"));

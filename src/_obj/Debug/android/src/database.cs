@@ -69,7 +69,7 @@ namespace CyvoLio
                             {
                                 chkvalue = 1;
                             }
-
+                            cur1.Close();
                         }
 
                     }
@@ -310,10 +310,12 @@ namespace CyvoLio
         {
             string str = "";
             ICursor cur = null;
+            bool inTransaction = false;
             try
             {
                 sqldb_query = "BEGIN IMMEDIATE TRANSACTION";
                 sqldb.ExecSQL(sqldb_query);
+                inTransaction = true;
                 sqldb_query = "SELECT 1 _id, * FROM TechnicianEntryNew Where Approved = 1 and Post=1 ";
 
                 cur = sqldb.RawQuery(sqldb_query, null);
@@ -342,7 +344,7 @@ namespace CyvoLio
                         } while (cur.MoveToNext());
 
                     }
-
+                    cur.Close();
 
                 }
                 sqldb_query = "COMMIT TRANSACTION";
@@ -351,8 +353,11 @@ namespace CyvoLio
 
             catch (SQLiteException ex)
             {
-                sqldb_query = "RollBack";
-                sqldb.ExecSQL(sqldb_query);
+                if (inTransaction)
+                {
+                    sqldb_query = "RollBack";
+                    sqldb.ExecSQL(sqldb_query);
+                }
                 str = "Delete Post Ticket" + ex.Message;
             }
             return str;
@@ -408,11 +413,13 @@ namespace CyvoLio
         {
             string str = "";
             ICursor cur = null;
-            sqldb_query = "BEGIN IMMEDIATE TRANSACTION";
-            sqldb.ExecSQL(sqldb_query);
+            bool inTransaction = false;
 
             try
             {
+                sqldb_query = "BEGIN IMMEDIATE TRANSACTION";
+                sqldb.ExecSQL(sqldb_query);
+                inTransaction = true;
                 sqldb_query = "Select * from TicketMasterNew where TicketId = ?";
 
                 cur = sqldb.RawQuery(sqldb_query, SqlArgs(Global.strCurrentTicketNo));
@@ -427,13 +434,19 @@ namespace CyvoLio
                         sqldb.ExecSQL(sqldb_query, SqlBindArgs(Global.barcode, Global.metal, Global.strCurrentTicketNo));
 
                     }
-                    sqldb_query = "COMMIT TRANSACTION";
-                    sqldb.ExecSQL(sqldb_query);
+                    cur.Close();
                 }
+                sqldb_query = "COMMIT TRANSACTION";
+                sqldb.ExecSQL(sqldb_query);
 
             }
             catch (Exception exp)
             {
+                if (inTransaction)
+                {
+                    sqldb_query = "RollBack";
+                    sqldb.ExecSQL(sqldb_query);
+                }
                 str = "UpdateticektMaster:" + exp.Message;
             }
 
@@ -851,6 +864,7 @@ namespace CyvoLio
             string str = "";
             ICursor cur = null;
             int chkvalue = 0;
+            bool inTransaction = false;
             ConnectDB();
             try
             {
@@ -876,7 +890,7 @@ namespace CyvoLio
 
                 sqldb_query = "BEGIN IMMEDIATE TRANSACTION";
                 sqldb.ExecSQL(sqldb_query);
-
+                inTransaction = true;
 
                 if (chkvalue == 1)
                 {
@@ -904,6 +918,11 @@ namespace CyvoLio
 
             catch (SQLiteException ex)
             {
+                if (inTransaction)
+                {
+                    sqldb_query = "RollBack";
+                    sqldb.ExecSQL(sqldb_query);
+                }
                 str = ex.Message;
             }
             return str;
@@ -953,12 +972,14 @@ namespace CyvoLio
         {
 
             string str = "";
+            bool inTransaction = false;
             ConnectDB();
             try
             {
 
                 sqldb_query = "BEGIN IMMEDIATE TRANSACTION";
                 sqldb.ExecSQL(sqldb_query);
+                inTransaction = true;
 
                 sqldb_query = "insert into CustomerDetailMobile(DATAAREAID , CUSTNAME, CUSTCITY , CUSTADD, ServiceLocContact, ServiceLocAdd, Post) values (?,?,?,?,?,?,?)";
                 sqldb.ExecSQL(sqldb_query, SqlBindArgs(Global.DATAAREAID, CUSTNAME, CUSTCITY, CUSTADD, ServiceLocContact, ServiceLocAdd, Post));
@@ -970,6 +991,11 @@ namespace CyvoLio
 
             catch (SQLiteException ex)
             {
+                if (inTransaction)
+                {
+                    sqldb_query = "RollBack";
+                    sqldb.ExecSQL(sqldb_query);
+                }
                 str = ex.Message;
             }
             return str;
