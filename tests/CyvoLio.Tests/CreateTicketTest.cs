@@ -154,9 +154,12 @@ namespace CyvoLio.Tests
 			Assert.False(Global.isMobile);
 			Assert.Equal(0L, LocalValue("SELECT count(*) FROM TicketMasterNew"));
 
-			// A ticket table without a column the save writes refuses the ticket; the entry saved after it is kept.
+			// A ticket table without a column the save writes refuses the ticket and leaves the database free: with the column back, it saves.
 			LocalValue("ALTER TABLE TicketMasterNew DROP COLUMN OutletMismatch");
-			Run("type editTextContact 9845099999", "click btnSave", "click TECHNICALDETAIL_iconbutton_Save", "press OK");
+			Assert.Contains("has no column named OutletMismatch", Run("type editTextContact 9845099999", "click btnSave", "click TECHNICALDETAIL_iconbutton_Save", "press OK"));
+			Assert.Equal(0L, LocalValue("SELECT count(*) FROM TechnicianEntryNew"));
+			LocalValue("ALTER TABLE TicketMasterNew ADD COLUMN OutletMismatch text");
+			Run("press OK", "click TECHNICALDETAIL_iconbutton_Save", "press OK");
 			Assert.Equal(1L, LocalValue("SELECT count(*) FROM TechnicianEntryNew"));
 		}
 	}
