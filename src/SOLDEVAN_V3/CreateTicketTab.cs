@@ -392,13 +392,11 @@ namespace CyvoLio.Screens
 			void setData(string value)
 			{
 
-				ICursor curCheck = null;
-				if (baseObj == null || (curCheck = baseObj.fetchModelData(value)) == null)
+				ICursor curModel = null;
+				if (baseObj == null || (curModel = baseObj.fetchModelData(value)) == null)
 				{
 				}
 				else{
-					curCheck.Close();
-					ICursor curModel = baseObj.fetchModelData(value);
 					if (curModel != null)
 					{
 						curModel.MoveToNext();
@@ -540,13 +538,11 @@ namespace CyvoLio.Screens
 			}
 			void filSpinnerModel()
 			{
-				ICursor curCheck = null;
-				if (baseObj == null || (curCheck = baseObj.fetchModel()) == null)
+				ICursor cur1 = null;
+				if (baseObj == null || (cur1 = baseObj.fetchModel()) == null)
 				{
 				}
 				else{
-					curCheck.Close();
-					ICursor cur1=baseObj.fetchModel();
 					int i = 0;
 					if (cur1 != null && cur1.Count > 0)
 					{

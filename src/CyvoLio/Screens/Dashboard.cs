@@ -29,7 +29,6 @@ namespace CyvoLio.Screens
         string[] arType;
         string strType;
         Button btnArea;
-        ICursor listCursor;
         protected override void OnCreate(Bundle bundle)
         {
             base.OnCreate(bundle);
@@ -78,6 +77,7 @@ namespace CyvoLio.Screens
                         cursor.MoveToFirst();
                         string[] cols = new string[] { "TicketId", "MetalTagId", "OutletName", "TicketCreatedDateTime" };
                         int[] moduleview = new int[] { Resource.Id.txtDealerName, Resource.Id.txtLocation, Resource.Id.txtDate, Resource.Id.txtDate1 };
+                        if (lstTicket.Adapter != null) ((SimpleCursorAdapter)lstTicket.Adapter).Cursor.Close();
                         flval1 = Resources.Configuration.ScreenHeightDp;
                         if (flval1 >= Global.flval)
                         {
@@ -89,8 +89,6 @@ namespace CyvoLio.Screens
                             var fileAdapter = new SimpleCursorAdapter(this, Resource.Layout.SearchSurveyListItem, cursor, cols, moduleview);
                             lstTicket.Adapter = fileAdapter;
                         }
-                        if (listCursor != null) listCursor.Close();
-                        listCursor = cursor;
 
 
                     }
@@ -213,6 +211,7 @@ namespace CyvoLio.Screens
                     cursor.MoveToFirst();
                     string[] cols = new string[] { "TicketId", "MetalTagId", "OutletName", "TicketCreatedDateTime" };
                     int[] moduleview = new int[] { Resource.Id.txtDealerName, Resource.Id.txtLocation, Resource.Id.txtDate, Resource.Id.txtDate1 };
+                    if (lstTicket.Adapter != null) ((SimpleCursorAdapter)lstTicket.Adapter).Cursor.Close();
                     flval1 = Resources.Configuration.ScreenHeightDp;
                     if (flval1 >= Global.flval)
                     {
@@ -224,8 +223,6 @@ namespace CyvoLio.Screens
                         var fileAdapter = new SimpleCursorAdapter(this, Resource.Layout.SurveyListItem_NewResol, cursor, cols, moduleview);
                         lstTicket.Adapter = fileAdapter;
                     }
-                    if (listCursor != null) listCursor.Close();
-                    listCursor = cursor;
                 }
                 catch (Exception ee)
                 {
@@ -242,6 +239,7 @@ namespace CyvoLio.Screens
                     cursor.MoveToFirst();
                     string[] cols = new string[] { "TicketId", "MetalTagId", "OutletName", "TicketCreatedDateTime" };
                     int[] moduleview = new int[] { Resource.Id.txtDealerName, Resource.Id.txtLocation, Resource.Id.txtDate, Resource.Id.txtDate1 };
+                    if (lstTicket.Adapter != null) ((SimpleCursorAdapter)lstTicket.Adapter).Cursor.Close();
                     flval1 = Resources.Configuration.ScreenHeightDp;
                     if (flval1 >= Global.flval)
                     {
@@ -253,8 +251,6 @@ namespace CyvoLio.Screens
                         var fileAdapter = new SimpleCursorAdapter(this, Resource.Layout.SurveyListItem_NewResol, cursor, cols, moduleview);
                         lstTicket.Adapter = fileAdapter;
                     }
-                    if (listCursor != null) listCursor.Close();
-                    listCursor = cursor;
                 }
                 catch (Exception ee)
                 {

@@ -64,7 +64,6 @@ namespace CyvoLio.Screens
 			string strType="";
 			EditText edittextSearchName;
 			ListView lstAreaName;
-			Android.Database.ICursor ticketCursor, areaCursor;
 
 			private Android.App.AlertDialog alertView;
 			private Android.Content.Context mContext;
@@ -183,6 +182,7 @@ namespace CyvoLio.Screens
 							int[] to = new int[] { Resource.Id.tvArea,Resource.Id.altArea };
 
 
+							if (lstAreaName.Adapter != null) ((SimpleCursorAdapter)lstAreaName.Adapter).Cursor.Close ();
 							DashboardTab.flval1 = Resources.Configuration.ScreenHeightDp;
 							if (DashboardTab.flval1 >= database.Global.flval) {
 								var adapter = new SimpleCursorAdapter (v.Context, Resource.Layout.NoticeView, valueCursor, from, to);
@@ -195,8 +195,6 @@ namespace CyvoLio.Screens
 
 								lstAreaName.Adapter = adapter;
 							}
-							if (areaCursor != null) areaCursor.Close ();
-							areaCursor = valueCursor;
 
 						} catch (Exception e) {
 
@@ -231,6 +229,7 @@ namespace CyvoLio.Screens
 							int[] to = new int[] { Resource.Id.altName,Resource.Id.altMTag,Resource.Id.altAdd,Resource.Id.altDate,Resource.Id.altArea,Resource.Id.altBarcode };
 
 
+							if (lstTicket.Adapter != null) ((SimpleCursorAdapter)lstTicket.Adapter).Cursor.Close ();
 							DashboardTab.flval1 = Resources.Configuration.ScreenHeightDp;
 							if (DashboardTab.flval1 >= database.Global.flval) {
 								var adapter = new SimpleCursorAdapter (v.Context, Resource.Layout.NoticeView1, valueCursor, from, to);
@@ -241,8 +240,6 @@ namespace CyvoLio.Screens
 
 								lstTicket.Adapter = adapter;
 							}
-							if (ticketCursor != null) ticketCursor.Close ();
-							ticketCursor = valueCursor;
 
 						} catch (Exception e) {
 						}
@@ -266,6 +263,7 @@ namespace CyvoLio.Screens
 						// Fields on the UI to which we map
 						int[] to = new int[] { Resource.Id.tvArea,Resource.Id.altArea };
 
+						if (lstAreaName.Adapter != null) ((SimpleCursorAdapter)lstAreaName.Adapter).Cursor.Close ();
 						DashboardTab.flval1 = Resources.Configuration.ScreenHeightDp;
 						if (DashboardTab.flval1 >= database.Global.flval) {
 							var adapter = new SimpleCursorAdapter (v.Context, Resource.Layout.NoticeView, cs, from, to);
@@ -275,8 +273,6 @@ namespace CyvoLio.Screens
 							var adapter = new SimpleCursorAdapter (v.Context, Resource.Layout.NoticeView, cs, from, to);
 							lstAreaName.Adapter = adapter;
 						}
-						if (areaCursor != null) areaCursor.Close ();
-						areaCursor = cs;
 					}
 					catch (Exception ex)
 					{ }
@@ -344,6 +340,7 @@ namespace CyvoLio.Screens
 						int[] to = new int[] { Resource.Id.altName,Resource.Id.altMTag,Resource.Id.altAdd,Resource.Id.altDate,Resource.Id.altArea,Resource.Id.altBarcode };
 
 
+						if (lstTicket.Adapter != null) ((SimpleCursorAdapter)lstTicket.Adapter).Cursor.Close ();
 						DashboardTab.flval1 = Resources.Configuration.ScreenHeightDp;
 						if (DashboardTab.flval1 >= database.Global.flval) {
 							var adapter = new SimpleCursorAdapter (v.Context, Resource.Layout.NoticeView1, valueCursor, from, to);
@@ -354,8 +351,6 @@ namespace CyvoLio.Screens
 
 							lstTicket.Adapter = adapter;
 						}
-						if (ticketCursor != null) ticketCursor.Close ();
-						ticketCursor = valueCursor;
 
 					} catch (Exception ex) {
 					}
@@ -377,6 +372,7 @@ namespace CyvoLio.Screens
 						int[] to = new int[] { Resource.Id.altName,Resource.Id.altMTag,Resource.Id.altAdd,Resource.Id.altDate,Resource.Id.altArea,Resource.Id.altBarcode };
 
 
+						if (lstTicket.Adapter != null) ((SimpleCursorAdapter)lstTicket.Adapter).Cursor.Close ();
 						DashboardTab.flval1 = Resources.Configuration.ScreenHeightDp;
 						if (DashboardTab.flval1 >= database.Global.flval) {
 							var adapter = new SimpleCursorAdapter (v.Context, Resource.Layout.NoticeView1, valueCursor, from, to);
@@ -389,8 +385,6 @@ namespace CyvoLio.Screens
 							lstTicket.Adapter = adapter;
 							EditPendingCall.Text = System.Convert.ToString (valueCursor.Count);
 						}
-						if (ticketCursor != null) ticketCursor.Close ();
-						ticketCursor = valueCursor;
 
 					} catch (Exception ex) {
 					}
