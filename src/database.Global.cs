@@ -82,7 +82,7 @@ namespace CyvoLio
             public static string strSecondaryReasonCode = "";
             public static string strCaseSolved = "";
             public static string strOTP = "";
-            public static float flval = (float)700;
+            public static float flval = 700;
 
             public static string strCurrentPartCode = "";
             public static string strCurrentPartName = "";
@@ -91,7 +91,7 @@ namespace CyvoLio
             public static string strSubStatusCode = "";
             public static string strWorkStatusCode = "";
 
-            public static byte[] bytePic = new byte[] { (byte)0x20, (byte)0x20, (byte)0x20, (byte)0x20, (byte)0x20, (byte)0x20, (byte)0x20 };
+            public static byte[] bytePic = new byte[] { 0x20, 0x20, 0x20, 0x20, 0x20, 0x20, 0x20 };
             public static string strversionname = "";
             public static string DATAAREAID = "";
             public static string AREA = "Select";

@@ -40,7 +40,7 @@ namespace CyvoLio
 				sqldb.ExecSQL(sqldb_query);
 				RetailOrder.Service1 objService = new RetailOrder.Service1();
 				RetailOrder.TicketMaster[] resSyncTicketMaster = objService.GetAllTickets(Global.struserCode, Global.DATAAREAID, Global.strUserId);
-				int recCount = (int)resSyncTicketMaster.Length;
+				int recCount = resSyncTicketMaster.Length;
 				if (recCount > 0)
 				{
 					ConnectDB();
@@ -191,7 +191,7 @@ namespace CyvoLio
 				csrSyncRec.Close();
 				RetailOrder.Service1 objService = new RetailOrder.Service1();
 				RetailOrder.AssetsMaster[] resAssetsMaster = objService.GetAssetsMaster(Global.struserCode, CreatedRecId.ToString(), ModifiedRecId.ToString(), Global.DATAAREAID, Global.strUserId);
-				int recCount = (int)resAssetsMaster.Length;
+				int recCount = resAssetsMaster.Length;
 				if (recCount > 0)
 				{
 					ConnectDB();
@@ -362,13 +362,11 @@ namespace CyvoLio
 				if ((csrSyncRec != null) && (csrSyncRec.Count > 0))
 				{
 					csrSyncRec.MoveToFirst();
-					Convert.ToInt64(csrSyncRec.GetFloat(csrSyncRec.GetColumnIndexOrThrow("SyncCreatedRecID")));
-					Convert.ToInt64(csrSyncRec.GetFloat(csrSyncRec.GetColumnIndexOrThrow("SyncModifyRecID")));
 				}
 				csrSyncRec.Close();
 				RetailOrder.Service1 objService = new RetailOrder.Service1();
 				RetailOrder.ModelMaster[] resModelMaster = objService.GetModelMaster(Global.DATAAREAID);
-				int recCount = (int)resModelMaster.Length;
+				int recCount = resModelMaster.Length;
 				if (recCount > 0)
 				{
 					ConnectDB();
@@ -417,13 +415,11 @@ namespace CyvoLio
 				if ((csrSyncRec != null) && (csrSyncRec.Count > 0))
 				{
 					csrSyncRec.MoveToFirst();
-					Convert.ToInt64(csrSyncRec.GetFloat(csrSyncRec.GetColumnIndexOrThrow("SyncCreatedRecID")));
-					Convert.ToInt64(csrSyncRec.GetFloat(csrSyncRec.GetColumnIndexOrThrow("SyncModifyRecID")));
 				}
 				csrSyncRec.Close();
 				RetailOrder.Service1 objService = new RetailOrder.Service1();
 				RetailOrder.UNITMASTER[] resUnitMaster = objService.GetUnitMaster(Global.DATAAREAID);
-				int recCount = (int)resUnitMaster.Length;
+				int recCount = resUnitMaster.Length;
 				if (recCount > 0)
 				{
 					ConnectDB();
@@ -470,8 +466,6 @@ namespace CyvoLio
 				if ((csrSyncRec != null) && (csrSyncRec.Count > 0))
 				{
 					csrSyncRec.MoveToFirst();
-					Convert.ToInt64(csrSyncRec.GetFloat(csrSyncRec.GetColumnIndexOrThrow("SyncCreatedRecID")));
-					Convert.ToInt64(csrSyncRec.GetFloat(csrSyncRec.GetColumnIndexOrThrow("SyncModifyRecID")));
 				}
 				csrSyncRec.Close();
 				sqldb_query = "delete from SlabMaster";
@@ -479,7 +473,7 @@ namespace CyvoLio
 
 				RetailOrder.Service1 objService = new RetailOrder.Service1();
 				RetailOrder.SlabMaster[] resSlabMaster = objService.GetSlabMaster(toDate, workType, Global.struserCode);
-				int recCount = (int)resSlabMaster.Length;
+				int recCount = resSlabMaster.Length;
 				if (recCount > 0)
 				{
 					ConnectDB();
@@ -539,7 +533,7 @@ namespace CyvoLio
 				int iFlag = 0;
 				RetailOrder.Service1 objService = new RetailOrder.Service1();
 				RetailOrder.AppearanceMaster[] resAppearanceMaster = objService.GetAppearanceMaster(Global.struserCode, CreatedRecId.ToString(), ModifiedRecId.ToString(), Global.DATAAREAID, Global.strUserId);
-				int recCount = (int)resAppearanceMaster.Length;
+				int recCount = resAppearanceMaster.Length;
 				if (recCount > 0)
 				{
 					ConnectDB();

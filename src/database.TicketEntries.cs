@@ -800,19 +800,17 @@ namespace CyvoLio
 
 
                 RetailOrder.Service1 ws = new RetailOrder.Service1();
-                RetailOrder.InsertSyncLog ins;
-                 ins = new RetailOrder.InsertSyncLog();
+                RetailOrder.InsertSyncLog ins = new RetailOrder.InsertSyncLog();
                 ins.MobileNo = Global.strMobileNo;
                 ins.UserCode =Global.struserCode;
                 ins.SyncVersion = Global.appNameVersionValue;
                 ins.Manufacturer = Android.OS.Build.Manufacturer;
                 ins.Model = Android.OS.Build.Model;
                 ins.Version = Android.OS.Build.VERSION.Release;
-                ins.LogMsg = strMsg.ToString();             
+                ins.LogMsg = strMsg;             
 
                 RetailOrder.InsertSyncLog res = ws.CreateSyncLog(ins);
 
-                string strPosted = res.Posted.ToString();
            
             }
             catch (Exception ex)

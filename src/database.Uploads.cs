@@ -20,9 +20,6 @@ using System.Net.Mail;
 using System.Net.NetworkInformation;
 using System.Net.Sockets;
 
-using sp = System.Net.ServicePointManager;
-using vs = CyvoLio.RetailOrder.Service1;
-using rt = CyvoLio.RetailOrder.xmldataset;
 
 
 namespace CyvoLio
@@ -49,13 +46,12 @@ namespace CyvoLio
                     if (dbEnum.Count > 0)
                     {
 
-                        vs objService = new vs();
+                        RetailOrder.Service1 objService = new RetailOrder.Service1();
                         dbEnum.MoveToFirst();
                         do
                         {
                             RetailOrder.TicketStatusLog objStLog = new CyvoLio.RetailOrder.TicketStatusLog();
 
-                            objStLog = new RetailOrder.TicketStatusLog();
                             objStLog.TicketId = dbEnum.GetString(dbEnum.GetColumnIndexOrThrow("TicketId"));
                             objStLog.TicketStatus = Convert.ToInt32(dbEnum.GetString(dbEnum.GetColumnIndexOrThrow("TicketStatus")));
                             objStLog.TicketStatusSpecified = true;
@@ -124,14 +120,12 @@ namespace CyvoLio
                     if (dbEnum.Count > 0)
                     {
 
-                        vs objService = new vs();
+                        RetailOrder.Service1 objService = new RetailOrder.Service1();
 
                         dbEnum.MoveToFirst();
                         do
                         {
                             RetailOrder.TechnicianEntryLog objMobCustInfoPosted = new CyvoLio.RetailOrder.TechnicianEntryLog();
-                            objMobCustInfoPosted = new RetailOrder.TechnicianEntryLog();
-
                             objMobCustInfoPosted.TicketId = dbEnum.GetString(dbEnum.GetColumnIndexOrThrow("TicketId"));
                             objMobCustInfoPosted.RatioInspect = Convert.ToInt32(dbEnum.GetString(dbEnum.GetColumnIndexOrThrow("RatioInspect")));
                             objMobCustInfoPosted.RatioInspectSpecified = true;
@@ -198,14 +192,13 @@ namespace CyvoLio
                             objMobCustInfoPosted.SavedSpecified = true;
 
                             objMobCustInfoPosted.Approved = Convert.ToInt32(dbEnum.GetString(dbEnum.GetColumnIndexOrThrow("Approved")));
-                            string ap = dbEnum.GetString(dbEnum.GetColumnIndexOrThrow("Approved"));
                             objMobCustInfoPosted.ApprovedSpecified = true;
                             objMobCustInfoPosted.ApprovedDatetime = dbEnum.GetString(dbEnum.GetColumnIndexOrThrow("ApprovedDatetime"));
 
                             objMobCustInfoPosted.TechnicianCode = dbEnum.GetString(dbEnum.GetColumnIndexOrThrow("TechnicianCode"));
 
                             objMobCustInfoPosted.Apperance = dbEnum.GetString(dbEnum.GetColumnIndexOrThrow("ApperanceText"));
-                            objMobCustInfoPosted.WEIGHT = (decimal)Convert.ToInt32(dbEnum.GetString(dbEnum.GetColumnIndexOrThrow("Weight")));
+                            objMobCustInfoPosted.WEIGHT = Convert.ToInt32(dbEnum.GetString(dbEnum.GetColumnIndexOrThrow("Weight")));
                             objMobCustInfoPosted.WEIGHTSpecified = true;
                             objMobCustInfoPosted.REMARKS = dbEnum.GetString(dbEnum.GetColumnIndexOrThrow("remark"));
                             objMobCustInfoPosted.DataAreaId = Global.DATAAREAID;
@@ -293,13 +286,11 @@ namespace CyvoLio
                     if (dbEnum.Count > 0)
                     {
 
-                        vs objService = new vs();
+                        RetailOrder.Service1 objService = new RetailOrder.Service1();
                         dbEnum.MoveToFirst();
                         do
                         {
                             RetailOrder.TicketMasterEntry objTmEntry = new CyvoLio.RetailOrder.TicketMasterEntry();
-
-                            objTmEntry = new RetailOrder.TicketMasterEntry();
 
                             objTmEntry.TicketId = dbEnum.GetString(dbEnum.GetColumnIndexOrThrow("TicketId"));
                             objTmEntry.DATAAREAID = dbEnum.GetString(dbEnum.GetColumnIndexOrThrow("DATAAREAID"));
@@ -326,7 +317,6 @@ namespace CyvoLio
                             objTmEntry.UserCode = Global.struserCode;
 
                             RetailOrder.RetInfoPostedModified objRetInfoPostedModified = objService.INS_TicketMasterEntry(objTmEntry);
-                            string a = objRetInfoPostedModified.Posted.ToString();
                             validate = validate + objRetInfoPostedModified.Error.ToString();
                             sqldb_query = "Update TicketMasterMobile Set Post=" + objRetInfoPostedModified.Posted.ToString() + " where TicketId =?; ";
                             sqldb.ExecSQL(sqldb_query, new Java.Lang.Object[] { objTmEntry.TicketId });
@@ -372,13 +362,11 @@ namespace CyvoLio
                 {
                     if (dbEnum.Count > 0)
                     {
-                        vs objService = new vs();
+                        RetailOrder.Service1 objService = new RetailOrder.Service1();
                         dbEnum.MoveToFirst();
                         do
                         {
                             RetailOrder.TicketMasterEntry objTmEntry = new CyvoLio.RetailOrder.TicketMasterEntry();
-
-                            objTmEntry = new RetailOrder.TicketMasterEntry();
 
                             objTmEntry.TicketId = dbEnum.GetString(dbEnum.GetColumnIndexOrThrow("TicketId"));
                             ICursor a = getDataAreaID();
@@ -418,7 +406,6 @@ namespace CyvoLio
                             objTmEntry.UserCode = Global.struserCode;
 
                             RetailOrder.RetInfoPostedModified objRetInfoPostedModified = objService.INS_TicketMasterEntry(objTmEntry);
-                            string b = objRetInfoPostedModified.Posted.ToString();
                             validate = validate + objRetInfoPostedModified.Error.ToString();
                             sqldb_query = "Update TicketMasterNew Set Post=" + objRetInfoPostedModified.Posted.ToString() + " where TicketId =?; ";
                             sqldb.ExecSQL(sqldb_query, new Java.Lang.Object[] { objTmEntry.TicketId });
@@ -463,13 +450,11 @@ namespace CyvoLio
                 {
                     if (dbEnum.Count > 0)
                     {
-                        vs objService = new vs();
+                        RetailOrder.Service1 objService = new RetailOrder.Service1();
                         dbEnum.MoveToFirst();
                         do
                         {
                             RetailOrder.CustTicketMasterEntry objCustTmEntry = new CyvoLio.RetailOrder.CustTicketMasterEntry();
-                            objCustTmEntry = new RetailOrder.CustTicketMasterEntry();
-
                             objCustTmEntry.TicketId = dbEnum.GetString(dbEnum.GetColumnIndexOrThrow("TicketId"));
                             objCustTmEntry.ServiceLocName = dbEnum.GetString(dbEnum.GetColumnIndexOrThrow("ServiceLocName"));
                             objCustTmEntry.ServiceLocAdd = dbEnum.GetString(dbEnum.GetColumnIndexOrThrow("ServiceLocAdd"));
@@ -479,7 +464,6 @@ namespace CyvoLio
                             
 
                             RetailOrder.RetInfoPostedModified objRetInfoPostedModified = objService.INS_CustDetails(objCustTmEntry);
-                            string a = objRetInfoPostedModified.Posted.ToString();
                             validate = validate + objRetInfoPostedModified.Error.ToString();
                          
                         } while (dbEnum.MoveToNext());
@@ -526,13 +510,11 @@ namespace CyvoLio
                 {
                     if (dbEnum.Count > 0)
                     {
-                        vs objService = new vs();
+                        RetailOrder.Service1 objService = new RetailOrder.Service1();
                         dbEnum.MoveToFirst();
                         do
                         {
                             RetailOrder.CustTicketMasterEntry objCustTmEntry = new CyvoLio.RetailOrder.CustTicketMasterEntry();
-                            objCustTmEntry = new RetailOrder.CustTicketMasterEntry();
-
                             objCustTmEntry.TicketId = dbEnum.GetString(dbEnum.GetColumnIndexOrThrow("TicketId"));
                             objCustTmEntry.ServiceLocName = dbEnum.GetString(dbEnum.GetColumnIndexOrThrow("ServiceLocName"));
                             objCustTmEntry.ServiceLocAdd = dbEnum.GetString(dbEnum.GetColumnIndexOrThrow("ServiceLocAdd"));
@@ -542,7 +524,6 @@ namespace CyvoLio
 
                             RetailOrder.RetInfoPostedModified objRetInfoPostedModified = objService.INS_CustDetails(objCustTmEntry);
 
-                            string a = objRetInfoPostedModified.Posted.ToString();
                             validate = validate + objRetInfoPostedModified.Error.ToString();
                          
                         } while (dbEnum.MoveToNext());
@@ -578,7 +559,7 @@ namespace CyvoLio
             Java.Lang.Object[] bindArgs = null;
             try
             {
-                sqldb_query = sqldb_query = "update TechnicianEntryNew set Approved=1,metal=?,barcode=? where TicketId = ?";
+                sqldb_query = "update TechnicianEntryNew set Approved=1,metal=?,barcode=? where TicketId = ?";
                 bindArgs = new Java.Lang.Object[] { Global.metal ?? "", Global.barcode ?? "", Global.strCurrentTicketNo ?? "" };
                 sqldb.ExecSQL(sqldb_query, bindArgs);
             }

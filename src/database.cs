@@ -291,9 +291,9 @@ namespace CyvoLio
                 Info = adapter.GetAllVersionInfoNew(appVersion, Global.strUserId, Global.strstate);
                 foreach (CyvoLio.RetailOrder.VersionInfo m in Info)
                 {
-                    strVer[0] = System.Convert.ToString(m.VersionName).ToString();
-                    strVer[1] = System.Convert.ToString(m.IsConfirm).ToString();
-                    strVer[2] = System.Convert.ToString(m.UrlAddress).ToString();
+                    strVer[0] = System.Convert.ToString(m.VersionName);
+                    strVer[1] = System.Convert.ToString(m.IsConfirm);
+                    strVer[2] = System.Convert.ToString(m.UrlAddress);
                     if (strVer[0] != appVersion)
                         return strVer;
                     else
@@ -537,21 +537,21 @@ namespace CyvoLio
                 sqldb_message = "";
                 ConnectDB();
 
-                if (sqldb_message == "") { strErr = ""; strErr = "01."; }
+                if (sqldb_message == "") { strErr = "01."; }
                 sqldb_message = sqldb_message + syncInsertAccessoryEntry();
-                if (sqldb_message == "") { strErr = ""; strErr = "02."; }
+                if (sqldb_message == "") { strErr = "02."; }
                 sqldb_message = sqldb_message + syncInsertApperanceEntry();
-                if (sqldb_message == "") { strErr = ""; strErr = "03."; }
+                if (sqldb_message == "") { strErr = "03."; }
                 sqldb_message = sqldb_message + syncInsertTechnicianEntry();
-                if (sqldb_message == "") { strErr = ""; strErr = "04."; }
+                if (sqldb_message == "") { strErr = "04."; }
                 sqldb_message = sqldb_message + syncInsertTicketStatusEntry();
-                if (sqldb_message == "") { strErr = ""; strErr = "05."; }
+                if (sqldb_message == "") { strErr = "05."; }
                 sqldb_message = sqldb_message + syncUpdateTicketMasterMobile();
-                if (sqldb_message == "") { strErr = ""; strErr = "06."; }
+                if (sqldb_message == "") { strErr = "06."; }
                 sqldb_message = sqldb_message + syncUpdateTicketMasterNewMobile();
-                if (sqldb_message == "") { strErr = ""; strErr = "07."; }
+                if (sqldb_message == "") { strErr = "07."; }
                 sqldb_message = sqldb_message + syncInsertTicketMaster();
-                if (sqldb_message == "") { strErr = ""; strErr = "08."; }
+                if (sqldb_message == "") { strErr = "08."; }
                 sqldb_message = sqldb_message + syncUpdateConfigInfo(Global.strUserId, Global.strUserPassword);
                 sqldb_message = strErr + sqldb_message + "Order Details Sync completed.";
             }
@@ -638,7 +638,6 @@ namespace CyvoLio
                                     do
                                     {
                                         CyvoLio.RetailOrder.TicketAppearanceEntryLog ticketAppearanceEntryLogValue = new CyvoLio.RetailOrder.TicketAppearanceEntryLog();
-                                        ticketAppearanceEntryLogValue = new CyvoLio.RetailOrder.TicketAppearanceEntryLog();
                                         ticketAppearanceEntryLogValue.TicketId = sqlcur.GetString(sqlcur.GetColumnIndexOrThrow("TicketId"));
                                         ticketAppearanceEntryLogValue.APPEARANCECODE = sqlcur.GetString(sqlcur.GetColumnIndexOrThrow("APPEARANCECODE"));
                                         ticketAppearanceEntryLogValue.TechnicianCode = sqlcur.GetString(sqlcur.GetColumnIndexOrThrow("TechnicianCode"));
@@ -712,7 +711,6 @@ namespace CyvoLio
                         do
                         {
                             CyvoLio.RetailOrder.TicketAccessoryEntryLog accInfo = new CyvoLio.RetailOrder.TicketAccessoryEntryLog();
-                            accInfo = new CyvoLio.RetailOrder.TicketAccessoryEntryLog();
                             accInfo.TicketId = sqlcur.GetString(sqlcur.GetColumnIndexOrThrow("TicketId"));
                             accInfo.AccessoryCode = sqlcur.GetString(sqlcur.GetColumnIndexOrThrow("AccessoryCode"));
                             accInfo.Quantity = Convert.ToDecimal(sqlcur.GetString(sqlcur.GetColumnIndexOrThrow("Quantity")));
