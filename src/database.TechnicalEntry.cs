@@ -816,7 +816,7 @@ namespace CyvoLio
 		}
 
 		//To update ticket status for mobile// 
-		public string InsertTicketStatusticketMasterNew(string strtrue, string strLat, string strLong)
+		public string InsertTicketStatusticketMasterNew(string strStatus, string strLat, string strLong)
 		{
 			string sqldb_message = "";
 			ICursor mcur1 = null;
@@ -870,7 +870,7 @@ namespace CyvoLio
 
 				if (counter == 1)
 				{
-					if (strtrue == "1")
+					if (strStatus == "1")
 					{
 						sqldb_query = @"insert into TicketStatus (TicketId, TicketStatus, TicketStatusDatetime, TechnicianCode, "
 						+ " Lat, Long, Post, Count) values (?,2,'" + System.DateTime.Now.ToString("dd-MMM-yyyy HH:mm:ss") + "'"
@@ -878,20 +878,20 @@ namespace CyvoLio
 						sqldb.ExecSQL(sqldb_query, new Java.Lang.Object[] { SqlArg(Global.strCurrentTicketNo), SqlArg(Global.struserCode), SqlArg(strLat), SqlArg(strLong) });
 					}
 
-					if (strtrue == "3")
+					if (strStatus == "3")
 					{
 						sqldb_query = @"insert into TicketStatus (TicketId, TicketStatus, TicketStatusDatetime, TechnicianCode, "
 						+ " Lat, Long, Post, Count) values (?,0,'',?"
 						+ ",?,?,0,0)";
 						sqldb.ExecSQL(sqldb_query, new Java.Lang.Object[] { SqlArg(Global.strCurrentTicketNo), SqlArg(Global.struserCode), SqlArg(strLat), SqlArg(strLong) });
 					}
-					if (strtrue == "6")
+					if (strStatus == "6")
 					{
 						sqldb_query = @" Update TicketStatus set TicketStatus = 3,Post=0 where TicketId = ?";
 						sqldb.ExecSQL(sqldb_query, new Java.Lang.Object[] { SqlArg(Global.strCurrentTicketNo) });
 					}
 
-					if (strtrue == "5")
+					if (strStatus == "5")
 					{
 						sqldb_query = @"insert into TicketStatus (TicketId, TicketStatus, TicketStatusDatetime, TechnicianCode, "
 						+ " Lat, Long, Post, Count) values (?,5,'" + System.DateTime.Now.ToString("dd-MMM-yyyy HH:mm:ss") + "'"
@@ -901,12 +901,12 @@ namespace CyvoLio
 				}
 				else
 				{
-					if (strtrue == "3")
+					if (strStatus == "3")
 					{
 						sqldb_query = @" Update TicketStatus set  Lat = ?, Long = ?,Post=0 where TicketId = ?";
 						sqldb.ExecSQL(sqldb_query, new Java.Lang.Object[] { SqlArg(strLat), SqlArg(strLong), SqlArg(Global.strCurrentTicketNo) });
 					}
-					if (strtrue == "6")
+					if (strStatus == "6")
 					{
 						sqldb_query = @" Update TicketStatus set TicketStatus = 3,Post=0,Lat = ?, Long = ? where TicketId = ?";
 						sqldb.ExecSQL(sqldb_query, new Java.Lang.Object[] { SqlArg(strLat), SqlArg(strLong), SqlArg(Global.strCurrentTicketNo) });
@@ -915,7 +915,7 @@ namespace CyvoLio
 				}
 
 
-				if (strtrue == "1")
+				if (strStatus == "1")
 				{
 					sqldb_query = @" Update TicketStatus set  TicketStatus = 2,Post=0, TicketStatusDatetime = '" + System.DateTime.Now.ToString("dd-MMM-yyyy HH:mm:ss") + "' "
 					+ " where TicketId = ?";
@@ -924,13 +924,13 @@ namespace CyvoLio
 					sqldb_query = " Update TicketMasterNew set Status = 2 " + " where TicketId = ?";
 					sqldb.ExecSQL(sqldb_query, new Java.Lang.Object[] { SqlArg(Global.strCurrentTicketNo) });
 				}
-				if (strtrue == "5")
+				if (strStatus == "5")
 				{
 
 					sqldb_query = " Update TicketMasterNew set Status = 5 " + " where TicketId = ?";
 					sqldb.ExecSQL(sqldb_query, new Java.Lang.Object[] { SqlArg(Global.strCurrentTicketNo) });
 				}
-				if (strtrue == "6")
+				if (strStatus == "6")
 				{
 					sqldb_query = @" Update TicketStatus set TicketStatus = 3,Post=0 where TicketId = ? ";
 					sqldb.ExecSQL(sqldb_query, new Java.Lang.Object[] { SqlArg(Global.strCurrentTicketNo) });

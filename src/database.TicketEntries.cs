@@ -29,7 +29,7 @@ namespace CyvoLio
             return args;
         }
 
-        public string InsertTicketStatus(string strtrue, string strLat, string strLong)
+        public string InsertTicketStatus(string strStatus, string strLat, string strLong)
         {
             string str = "";
             ICursor cur = null;
@@ -86,23 +86,23 @@ namespace CyvoLio
                 cur.Close();
                 if (chkvalue == 1)
                 {
-                    if (strtrue == "1")
+                    if (strStatus == "1")
                     {
                         sqldb_query = "insert into TicketStatus (TicketId, TicketStatus, TicketStatusDatetime, TechnicianCode,  Lat, Long, Post, Count) values (?,2,?,?,?,?,0,0)";
                         sqldb.ExecSQL(sqldb_query, SqlBindArgs(Global.strCurrentTicketNo, System.DateTime.Now.ToString("dd-MMM-yyyy HH:mm:ss"), Global.struserCode, strLat, strLong));
 
                     }
-                    if (strtrue == "3")
+                    if (strStatus == "3")
                     {
                         sqldb_query = "insert into TicketStatus (TicketId, TicketStatus, TicketStatusDatetime, TechnicianCode,  Lat, Long, Post, Count) values (?,0,'',?,?,?,0,0)";
                         sqldb.ExecSQL(sqldb_query, SqlBindArgs(Global.strCurrentTicketNo, Global.struserCode, strLat, strLong));
                     }
-                    if (strtrue == "6")
+                    if (strStatus == "6")
                     {
                         sqldb_query = " Update TicketStatus set TicketStatus = 3,Post=0 where TicketId = ?";
                         sqldb.ExecSQL(sqldb_query, SqlBindArgs(Global.strCurrentTicketNo));
                     }
-                    if (strtrue == "5")
+                    if (strStatus == "5")
                     {
                         sqldb_query = "insert into TicketStatus (TicketId, TicketStatus, TicketStatusDatetime, TechnicianCode,  Lat, Long, Post, Count) values (?,5,?,?,?,?,0,0)";
                         sqldb.ExecSQL(sqldb_query, SqlBindArgs(Global.strCurrentTicketNo, System.DateTime.Now.ToString("dd-MMM-yyyy HH:mm:ss"), Global.struserCode, strLat, strLong));
@@ -110,31 +110,31 @@ namespace CyvoLio
                 }
                 else
                 {
-                    if (strtrue == "3")
+                    if (strStatus == "3")
                     {
 
                         sqldb_query = "Update TicketStatus set  Lat = ?, Long = ?,Post=0 where TicketId = ?";
                         sqldb.ExecSQL(sqldb_query, SqlBindArgs(strLat, strLong, Global.strCurrentTicketNo));
                     }
-                    if (strtrue == "6")
+                    if (strStatus == "6")
                     {
                         sqldb_query = " Update TicketStatus set TicketStatus = 3,Post=0,Lat = ?, Long = ? where TicketId = ?";
                         sqldb.ExecSQL(sqldb_query, SqlBindArgs(strLat, strLong, Global.strCurrentTicketNo));
                     }
                 }
-                if (strtrue == "1")
+                if (strStatus == "1")
                 {
                     sqldb_query = "Update TicketStatus set  TicketStatus = 2,Post=0, TicketStatusDatetime = ? where TicketId = ?";
                     sqldb.ExecSQL(sqldb_query, SqlBindArgs(System.DateTime.Now.ToString("dd-MMM-yyyy HH:mm:ss"), Global.strCurrentTicketNo));
                     sqldb_query = " Update TicketMaster set Status = 2  where TicketId = ?";
                     sqldb.ExecSQL(sqldb_query, SqlBindArgs(Global.strCurrentTicketNo));
                 }
-                if (strtrue == "5")
+                if (strStatus == "5")
                 {
                     sqldb_query = " Update TicketMaster set Status = 5  where TicketId = ?";
                     sqldb.ExecSQL(sqldb_query, SqlBindArgs(Global.strCurrentTicketNo));
                 }
-                if (strtrue == "6")
+                if (strStatus == "6")
                 {
                     sqldb_query = " Update TicketStatus set TicketStatus = 3,Post=0 where TicketId = ?";
                     sqldb.ExecSQL(sqldb_query, SqlBindArgs(Global.strCurrentTicketNo));
@@ -153,7 +153,7 @@ namespace CyvoLio
 
         }
 
-        public string InsertTicketStatusMobile(string strtrue, string strLat, string strLong)
+        public string InsertTicketStatusMobile(string strStatus, string strLat, string strLong)
         {
             string str = "";
 

@@ -125,86 +125,86 @@ namespace CyvoLio
                         dbEnum.MoveToFirst();
                         do
                         {
-                            RetailOrder.TechnicianEntryLog objMobCustInfoPosted = new CyvoLio.RetailOrder.TechnicianEntryLog();
-                            objMobCustInfoPosted.TicketId = dbEnum.GetString(dbEnum.GetColumnIndexOrThrow("TicketId"));
-                            objMobCustInfoPosted.RatioInspect = Convert.ToInt32(dbEnum.GetString(dbEnum.GetColumnIndexOrThrow("RatioInspect")));
-                            objMobCustInfoPosted.RatioInspectSpecified = true;
-                            objMobCustInfoPosted.RatioTested = Convert.ToInt32(dbEnum.GetString(dbEnum.GetColumnIndexOrThrow("RatioTested")));
-                            objMobCustInfoPosted.RatioTestedSpecified = true;
+                            RetailOrder.TechnicianEntryLog objTechnicianEntry = new CyvoLio.RetailOrder.TechnicianEntryLog();
+                            objTechnicianEntry.TicketId = dbEnum.GetString(dbEnum.GetColumnIndexOrThrow("TicketId"));
+                            objTechnicianEntry.RatioInspect = Convert.ToInt32(dbEnum.GetString(dbEnum.GetColumnIndexOrThrow("RatioInspect")));
+                            objTechnicianEntry.RatioInspectSpecified = true;
+                            objTechnicianEntry.RatioTested = Convert.ToInt32(dbEnum.GetString(dbEnum.GetColumnIndexOrThrow("RatioTested")));
+                            objTechnicianEntry.RatioTestedSpecified = true;
 
-                            objMobCustInfoPosted.Syrup_Press_Inspect = Convert.ToInt32(dbEnum.GetString(dbEnum.GetColumnIndexOrThrow("Syrup_Press_Inspect")));
-                            objMobCustInfoPosted.Syrup_Press_InspectSpecified = true;
+                            objTechnicianEntry.Syrup_Press_Inspect = Convert.ToInt32(dbEnum.GetString(dbEnum.GetColumnIndexOrThrow("Syrup_Press_Inspect")));
+                            objTechnicianEntry.Syrup_Press_InspectSpecified = true;
 
-                            objMobCustInfoPosted.Syrup_Press_Tested = Convert.ToInt32(dbEnum.GetString(dbEnum.GetColumnIndexOrThrow("Syrup_Press_Tested")));
-                            objMobCustInfoPosted.Syrup_Press_TestedSpecified = true;
+                            objTechnicianEntry.Syrup_Press_Tested = Convert.ToInt32(dbEnum.GetString(dbEnum.GetColumnIndexOrThrow("Syrup_Press_Tested")));
+                            objTechnicianEntry.Syrup_Press_TestedSpecified = true;
 
-                            objMobCustInfoPosted.Syrup_Age_Inspect = Convert.ToInt32(dbEnum.GetString(dbEnum.GetColumnIndexOrThrow("Syrup_Age_Inspect")));
-                            objMobCustInfoPosted.Syrup_Age_InspectSpecified = true;
+                            objTechnicianEntry.Syrup_Age_Inspect = Convert.ToInt32(dbEnum.GetString(dbEnum.GetColumnIndexOrThrow("Syrup_Age_Inspect")));
+                            objTechnicianEntry.Syrup_Age_InspectSpecified = true;
 
-                            objMobCustInfoPosted.Syrup_Age_Tested = Convert.ToInt32(dbEnum.GetString(dbEnum.GetColumnIndexOrThrow("Syrup_Age_Tested")));
-                            objMobCustInfoPosted.Syrup_Age_TestedSpecified = true;
+                            objTechnicianEntry.Syrup_Age_Tested = Convert.ToInt32(dbEnum.GetString(dbEnum.GetColumnIndexOrThrow("Syrup_Age_Tested")));
+                            objTechnicianEntry.Syrup_Age_TestedSpecified = true;
 
-                            objMobCustInfoPosted.Ratio_Temprature = Convert.ToInt32(dbEnum.GetString(dbEnum.GetColumnIndexOrThrow("Ratio_Temprature")));
-                            objMobCustInfoPosted.Ratio_TempratureSpecified = true;
+                            objTechnicianEntry.Ratio_Temprature = Convert.ToInt32(dbEnum.GetString(dbEnum.GetColumnIndexOrThrow("Ratio_Temprature")));
+                            objTechnicianEntry.Ratio_TempratureSpecified = true;
 
-                            objMobCustInfoPosted.Ratio_Pressure = Convert.ToInt32(dbEnum.GetString(dbEnum.GetColumnIndexOrThrow("Ratio_Pressure")));
-                            objMobCustInfoPosted.Ratio_PressureSpecified = true;
+                            objTechnicianEntry.Ratio_Pressure = Convert.ToInt32(dbEnum.GetString(dbEnum.GetColumnIndexOrThrow("Ratio_Pressure")));
+                            objTechnicianEntry.Ratio_PressureSpecified = true;
 
                             float Ratio_Gas_Volume = (float)(Convert.ToDecimal(dbEnum.GetString(dbEnum.GetColumnIndexOrThrow("Ratio_Gas_Volume"))));
-                            objMobCustInfoPosted.Ratio_Gas_Volume = Ratio_Gas_Volume;
-                            objMobCustInfoPosted.Ratio_Gas_VolumeSpecified = true;
+                            objTechnicianEntry.Ratio_Gas_Volume = Ratio_Gas_Volume;
+                            objTechnicianEntry.Ratio_Gas_VolumeSpecified = true;
 
-                            objMobCustInfoPosted.Purity_In_Spec = Convert.ToInt32(dbEnum.GetString(dbEnum.GetColumnIndexOrThrow("Purity_In_Spec")));
-                            objMobCustInfoPosted.Purity_In_SpecSpecified = true;
+                            objTechnicianEntry.Purity_In_Spec = Convert.ToInt32(dbEnum.GetString(dbEnum.GetColumnIndexOrThrow("Purity_In_Spec")));
+                            objTechnicianEntry.Purity_In_SpecSpecified = true;
 
-                            objMobCustInfoPosted.Purity_Tested = Convert.ToInt32(dbEnum.GetString(dbEnum.GetColumnIndexOrThrow("Purity_Tested")));
-                            objMobCustInfoPosted.Purity_TestedSpecified = true;
+                            objTechnicianEntry.Purity_Tested = Convert.ToInt32(dbEnum.GetString(dbEnum.GetColumnIndexOrThrow("Purity_Tested")));
+                            objTechnicianEntry.Purity_TestedSpecified = true;
 
-                            objMobCustInfoPosted.Water = Convert.ToInt32(dbEnum.GetString(dbEnum.GetColumnIndexOrThrow("Water")));
-                            objMobCustInfoPosted.WaterSpecified = true;
+                            objTechnicianEntry.Water = Convert.ToInt32(dbEnum.GetString(dbEnum.GetColumnIndexOrThrow("Water")));
+                            objTechnicianEntry.WaterSpecified = true;
 
-                            objMobCustInfoPosted.Degrees = Convert.ToInt32(dbEnum.GetString(dbEnum.GetColumnIndexOrThrow("Degrees")));
-                            objMobCustInfoPosted.DegreesSpecified = true;
+                            objTechnicianEntry.Degrees = Convert.ToInt32(dbEnum.GetString(dbEnum.GetColumnIndexOrThrow("Degrees")));
+                            objTechnicianEntry.DegreesSpecified = true;
 
-                            objMobCustInfoPosted.Sensory = Convert.ToInt32(dbEnum.GetString(dbEnum.GetColumnIndexOrThrow("Sensory")));
-                            objMobCustInfoPosted.SensorySpecified = true;
+                            objTechnicianEntry.Sensory = Convert.ToInt32(dbEnum.GetString(dbEnum.GetColumnIndexOrThrow("Sensory")));
+                            objTechnicianEntry.SensorySpecified = true;
 
-                            objMobCustInfoPosted.metal = dbEnum.GetString(dbEnum.GetColumnIndexOrThrow("metal"));
-                            objMobCustInfoPosted.barcode = dbEnum.GetString(dbEnum.GetColumnIndexOrThrow("barcode"));
+                            objTechnicianEntry.metal = dbEnum.GetString(dbEnum.GetColumnIndexOrThrow("metal"));
+                            objTechnicianEntry.barcode = dbEnum.GetString(dbEnum.GetColumnIndexOrThrow("barcode"));
 
-                            objMobCustInfoPosted.Chlorine = Convert.ToInt32(dbEnum.GetString(dbEnum.GetColumnIndexOrThrow("Chlorine")));
-                            objMobCustInfoPosted.ChlorineSpecified = true;
+                            objTechnicianEntry.Chlorine = Convert.ToInt32(dbEnum.GetString(dbEnum.GetColumnIndexOrThrow("Chlorine")));
+                            objTechnicianEntry.ChlorineSpecified = true;
 
-                            objMobCustInfoPosted.Alkininity = Convert.ToInt32(dbEnum.GetString(dbEnum.GetColumnIndexOrThrow("Alkininity")));
-                            objMobCustInfoPosted.AlkininitySpecified = true;
+                            objTechnicianEntry.Alkininity = Convert.ToInt32(dbEnum.GetString(dbEnum.GetColumnIndexOrThrow("Alkininity")));
+                            objTechnicianEntry.AlkininitySpecified = true;
 
-                            objMobCustInfoPosted.OTP = dbEnum.GetString(dbEnum.GetColumnIndexOrThrow("OTP"));
-                            objMobCustInfoPosted.PrimaryReasonCode = dbEnum.GetString(dbEnum.GetColumnIndexOrThrow("PrimaryReasonCode"));
-                            objMobCustInfoPosted.SecondaryReasonCode = dbEnum.GetString(dbEnum.GetColumnIndexOrThrow("SecondaryReasonCode"));
-                            objMobCustInfoPosted.CaseSolved = dbEnum.GetString(dbEnum.GetColumnIndexOrThrow("CaseSolved"));
-                            objMobCustInfoPosted.Status = dbEnum.GetString(dbEnum.GetColumnIndexOrThrow("Status"));
+                            objTechnicianEntry.OTP = dbEnum.GetString(dbEnum.GetColumnIndexOrThrow("OTP"));
+                            objTechnicianEntry.PrimaryReasonCode = dbEnum.GetString(dbEnum.GetColumnIndexOrThrow("PrimaryReasonCode"));
+                            objTechnicianEntry.SecondaryReasonCode = dbEnum.GetString(dbEnum.GetColumnIndexOrThrow("SecondaryReasonCode"));
+                            objTechnicianEntry.CaseSolved = dbEnum.GetString(dbEnum.GetColumnIndexOrThrow("CaseSolved"));
+                            objTechnicianEntry.Status = dbEnum.GetString(dbEnum.GetColumnIndexOrThrow("Status"));
 
-                            objMobCustInfoPosted.substatuscode = dbEnum.GetString(dbEnum.GetColumnIndexOrThrow("SubStatusCode"));
-                            objMobCustInfoPosted.Workstatuscode = dbEnum.GetString(dbEnum.GetColumnIndexOrThrow("StatusCode"));
+                            objTechnicianEntry.substatuscode = dbEnum.GetString(dbEnum.GetColumnIndexOrThrow("SubStatusCode"));
+                            objTechnicianEntry.Workstatuscode = dbEnum.GetString(dbEnum.GetColumnIndexOrThrow("StatusCode"));
 
-                            objMobCustInfoPosted.SavedDate = dbEnum.GetString(dbEnum.GetColumnIndexOrThrow("SavedDate"));
-                            objMobCustInfoPosted.Saved = Convert.ToInt32(dbEnum.GetString(dbEnum.GetColumnIndexOrThrow("Saved")));
-                            objMobCustInfoPosted.SavedSpecified = true;
+                            objTechnicianEntry.SavedDate = dbEnum.GetString(dbEnum.GetColumnIndexOrThrow("SavedDate"));
+                            objTechnicianEntry.Saved = Convert.ToInt32(dbEnum.GetString(dbEnum.GetColumnIndexOrThrow("Saved")));
+                            objTechnicianEntry.SavedSpecified = true;
 
-                            objMobCustInfoPosted.Approved = Convert.ToInt32(dbEnum.GetString(dbEnum.GetColumnIndexOrThrow("Approved")));
-                            objMobCustInfoPosted.ApprovedSpecified = true;
-                            objMobCustInfoPosted.ApprovedDatetime = dbEnum.GetString(dbEnum.GetColumnIndexOrThrow("ApprovedDatetime"));
+                            objTechnicianEntry.Approved = Convert.ToInt32(dbEnum.GetString(dbEnum.GetColumnIndexOrThrow("Approved")));
+                            objTechnicianEntry.ApprovedSpecified = true;
+                            objTechnicianEntry.ApprovedDatetime = dbEnum.GetString(dbEnum.GetColumnIndexOrThrow("ApprovedDatetime"));
 
-                            objMobCustInfoPosted.TechnicianCode = dbEnum.GetString(dbEnum.GetColumnIndexOrThrow("TechnicianCode"));
+                            objTechnicianEntry.TechnicianCode = dbEnum.GetString(dbEnum.GetColumnIndexOrThrow("TechnicianCode"));
 
-                            objMobCustInfoPosted.Apperance = dbEnum.GetString(dbEnum.GetColumnIndexOrThrow("ApperanceText"));
-                            objMobCustInfoPosted.WEIGHT = Convert.ToInt32(dbEnum.GetString(dbEnum.GetColumnIndexOrThrow("Weight")));
-                            objMobCustInfoPosted.WEIGHTSpecified = true;
-                            objMobCustInfoPosted.REMARKS = dbEnum.GetString(dbEnum.GetColumnIndexOrThrow("remark"));
-                            objMobCustInfoPosted.DataAreaId = Global.DATAAREAID;
-                            objMobCustInfoPosted.UserId = Global.strUserId;
-                            objMobCustInfoPosted.Old_Compressor = dbEnum.GetString(dbEnum.GetColumnIndexOrThrow("Old_Compressor"));
-                            objMobCustInfoPosted.New_Compressor = dbEnum.GetString(dbEnum.GetColumnIndexOrThrow("New_Compressor"));
+                            objTechnicianEntry.Apperance = dbEnum.GetString(dbEnum.GetColumnIndexOrThrow("ApperanceText"));
+                            objTechnicianEntry.WEIGHT = Convert.ToInt32(dbEnum.GetString(dbEnum.GetColumnIndexOrThrow("Weight")));
+                            objTechnicianEntry.WEIGHTSpecified = true;
+                            objTechnicianEntry.REMARKS = dbEnum.GetString(dbEnum.GetColumnIndexOrThrow("remark"));
+                            objTechnicianEntry.DataAreaId = Global.DATAAREAID;
+                            objTechnicianEntry.UserId = Global.strUserId;
+                            objTechnicianEntry.Old_Compressor = dbEnum.GetString(dbEnum.GetColumnIndexOrThrow("Old_Compressor"));
+                            objTechnicianEntry.New_Compressor = dbEnum.GetString(dbEnum.GetColumnIndexOrThrow("New_Compressor"));
 
                             RetailOrder.RetInfoPostedModified objRetInfoPostedModified;
 
@@ -212,31 +212,31 @@ namespace CyvoLio
                             if (dbEnum.GetString(dbEnum.GetColumnIndexOrThrow("CreatedDate")) == null || dbEnum.GetString(dbEnum.GetColumnIndexOrThrow("CreatedDate")) == "")
                             {
                                 //Retrieving TicketCreatedDateTime from ticketmaster in case if created date is empty in technicianentry table.
-                                ICursor objTicketCreatedDateCur = fetchTicketCreatedDateTime(objMobCustInfoPosted.TicketId);
+                                ICursor objTicketCreatedDateCur = fetchTicketCreatedDateTime(objTechnicianEntry.TicketId);
                                 if (objTicketCreatedDateCur != null)
                                 {
                                     objTicketCreatedDateCur.MoveToFirst();
                                     if (objTicketCreatedDateCur.Count > 0)
                                     {
                                         DateTime dt = Convert.ToDateTime(objTicketCreatedDateCur.GetString(objTicketCreatedDateCur.GetColumnIndexOrThrow("TicketCreatedDateTime")));
-                                        objMobCustInfoPosted.CreatedDate = dt.ToString("dd-MMM-yyyy HH:mm:ss");
+                                        objTechnicianEntry.CreatedDate = dt.ToString("dd-MMM-yyyy HH:mm:ss");
                                     }
                                     objTicketCreatedDateCur.Close();
                                 }
                                 else
                                 {
-                                    objMobCustInfoPosted.CreatedDate = dbEnum.GetString(dbEnum.GetColumnIndexOrThrow("CreatedDate"));
+                                    objTechnicianEntry.CreatedDate = dbEnum.GetString(dbEnum.GetColumnIndexOrThrow("CreatedDate"));
                                 }
                             }
                             else
                             {
-                                objMobCustInfoPosted.CreatedDate = dbEnum.GetString(dbEnum.GetColumnIndexOrThrow("CreatedDate"));
+                                objTechnicianEntry.CreatedDate = dbEnum.GetString(dbEnum.GetColumnIndexOrThrow("CreatedDate"));
                             }
-                            if (objMobCustInfoPosted.CreatedDate == null || objMobCustInfoPosted.CreatedDate == "")
+                            if (objTechnicianEntry.CreatedDate == null || objTechnicianEntry.CreatedDate == "")
                             {
-                                objMobCustInfoPosted.CreatedDate = "01-01-1900 00:00:00";
+                                objTechnicianEntry.CreatedDate = "01-01-1900 00:00:00";
                             }
-                            objRetInfoPostedModified = objService.CreateTechnicianEntryNew(objMobCustInfoPosted);
+                            objRetInfoPostedModified = objService.CreateTechnicianEntryNew(objTechnicianEntry);
                             intPosted = objRetInfoPostedModified.Posted.ToString();
                             validate = validate + objRetInfoPostedModified.Error.ToString();
                             if (objRetInfoPostedModified.Error.ToString() == "")
@@ -369,10 +369,10 @@ namespace CyvoLio
                             RetailOrder.TicketMasterEntry objTmEntry = new CyvoLio.RetailOrder.TicketMasterEntry();
 
                             objTmEntry.TicketId = dbEnum.GetString(dbEnum.GetColumnIndexOrThrow("TicketId"));
-                            ICursor a = getDataAreaID();
-                            a.MoveToNext();
-                            string strDataAreaId = a.GetString(a.GetColumnIndexOrThrow("DATAAREAID"));
-                            a.Close();
+                            ICursor configCursor = getDataAreaID();
+                            configCursor.MoveToNext();
+                            string strDataAreaId = configCursor.GetString(configCursor.GetColumnIndexOrThrow("DATAAREAID"));
+                            configCursor.Close();
                             objTmEntry.DATAAREAID = strDataAreaId;
                             objTmEntry.AssetsId = dbEnum.GetString(dbEnum.GetColumnIndexOrThrow("AssetsId"));
                             objTmEntry.MODELNO = dbEnum.GetString(dbEnum.GetColumnIndexOrThrow("ModelNo"));
