@@ -646,7 +646,7 @@ namespace CyvoLio
 				string strCount = "01";
 				sqldb_query = @"Insert into TicketImage(TicketId, ImageId, Image,Post,Approve) " +
 					" Values (?,?,?, 0,0);";
-				sqldb.ExecSQL(sqldb_query, new Java.Lang.Object[] { SqlArg(Global.strCurrentTicketNo), SqlArg(Global.strCurrentTicketNo) + strCount, Android.Util.Base64.EncodeToString(strIMage(pic), Android.Util.Base64Flags.Default) });
+				sqldb.ExecSQL(sqldb_query, new Java.Lang.Object[] { SqlArg(Global.strCurrentTicketNo), SqlArg(Global.strCurrentTicketNo) + strCount, Android.Util.Base64.EncodeToString(getImageBytes(pic), Android.Util.Base64Flags.Default) });
 			}
 			catch (SQLiteException SQLex)
 			{
@@ -816,7 +816,7 @@ namespace CyvoLio
 		}
 
 		//To update ticket status for mobile// 
-		public string InsertTicketStatusticketMasterNew(string strStatus, string strLat, string strLong)
+		public string InsertTicketStatusTicketMasterNew(string strStatus, string strLat, string strLong)
 		{
 			string sqldb_message = "";
 			ICursor mcur1 = null;

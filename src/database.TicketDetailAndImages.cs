@@ -282,7 +282,7 @@ namespace CyvoLio
         }
 
 
-        public byte[] strIMage(Bitmap pic)
+        public byte[] getImageBytes(Bitmap pic)
         {
             using (MemoryStream ms = new MemoryStream())
             {
@@ -457,7 +457,7 @@ namespace CyvoLio
         }
 
 
-        public ICursor fetchCompetatiorDetail()
+        public ICursor fetchTicketImages()
         {
             ICursor sqldb_cursor = null;
             try
@@ -474,7 +474,7 @@ namespace CyvoLio
         }
 
 
-        public ICursor fetchCompetatiorImgDelete()
+        public ICursor fetchCompetitorImgDelete()
         {
             ICursor sqldb_cursor = null;
             try
@@ -649,7 +649,7 @@ namespace CyvoLio
             return sqldb_cursor;
         }
 
-        public ICursor fetchTikectMasterNew()
+        public ICursor fetchTechnicianEntryStatus()
         {
             ICursor sqldb_cursor = null;
             try

@@ -204,7 +204,7 @@ namespace CyvoLio
 
         }
 
-        public string updateticketSTatus()
+        public string updateTicketStatusCount()
         {
             string str = "";
 
@@ -364,7 +364,7 @@ namespace CyvoLio
 
         }
 
-        public string deletetAccessoryPart(string strAccessoryCode)
+        public string deleteAccessoryPart(string strAccessoryCode)
         {
             string str = "";
 

@@ -529,7 +529,7 @@ namespace CyvoLio
 
             return isExist;
         }
-        public string syncTablesDatau(string strSyncLogStatus)
+        public string syncTablesDataUpload(string strSyncLogStatus)
         {
             string strErr = "";
             try

@@ -306,7 +306,7 @@ namespace CyvoLio.Screens
                             strSyncId = database.Global.strUserId + DateTime.Now.ToString("ddMMyyyyhhmmss");
                             database.Global.syncErrorExists = false;
                             result = baseObj.syncTablesStructures();
-                            result += baseObj.syncTablesDatau(strSyncId);
+                            result += baseObj.syncTablesDataUpload(strSyncId);
 
                             //0 Image generation
                            result += SyncImage();

@@ -858,7 +858,7 @@ namespace CyvoLio.Screens
         }
         private void setButtonColor()
         {
-            ICursor cursordata = baseObj.fetchCompetatiorDetail();
+            ICursor cursordata = baseObj.fetchTicketImages();
             if (cursordata != null && cursordata.Count > 0)
             {
                 cursordata.MoveToFirst();
@@ -911,7 +911,7 @@ namespace CyvoLio.Screens
             Builder.SetMessage("Are you want to delete Part Name - " + txtviewPartName.Text);
             Builder.SetPositiveButton("OK", (a, v) =>
             {
-                String strReturn = baseObj.deletetAccessoryPart(txtviewAccessoryCode.Text);
+                String strReturn = baseObj.deleteAccessoryPart(txtviewAccessoryCode.Text);
                 if (strReturn == "")
                 {
                     GetCursorViewPart();
@@ -1181,7 +1181,7 @@ namespace CyvoLio.Screens
                     if (editTextLat.Text == "0")
                     {
 
-                        baseObj.updateticketSTatus();
+                        baseObj.updateTicketStatusCount();
 
                         if (_currentLocation == null)
                         {
@@ -1605,7 +1605,7 @@ namespace CyvoLio.Screens
             {
                 if (editTextLat.Text == "0")
                 {
-                    baseObj.updateticketSTatus();
+                    baseObj.updateTicketStatusCount();
 
                     if (_currentLocation == null)
                     {
