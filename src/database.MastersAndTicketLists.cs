@@ -43,15 +43,15 @@ namespace CyvoLio
                     cursor_sync.Close();
                 }
                 Service1 service = new Service1();
-                Statusmaster[] custElements = service.GetStatusMaster();
-                int _count = custElements.Length;
+                Statusmaster[] resWorkStatusMaster = service.GetStatusMaster();
+                int _count = resWorkStatusMaster.Length;
                 if (_count > 0)
                 {
                     ConnectDB();
                     for (int i = 0; i < _count; i++)
                     {
                         sqldb_query = "Select * from WorkStatusMaster where StatusCode=? ";
-                        c = sqldb.RawQuery(sqldb_query, new string[] { custElements[i].StatusId.ToString() });
+                        c = sqldb.RawQuery(sqldb_query, new string[] { resWorkStatusMaster[i].StatusId.ToString() });
                         if (c != null)
                         {
                             if (c.Count > 0)
@@ -73,15 +73,15 @@ namespace CyvoLio
                             sqldb_query = "Insert into WorkStatusMaster" +
                                                 "(StatusCode, StatusName) values ( ?, ?)";
 
-                            sqldb.ExecSQL(sqldb_query, new Java.Lang.Object[] { custElements[i].StatusId.ToString(),
-                                                custElements[i].Description.ToString() });
+                            sqldb.ExecSQL(sqldb_query, new Java.Lang.Object[] { resWorkStatusMaster[i].StatusId.ToString(),
+                                                resWorkStatusMaster[i].Description.ToString() });
                         }
                         if (iInsertData == 2)
                         {
                             sqldb_query = "Update WorkStatusMaster set StatusName = ?  Where StatusCode = ? ";
 
-                            sqldb.ExecSQL(sqldb_query, new Java.Lang.Object[] { custElements[i].Description.ToString(),
-                                                custElements[i].StatusId.ToString() });
+                            sqldb.ExecSQL(sqldb_query, new Java.Lang.Object[] { resWorkStatusMaster[i].Description.ToString(),
+                                                resWorkStatusMaster[i].StatusId.ToString() });
                         }
 
                         c.Close();
@@ -141,16 +141,16 @@ namespace CyvoLio
                 }
 
                 Service1 service = new Service1();
-                PrimaryReasonMaster[] custElements = service.GetPrimaryReasonMaster(Global.struserCode, CreatedTransID.ToString()
+                PrimaryReasonMaster[] resPrimaryReasonMaster = service.GetPrimaryReasonMaster(Global.struserCode, CreatedTransID.ToString()
                                                                 ,ModifiedTransID.ToString(),Global.DATAAREAID,Global.strUserId);
-                int _count = custElements.Length;
+                int _count = resPrimaryReasonMaster.Length;
                 if (_count > 0)
                 {
                     ConnectDB();
                     for (int i = 0; i < _count; i++)
                     {
                         sqldb_query = "Select * from PrimaryReasonMaster where PRIMARYREASONCODE=?";
-                        c = sqldb.RawQuery(sqldb_query, new string[] { custElements[i].PRIMARYREASONCODE.ToString() });
+                        c = sqldb.RawQuery(sqldb_query, new string[] { resPrimaryReasonMaster[i].PRIMARYREASONCODE.ToString() });
                         if (c != null)
                         {
                             if (c.Count > 0)
@@ -172,21 +172,21 @@ namespace CyvoLio
                             sqldb_query = "Insert into PrimaryReasonMaster" +
                                                 "(PRIMARYREASONCODE, PRIMARYREASONNAME) values ( ?, ?)";
 
-                            sqldb.ExecSQL(sqldb_query, new Java.Lang.Object[] { custElements[i].PRIMARYREASONCODE.ToString(),
-                                                custElements[i].PRIMARYREASONNAME.ToString() });
+                            sqldb.ExecSQL(sqldb_query, new Java.Lang.Object[] { resPrimaryReasonMaster[i].PRIMARYREASONCODE.ToString(),
+                                                resPrimaryReasonMaster[i].PRIMARYREASONNAME.ToString() });
                         }
                         if (iInsertData == 2)
                         {
                             sqldb_query = "Update PrimaryReasonMaster set PRIMARYREASONNAME = ? Where PRIMARYREASONCODE = ?";
 
-                            sqldb.ExecSQL(sqldb_query, new Java.Lang.Object[] { custElements[i].PRIMARYREASONNAME.ToString(),
-                                                custElements[i].PRIMARYREASONCODE.ToString() });
+                            sqldb.ExecSQL(sqldb_query, new Java.Lang.Object[] { resPrimaryReasonMaster[i].PRIMARYREASONNAME.ToString(),
+                                                resPrimaryReasonMaster[i].PRIMARYREASONCODE.ToString() });
                         }
-                        if (System.Convert.ToInt64(custElements[i].CREATEDTRANSACTIONID.ToString()) > CreatedTransID)
-                            CreatedTransID = System.Convert.ToInt64(custElements[i].CREATEDTRANSACTIONID.ToString());
+                        if (System.Convert.ToInt64(resPrimaryReasonMaster[i].CREATEDTRANSACTIONID.ToString()) > CreatedTransID)
+                            CreatedTransID = System.Convert.ToInt64(resPrimaryReasonMaster[i].CREATEDTRANSACTIONID.ToString());
 
-                        if (System.Convert.ToInt64(custElements[i].MODIFIEDTRANSACTIONID.ToString()) > ModifiedTransID)
-                            ModifiedTransID = System.Convert.ToInt64(custElements[i].MODIFIEDTRANSACTIONID.ToString());
+                        if (System.Convert.ToInt64(resPrimaryReasonMaster[i].MODIFIEDTRANSACTIONID.ToString()) > ModifiedTransID)
+                            ModifiedTransID = System.Convert.ToInt64(resPrimaryReasonMaster[i].MODIFIEDTRANSACTIONID.ToString());
 
                    
                         c.Close();
@@ -246,16 +246,16 @@ namespace CyvoLio
                 }
 
                 Service1 service = new Service1();
-                SecondaryReasonMaster[] custElements = service.GetSecondaryReasonMaster(Global.struserCode, CreatedTransID.ToString()
+                SecondaryReasonMaster[] resSecondaryReasonMaster = service.GetSecondaryReasonMaster(Global.struserCode, CreatedTransID.ToString()
                                                                 , ModifiedTransID.ToString(),Global.DATAAREAID,Global.strUserId);
-                int _count = custElements.Length;
+                int _count = resSecondaryReasonMaster.Length;
                 if (_count > 0)
                 {
                     ConnectDB();
                     for (int i = 0; i < _count; i++)
                     {
                         sqldb_query = "Select * from SecondaryReasonMaster where REASONMASTERCODE=?";
-                        c = sqldb.RawQuery(sqldb_query, new string[] { custElements[i].REASONMASTERCODE.ToString() });
+                        c = sqldb.RawQuery(sqldb_query, new string[] { resSecondaryReasonMaster[i].REASONMASTERCODE.ToString() });
                         if (c != null)
                         {
                             if (c.Count > 0)
@@ -277,21 +277,21 @@ namespace CyvoLio
                             sqldb_query = "Insert into SecondaryReasonMaster" +
                                                 "(REASONMASTERCODE, REASONMASTERNAME) values ( ?, ?)";
 
-                            sqldb.ExecSQL(sqldb_query, new Java.Lang.Object[] { custElements[i].REASONMASTERCODE.ToString(),
-                                                custElements[i].REASONMASTERNAME.ToString() });
+                            sqldb.ExecSQL(sqldb_query, new Java.Lang.Object[] { resSecondaryReasonMaster[i].REASONMASTERCODE.ToString(),
+                                                resSecondaryReasonMaster[i].REASONMASTERNAME.ToString() });
                         }
                         if (iInsertData == 2)
                         {
                             sqldb_query = "Update SecondaryReasonMaster set REASONMASTERNAME = ? Where REASONMASTERCODE = ?";
 
-                            sqldb.ExecSQL(sqldb_query, new Java.Lang.Object[] { custElements[i].REASONMASTERNAME.ToString(),
-                                                custElements[i].REASONMASTERCODE.ToString() });
+                            sqldb.ExecSQL(sqldb_query, new Java.Lang.Object[] { resSecondaryReasonMaster[i].REASONMASTERNAME.ToString(),
+                                                resSecondaryReasonMaster[i].REASONMASTERCODE.ToString() });
                         }
-                        if (System.Convert.ToInt64(custElements[i].CREATEDTRANSACTIONID.ToString()) > CreatedTransID)
-                            CreatedTransID = System.Convert.ToInt64(custElements[i].CREATEDTRANSACTIONID.ToString());
+                        if (System.Convert.ToInt64(resSecondaryReasonMaster[i].CREATEDTRANSACTIONID.ToString()) > CreatedTransID)
+                            CreatedTransID = System.Convert.ToInt64(resSecondaryReasonMaster[i].CREATEDTRANSACTIONID.ToString());
 
-                        if (System.Convert.ToInt64(custElements[i].MODIFIEDTRANSACTIONID.ToString()) > ModifiedTransID)
-                            ModifiedTransID = System.Convert.ToInt64(custElements[i].MODIFIEDTRANSACTIONID.ToString());
+                        if (System.Convert.ToInt64(resSecondaryReasonMaster[i].MODIFIEDTRANSACTIONID.ToString()) > ModifiedTransID)
+                            ModifiedTransID = System.Convert.ToInt64(resSecondaryReasonMaster[i].MODIFIEDTRANSACTIONID.ToString());
 
 
                         c.Close();
@@ -351,16 +351,16 @@ namespace CyvoLio
                 }
 
                 Service1 service = new Service1();
-                AccessoryMaster[] custElements = service.GetAccessoryMaster(Global.struserCode, CreatedTransID.ToString()
+                AccessoryMaster[] resAccessoryMaster = service.GetAccessoryMaster(Global.struserCode, CreatedTransID.ToString()
                                                                 , ModifiedTransID.ToString(),Global.DATAAREAID,Global.strUserId);
-                int _count = custElements.Length;
+                int _count = resAccessoryMaster.Length;
                 if (_count > 0)
                 {
                     ConnectDB();
                     for (int i = 0; i < _count; i++)
                     {
                         sqldb_query = "Select * from AccessoryMaster where ACCESSORYCODE=?";
-                        c = sqldb.RawQuery(sqldb_query, new string[] { custElements[i].ACCESSORYCODE.ToString() });
+                        c = sqldb.RawQuery(sqldb_query, new string[] { resAccessoryMaster[i].ACCESSORYCODE.ToString() });
                         if (c != null)
                         {
                             if (c.Count > 0)
@@ -382,21 +382,21 @@ namespace CyvoLio
                             sqldb_query = "Insert into AccessoryMaster" +
                                                 "(ACCESSORYCODE, ACCESSORYNAME) values ( ?, ?)";
 
-                            sqldb.ExecSQL(sqldb_query, new Java.Lang.Object[] { custElements[i].ACCESSORYCODE.ToString(),
-                                                custElements[i].ACCESSORYNAME.ToString() });
+                            sqldb.ExecSQL(sqldb_query, new Java.Lang.Object[] { resAccessoryMaster[i].ACCESSORYCODE.ToString(),
+                                                resAccessoryMaster[i].ACCESSORYNAME.ToString() });
                         }
                         if (iInsertData == 2)
                         {
                             sqldb_query = "Update AccessoryMaster set ACCESSORYNAME = ? Where ACCESSORYCODE = ?";
 
-                            sqldb.ExecSQL(sqldb_query, new Java.Lang.Object[] { custElements[i].ACCESSORYNAME.ToString(),
-                                                custElements[i].ACCESSORYCODE.ToString() });
+                            sqldb.ExecSQL(sqldb_query, new Java.Lang.Object[] { resAccessoryMaster[i].ACCESSORYNAME.ToString(),
+                                                resAccessoryMaster[i].ACCESSORYCODE.ToString() });
                         }
-                        if (System.Convert.ToInt64(custElements[i].CREATEDTRANSACTIONID.ToString()) > CreatedTransID)
-                            CreatedTransID = System.Convert.ToInt64(custElements[i].CREATEDTRANSACTIONID.ToString());
+                        if (System.Convert.ToInt64(resAccessoryMaster[i].CREATEDTRANSACTIONID.ToString()) > CreatedTransID)
+                            CreatedTransID = System.Convert.ToInt64(resAccessoryMaster[i].CREATEDTRANSACTIONID.ToString());
 
-                        if (System.Convert.ToInt64(custElements[i].MODIFIEDTRANSACTIONID.ToString()) > ModifiedTransID)
-                            ModifiedTransID = System.Convert.ToInt64(custElements[i].MODIFIEDTRANSACTIONID.ToString());
+                        if (System.Convert.ToInt64(resAccessoryMaster[i].MODIFIEDTRANSACTIONID.ToString()) > ModifiedTransID)
+                            ModifiedTransID = System.Convert.ToInt64(resAccessoryMaster[i].MODIFIEDTRANSACTIONID.ToString());
 
 
                         c.Close();
