@@ -20,9 +20,6 @@ using System.Net.Mail;
 using System.Net.NetworkInformation;
 using System.Net.Sockets;
 
-using sp = System.Net.ServicePointManager;
-using vs = CyvoLio.RetailOrder.Service1;
-using rt = CyvoLio.RetailOrder.xmldataset;
 
 
 namespace CyvoLio
@@ -49,13 +46,12 @@ namespace CyvoLio
                     if (dbEnum.Count > 0)
                     {
 
-                        vs objService = new vs();
+                        RetailOrder.Service1 objService = new RetailOrder.Service1();
                         dbEnum.MoveToFirst();
                         do
                         {
                             RetailOrder.TicketStatusLog objStLog = new CyvoLio.RetailOrder.TicketStatusLog();
 
-                            objStLog = new RetailOrder.TicketStatusLog();
                             objStLog.TicketId = dbEnum.GetString(dbEnum.GetColumnIndexOrThrow("TicketId"));
                             objStLog.TicketStatus = Convert.ToInt32(dbEnum.GetString(dbEnum.GetColumnIndexOrThrow("TicketStatus")));
                             objStLog.TicketStatusSpecified = true;
@@ -124,94 +120,91 @@ namespace CyvoLio
                     if (dbEnum.Count > 0)
                     {
 
-                        vs objService = new vs();
+                        RetailOrder.Service1 objService = new RetailOrder.Service1();
 
                         dbEnum.MoveToFirst();
                         do
                         {
-                            RetailOrder.TechnicianEntryLog objMobCustInfoPosted = new CyvoLio.RetailOrder.TechnicianEntryLog();
-                            objMobCustInfoPosted = new RetailOrder.TechnicianEntryLog();
+                            RetailOrder.TechnicianEntryLog objTechnicianEntry = new CyvoLio.RetailOrder.TechnicianEntryLog();
+                            objTechnicianEntry.TicketId = dbEnum.GetString(dbEnum.GetColumnIndexOrThrow("TicketId"));
+                            objTechnicianEntry.RatioInspect = Convert.ToInt32(dbEnum.GetString(dbEnum.GetColumnIndexOrThrow("RatioInspect")));
+                            objTechnicianEntry.RatioInspectSpecified = true;
+                            objTechnicianEntry.RatioTested = Convert.ToInt32(dbEnum.GetString(dbEnum.GetColumnIndexOrThrow("RatioTested")));
+                            objTechnicianEntry.RatioTestedSpecified = true;
 
-                            objMobCustInfoPosted.TicketId = dbEnum.GetString(dbEnum.GetColumnIndexOrThrow("TicketId"));
-                            objMobCustInfoPosted.RatioInspect = Convert.ToInt32(dbEnum.GetString(dbEnum.GetColumnIndexOrThrow("RatioInspect")));
-                            objMobCustInfoPosted.RatioInspectSpecified = true;
-                            objMobCustInfoPosted.RatioTested = Convert.ToInt32(dbEnum.GetString(dbEnum.GetColumnIndexOrThrow("RatioTested")));
-                            objMobCustInfoPosted.RatioTestedSpecified = true;
+                            objTechnicianEntry.Syrup_Press_Inspect = Convert.ToInt32(dbEnum.GetString(dbEnum.GetColumnIndexOrThrow("Syrup_Press_Inspect")));
+                            objTechnicianEntry.Syrup_Press_InspectSpecified = true;
 
-                            objMobCustInfoPosted.Syrup_Press_Inspect = Convert.ToInt32(dbEnum.GetString(dbEnum.GetColumnIndexOrThrow("Syrup_Press_Inspect")));
-                            objMobCustInfoPosted.Syrup_Press_InspectSpecified = true;
+                            objTechnicianEntry.Syrup_Press_Tested = Convert.ToInt32(dbEnum.GetString(dbEnum.GetColumnIndexOrThrow("Syrup_Press_Tested")));
+                            objTechnicianEntry.Syrup_Press_TestedSpecified = true;
 
-                            objMobCustInfoPosted.Syrup_Press_Tested = Convert.ToInt32(dbEnum.GetString(dbEnum.GetColumnIndexOrThrow("Syrup_Press_Tested")));
-                            objMobCustInfoPosted.Syrup_Press_TestedSpecified = true;
+                            objTechnicianEntry.Syrup_Age_Inspect = Convert.ToInt32(dbEnum.GetString(dbEnum.GetColumnIndexOrThrow("Syrup_Age_Inspect")));
+                            objTechnicianEntry.Syrup_Age_InspectSpecified = true;
 
-                            objMobCustInfoPosted.Syrup_Age_Inspect = Convert.ToInt32(dbEnum.GetString(dbEnum.GetColumnIndexOrThrow("Syrup_Age_Inspect")));
-                            objMobCustInfoPosted.Syrup_Age_InspectSpecified = true;
+                            objTechnicianEntry.Syrup_Age_Tested = Convert.ToInt32(dbEnum.GetString(dbEnum.GetColumnIndexOrThrow("Syrup_Age_Tested")));
+                            objTechnicianEntry.Syrup_Age_TestedSpecified = true;
 
-                            objMobCustInfoPosted.Syrup_Age_Tested = Convert.ToInt32(dbEnum.GetString(dbEnum.GetColumnIndexOrThrow("Syrup_Age_Tested")));
-                            objMobCustInfoPosted.Syrup_Age_TestedSpecified = true;
+                            objTechnicianEntry.Ratio_Temprature = Convert.ToInt32(dbEnum.GetString(dbEnum.GetColumnIndexOrThrow("Ratio_Temprature")));
+                            objTechnicianEntry.Ratio_TempratureSpecified = true;
 
-                            objMobCustInfoPosted.Ratio_Temprature = Convert.ToInt32(dbEnum.GetString(dbEnum.GetColumnIndexOrThrow("Ratio_Temprature")));
-                            objMobCustInfoPosted.Ratio_TempratureSpecified = true;
-
-                            objMobCustInfoPosted.Ratio_Pressure = Convert.ToInt32(dbEnum.GetString(dbEnum.GetColumnIndexOrThrow("Ratio_Pressure")));
-                            objMobCustInfoPosted.Ratio_PressureSpecified = true;
+                            objTechnicianEntry.Ratio_Pressure = Convert.ToInt32(dbEnum.GetString(dbEnum.GetColumnIndexOrThrow("Ratio_Pressure")));
+                            objTechnicianEntry.Ratio_PressureSpecified = true;
 
                             float Ratio_Gas_Volume = (float)(Convert.ToDecimal(dbEnum.GetString(dbEnum.GetColumnIndexOrThrow("Ratio_Gas_Volume"))));
-                            objMobCustInfoPosted.Ratio_Gas_Volume = Ratio_Gas_Volume;
-                            objMobCustInfoPosted.Ratio_Gas_VolumeSpecified = true;
+                            objTechnicianEntry.Ratio_Gas_Volume = Ratio_Gas_Volume;
+                            objTechnicianEntry.Ratio_Gas_VolumeSpecified = true;
 
-                            objMobCustInfoPosted.Purity_In_Spec = Convert.ToInt32(dbEnum.GetString(dbEnum.GetColumnIndexOrThrow("Purity_In_Spec")));
-                            objMobCustInfoPosted.Purity_In_SpecSpecified = true;
+                            objTechnicianEntry.Purity_In_Spec = Convert.ToInt32(dbEnum.GetString(dbEnum.GetColumnIndexOrThrow("Purity_In_Spec")));
+                            objTechnicianEntry.Purity_In_SpecSpecified = true;
 
-                            objMobCustInfoPosted.Purity_Tested = Convert.ToInt32(dbEnum.GetString(dbEnum.GetColumnIndexOrThrow("Purity_Tested")));
-                            objMobCustInfoPosted.Purity_TestedSpecified = true;
+                            objTechnicianEntry.Purity_Tested = Convert.ToInt32(dbEnum.GetString(dbEnum.GetColumnIndexOrThrow("Purity_Tested")));
+                            objTechnicianEntry.Purity_TestedSpecified = true;
 
-                            objMobCustInfoPosted.Water = Convert.ToInt32(dbEnum.GetString(dbEnum.GetColumnIndexOrThrow("Water")));
-                            objMobCustInfoPosted.WaterSpecified = true;
+                            objTechnicianEntry.Water = Convert.ToInt32(dbEnum.GetString(dbEnum.GetColumnIndexOrThrow("Water")));
+                            objTechnicianEntry.WaterSpecified = true;
 
-                            objMobCustInfoPosted.Degrees = Convert.ToInt32(dbEnum.GetString(dbEnum.GetColumnIndexOrThrow("Degrees")));
-                            objMobCustInfoPosted.DegreesSpecified = true;
+                            objTechnicianEntry.Degrees = Convert.ToInt32(dbEnum.GetString(dbEnum.GetColumnIndexOrThrow("Degrees")));
+                            objTechnicianEntry.DegreesSpecified = true;
 
-                            objMobCustInfoPosted.Sensory = Convert.ToInt32(dbEnum.GetString(dbEnum.GetColumnIndexOrThrow("Sensory")));
-                            objMobCustInfoPosted.SensorySpecified = true;
+                            objTechnicianEntry.Sensory = Convert.ToInt32(dbEnum.GetString(dbEnum.GetColumnIndexOrThrow("Sensory")));
+                            objTechnicianEntry.SensorySpecified = true;
 
-                            objMobCustInfoPosted.metal = dbEnum.GetString(dbEnum.GetColumnIndexOrThrow("metal"));
-                            objMobCustInfoPosted.barcode = dbEnum.GetString(dbEnum.GetColumnIndexOrThrow("barcode"));
+                            objTechnicianEntry.metal = dbEnum.GetString(dbEnum.GetColumnIndexOrThrow("metal"));
+                            objTechnicianEntry.barcode = dbEnum.GetString(dbEnum.GetColumnIndexOrThrow("barcode"));
 
-                            objMobCustInfoPosted.Chlorine = Convert.ToInt32(dbEnum.GetString(dbEnum.GetColumnIndexOrThrow("Chlorine")));
-                            objMobCustInfoPosted.ChlorineSpecified = true;
+                            objTechnicianEntry.Chlorine = Convert.ToInt32(dbEnum.GetString(dbEnum.GetColumnIndexOrThrow("Chlorine")));
+                            objTechnicianEntry.ChlorineSpecified = true;
 
-                            objMobCustInfoPosted.Alkininity = Convert.ToInt32(dbEnum.GetString(dbEnum.GetColumnIndexOrThrow("Alkininity")));
-                            objMobCustInfoPosted.AlkininitySpecified = true;
+                            objTechnicianEntry.Alkininity = Convert.ToInt32(dbEnum.GetString(dbEnum.GetColumnIndexOrThrow("Alkininity")));
+                            objTechnicianEntry.AlkininitySpecified = true;
 
-                            objMobCustInfoPosted.OTP = dbEnum.GetString(dbEnum.GetColumnIndexOrThrow("OTP"));
-                            objMobCustInfoPosted.PrimaryReasonCode = dbEnum.GetString(dbEnum.GetColumnIndexOrThrow("PrimaryReasonCode"));
-                            objMobCustInfoPosted.SecondaryReasonCode = dbEnum.GetString(dbEnum.GetColumnIndexOrThrow("SecondaryReasonCode"));
-                            objMobCustInfoPosted.CaseSolved = dbEnum.GetString(dbEnum.GetColumnIndexOrThrow("CaseSolved"));
-                            objMobCustInfoPosted.Status = dbEnum.GetString(dbEnum.GetColumnIndexOrThrow("Status"));
+                            objTechnicianEntry.OTP = dbEnum.GetString(dbEnum.GetColumnIndexOrThrow("OTP"));
+                            objTechnicianEntry.PrimaryReasonCode = dbEnum.GetString(dbEnum.GetColumnIndexOrThrow("PrimaryReasonCode"));
+                            objTechnicianEntry.SecondaryReasonCode = dbEnum.GetString(dbEnum.GetColumnIndexOrThrow("SecondaryReasonCode"));
+                            objTechnicianEntry.CaseSolved = dbEnum.GetString(dbEnum.GetColumnIndexOrThrow("CaseSolved"));
+                            objTechnicianEntry.Status = dbEnum.GetString(dbEnum.GetColumnIndexOrThrow("Status"));
 
-                            objMobCustInfoPosted.substatuscode = dbEnum.GetString(dbEnum.GetColumnIndexOrThrow("SubStatusCode"));
-                            objMobCustInfoPosted.Workstatuscode = dbEnum.GetString(dbEnum.GetColumnIndexOrThrow("StatusCode"));
+                            objTechnicianEntry.substatuscode = dbEnum.GetString(dbEnum.GetColumnIndexOrThrow("SubStatusCode"));
+                            objTechnicianEntry.Workstatuscode = dbEnum.GetString(dbEnum.GetColumnIndexOrThrow("StatusCode"));
 
-                            objMobCustInfoPosted.SavedDate = dbEnum.GetString(dbEnum.GetColumnIndexOrThrow("SavedDate"));
-                            objMobCustInfoPosted.Saved = Convert.ToInt32(dbEnum.GetString(dbEnum.GetColumnIndexOrThrow("Saved")));
-                            objMobCustInfoPosted.SavedSpecified = true;
+                            objTechnicianEntry.SavedDate = dbEnum.GetString(dbEnum.GetColumnIndexOrThrow("SavedDate"));
+                            objTechnicianEntry.Saved = Convert.ToInt32(dbEnum.GetString(dbEnum.GetColumnIndexOrThrow("Saved")));
+                            objTechnicianEntry.SavedSpecified = true;
 
-                            objMobCustInfoPosted.Approved = Convert.ToInt32(dbEnum.GetString(dbEnum.GetColumnIndexOrThrow("Approved")));
-                            string ap = dbEnum.GetString(dbEnum.GetColumnIndexOrThrow("Approved"));
-                            objMobCustInfoPosted.ApprovedSpecified = true;
-                            objMobCustInfoPosted.ApprovedDatetime = dbEnum.GetString(dbEnum.GetColumnIndexOrThrow("ApprovedDatetime"));
+                            objTechnicianEntry.Approved = Convert.ToInt32(dbEnum.GetString(dbEnum.GetColumnIndexOrThrow("Approved")));
+                            objTechnicianEntry.ApprovedSpecified = true;
+                            objTechnicianEntry.ApprovedDatetime = dbEnum.GetString(dbEnum.GetColumnIndexOrThrow("ApprovedDatetime"));
 
-                            objMobCustInfoPosted.TechnicianCode = dbEnum.GetString(dbEnum.GetColumnIndexOrThrow("TechnicianCode"));
+                            objTechnicianEntry.TechnicianCode = dbEnum.GetString(dbEnum.GetColumnIndexOrThrow("TechnicianCode"));
 
-                            objMobCustInfoPosted.Apperance = dbEnum.GetString(dbEnum.GetColumnIndexOrThrow("ApperanceText"));
-                            objMobCustInfoPosted.WEIGHT = (decimal)Convert.ToInt32(dbEnum.GetString(dbEnum.GetColumnIndexOrThrow("Weight")));
-                            objMobCustInfoPosted.WEIGHTSpecified = true;
-                            objMobCustInfoPosted.REMARKS = dbEnum.GetString(dbEnum.GetColumnIndexOrThrow("remark"));
-                            objMobCustInfoPosted.DataAreaId = Global.DATAAREAID;
-                            objMobCustInfoPosted.UserId = Global.strUserId;
-                            objMobCustInfoPosted.Old_Compressor = dbEnum.GetString(dbEnum.GetColumnIndexOrThrow("Old_Compressor"));
-                            objMobCustInfoPosted.New_Compressor = dbEnum.GetString(dbEnum.GetColumnIndexOrThrow("New_Compressor"));
+                            objTechnicianEntry.Apperance = dbEnum.GetString(dbEnum.GetColumnIndexOrThrow("ApperanceText"));
+                            objTechnicianEntry.WEIGHT = Convert.ToInt32(dbEnum.GetString(dbEnum.GetColumnIndexOrThrow("Weight")));
+                            objTechnicianEntry.WEIGHTSpecified = true;
+                            objTechnicianEntry.REMARKS = dbEnum.GetString(dbEnum.GetColumnIndexOrThrow("remark"));
+                            objTechnicianEntry.DataAreaId = Global.DATAAREAID;
+                            objTechnicianEntry.UserId = Global.strUserId;
+                            objTechnicianEntry.Old_Compressor = dbEnum.GetString(dbEnum.GetColumnIndexOrThrow("Old_Compressor"));
+                            objTechnicianEntry.New_Compressor = dbEnum.GetString(dbEnum.GetColumnIndexOrThrow("New_Compressor"));
 
                             RetailOrder.RetInfoPostedModified objRetInfoPostedModified;
 
@@ -219,31 +212,31 @@ namespace CyvoLio
                             if (dbEnum.GetString(dbEnum.GetColumnIndexOrThrow("CreatedDate")) == null || dbEnum.GetString(dbEnum.GetColumnIndexOrThrow("CreatedDate")) == "")
                             {
                                 //Retrieving TicketCreatedDateTime from ticketmaster in case if created date is empty in technicianentry table.
-                                ICursor objTicketCreatedDateCur = fetchTicketCreatedDateTime(objMobCustInfoPosted.TicketId);
+                                ICursor objTicketCreatedDateCur = fetchTicketCreatedDateTime(objTechnicianEntry.TicketId);
                                 if (objTicketCreatedDateCur != null)
                                 {
                                     objTicketCreatedDateCur.MoveToFirst();
                                     if (objTicketCreatedDateCur.Count > 0)
                                     {
                                         DateTime dt = Convert.ToDateTime(objTicketCreatedDateCur.GetString(objTicketCreatedDateCur.GetColumnIndexOrThrow("TicketCreatedDateTime")));
-                                        objMobCustInfoPosted.CreatedDate = dt.ToString("dd-MMM-yyyy HH:mm:ss");
+                                        objTechnicianEntry.CreatedDate = dt.ToString("dd-MMM-yyyy HH:mm:ss");
                                     }
                                     objTicketCreatedDateCur.Close();
                                 }
                                 else
                                 {
-                                    objMobCustInfoPosted.CreatedDate = dbEnum.GetString(dbEnum.GetColumnIndexOrThrow("CreatedDate"));
+                                    objTechnicianEntry.CreatedDate = dbEnum.GetString(dbEnum.GetColumnIndexOrThrow("CreatedDate"));
                                 }
                             }
                             else
                             {
-                                objMobCustInfoPosted.CreatedDate = dbEnum.GetString(dbEnum.GetColumnIndexOrThrow("CreatedDate"));
+                                objTechnicianEntry.CreatedDate = dbEnum.GetString(dbEnum.GetColumnIndexOrThrow("CreatedDate"));
                             }
-                            if (objMobCustInfoPosted.CreatedDate == null || objMobCustInfoPosted.CreatedDate == "")
+                            if (objTechnicianEntry.CreatedDate == null || objTechnicianEntry.CreatedDate == "")
                             {
-                                objMobCustInfoPosted.CreatedDate = "01-01-1900 00:00:00";
+                                objTechnicianEntry.CreatedDate = "01-01-1900 00:00:00";
                             }
-                            objRetInfoPostedModified = objService.CreateTechnicianEntryNew(objMobCustInfoPosted);
+                            objRetInfoPostedModified = objService.CreateTechnicianEntryNew(objTechnicianEntry);
                             intPosted = objRetInfoPostedModified.Posted.ToString();
                             validate = validate + objRetInfoPostedModified.Error.ToString();
                             if (objRetInfoPostedModified.Error.ToString() == "")
@@ -293,13 +286,11 @@ namespace CyvoLio
                     if (dbEnum.Count > 0)
                     {
 
-                        vs objService = new vs();
+                        RetailOrder.Service1 objService = new RetailOrder.Service1();
                         dbEnum.MoveToFirst();
                         do
                         {
                             RetailOrder.TicketMasterEntry objTmEntry = new CyvoLio.RetailOrder.TicketMasterEntry();
-
-                            objTmEntry = new RetailOrder.TicketMasterEntry();
 
                             objTmEntry.TicketId = dbEnum.GetString(dbEnum.GetColumnIndexOrThrow("TicketId"));
                             objTmEntry.DATAAREAID = dbEnum.GetString(dbEnum.GetColumnIndexOrThrow("DATAAREAID"));
@@ -326,7 +317,6 @@ namespace CyvoLio
                             objTmEntry.UserCode = Global.struserCode;
 
                             RetailOrder.RetInfoPostedModified objRetInfoPostedModified = objService.INS_TicketMasterEntry(objTmEntry);
-                            string a = objRetInfoPostedModified.Posted.ToString();
                             validate = validate + objRetInfoPostedModified.Error.ToString();
                             sqldb_query = "Update TicketMasterMobile Set Post=" + objRetInfoPostedModified.Posted.ToString() + " where TicketId =?; ";
                             sqldb.ExecSQL(sqldb_query, new Java.Lang.Object[] { objTmEntry.TicketId });
@@ -372,19 +362,17 @@ namespace CyvoLio
                 {
                     if (dbEnum.Count > 0)
                     {
-                        vs objService = new vs();
+                        RetailOrder.Service1 objService = new RetailOrder.Service1();
                         dbEnum.MoveToFirst();
                         do
                         {
                             RetailOrder.TicketMasterEntry objTmEntry = new CyvoLio.RetailOrder.TicketMasterEntry();
 
-                            objTmEntry = new RetailOrder.TicketMasterEntry();
-
                             objTmEntry.TicketId = dbEnum.GetString(dbEnum.GetColumnIndexOrThrow("TicketId"));
-                            ICursor a = getDataAreaID();
-                            a.MoveToNext();
-                            string strDataAreaId = a.GetString(a.GetColumnIndexOrThrow("DATAAREAID"));
-                            a.Close();
+                            ICursor configCursor = getDataAreaID();
+                            configCursor.MoveToNext();
+                            string strDataAreaId = configCursor.GetString(configCursor.GetColumnIndexOrThrow("DATAAREAID"));
+                            configCursor.Close();
                             objTmEntry.DATAAREAID = strDataAreaId;
                             objTmEntry.AssetsId = dbEnum.GetString(dbEnum.GetColumnIndexOrThrow("AssetsId"));
                             objTmEntry.MODELNO = dbEnum.GetString(dbEnum.GetColumnIndexOrThrow("ModelNo"));
@@ -418,7 +406,6 @@ namespace CyvoLio
                             objTmEntry.UserCode = Global.struserCode;
 
                             RetailOrder.RetInfoPostedModified objRetInfoPostedModified = objService.INS_TicketMasterEntry(objTmEntry);
-                            string b = objRetInfoPostedModified.Posted.ToString();
                             validate = validate + objRetInfoPostedModified.Error.ToString();
                             sqldb_query = "Update TicketMasterNew Set Post=" + objRetInfoPostedModified.Posted.ToString() + " where TicketId =?; ";
                             sqldb.ExecSQL(sqldb_query, new Java.Lang.Object[] { objTmEntry.TicketId });
@@ -463,13 +450,11 @@ namespace CyvoLio
                 {
                     if (dbEnum.Count > 0)
                     {
-                        vs objService = new vs();
+                        RetailOrder.Service1 objService = new RetailOrder.Service1();
                         dbEnum.MoveToFirst();
                         do
                         {
                             RetailOrder.CustTicketMasterEntry objCustTmEntry = new CyvoLio.RetailOrder.CustTicketMasterEntry();
-                            objCustTmEntry = new RetailOrder.CustTicketMasterEntry();
-
                             objCustTmEntry.TicketId = dbEnum.GetString(dbEnum.GetColumnIndexOrThrow("TicketId"));
                             objCustTmEntry.ServiceLocName = dbEnum.GetString(dbEnum.GetColumnIndexOrThrow("ServiceLocName"));
                             objCustTmEntry.ServiceLocAdd = dbEnum.GetString(dbEnum.GetColumnIndexOrThrow("ServiceLocAdd"));
@@ -479,7 +464,6 @@ namespace CyvoLio
                             
 
                             RetailOrder.RetInfoPostedModified objRetInfoPostedModified = objService.INS_CustDetails(objCustTmEntry);
-                            string a = objRetInfoPostedModified.Posted.ToString();
                             validate = validate + objRetInfoPostedModified.Error.ToString();
                          
                         } while (dbEnum.MoveToNext());
@@ -526,13 +510,11 @@ namespace CyvoLio
                 {
                     if (dbEnum.Count > 0)
                     {
-                        vs objService = new vs();
+                        RetailOrder.Service1 objService = new RetailOrder.Service1();
                         dbEnum.MoveToFirst();
                         do
                         {
                             RetailOrder.CustTicketMasterEntry objCustTmEntry = new CyvoLio.RetailOrder.CustTicketMasterEntry();
-                            objCustTmEntry = new RetailOrder.CustTicketMasterEntry();
-
                             objCustTmEntry.TicketId = dbEnum.GetString(dbEnum.GetColumnIndexOrThrow("TicketId"));
                             objCustTmEntry.ServiceLocName = dbEnum.GetString(dbEnum.GetColumnIndexOrThrow("ServiceLocName"));
                             objCustTmEntry.ServiceLocAdd = dbEnum.GetString(dbEnum.GetColumnIndexOrThrow("ServiceLocAdd"));
@@ -542,7 +524,6 @@ namespace CyvoLio
 
                             RetailOrder.RetInfoPostedModified objRetInfoPostedModified = objService.INS_CustDetails(objCustTmEntry);
 
-                            string a = objRetInfoPostedModified.Posted.ToString();
                             validate = validate + objRetInfoPostedModified.Error.ToString();
                          
                         } while (dbEnum.MoveToNext());
@@ -578,7 +559,7 @@ namespace CyvoLio
             Java.Lang.Object[] bindArgs = null;
             try
             {
-                sqldb_query = sqldb_query = "update TechnicianEntryNew set Approved=1,metal=?,barcode=? where TicketId = ?";
+                sqldb_query = "update TechnicianEntryNew set Approved=1,metal=?,barcode=? where TicketId = ?";
                 bindArgs = new Java.Lang.Object[] { Global.metal ?? "", Global.barcode ?? "", Global.strCurrentTicketNo ?? "" };
                 sqldb.ExecSQL(sqldb_query, bindArgs);
             }
