@@ -28,7 +28,6 @@ namespace CyvoLio
 		}
 		
 		public static 	Bitmap LoadAndResizeBitmap (this string fileName, int width, int height) {
-			database obj = new database ();
 			Bitmap resizedBitmap = null;
 			try{
 				// First we get the the dimensions of the file on disk
@@ -57,12 +56,7 @@ namespace CyvoLio
 
 					byte[] imageAsBytes = stream.ToArray ();
 
-					string _image = string.Empty;
-
-					ContentValues Values = new ContentValues ();
-					Values.Put ("image", imageAsBytes);
-					Values.ToString ();
-					database.Global.strSQLDBName =   (Base64.EncodeToString (imageAsBytes, Base64Flags.Default)).ToString ();
+					database.Global.strSQLDBName =   Base64.EncodeToString (imageAsBytes, Base64Flags.Default);
 				}
 			}   catch (Exception) {
 

@@ -18,10 +18,7 @@ namespace CyvoLio
     [Activity(Label = "CyvoLio", MainLauncher = true, Icon = "@drawable/icon", Theme = "@style/Theme")]
     public class MainActivity : Activity
     {
-        private int count = 1;
-        private database baseObj = new database();
         private database baseobj = new database();
-        public static float flval1=0 ;
         private ProgressDialog progressDialog;
 
         private void RegisterFinish(string[] result)

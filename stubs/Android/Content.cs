@@ -147,24 +147,6 @@ namespace Android.Content
 		}
 	}
 
-	public sealed class ContentValues : Java.Lang.Object
-	{
-		readonly List<KeyValuePair<string, object>> values = new List<KeyValuePair<string, object>>();
-
-		public void Put(string key, byte[] value)
-		{
-			values.RemoveAll(v => v.Key == key);
-			values.Add(new KeyValuePair<string, object>(key, value));
-		}
-
-		// Android's form: "key=value key=value"; a byte[] prints as a Java array does.
-		public override string ToString()
-		{
-			return string.Join(" ", values.Select(v => v.Key + "="
-				+ (v.Value is byte[] bytes ? "[B@" + bytes.GetHashCode().ToString("x") : v.Value?.ToString() ?? "null")));
-		}
-	}
-
 	public interface IDialogInterface
 	{
 		void Cancel();
