@@ -139,7 +139,7 @@ namespace CyvoLio.Screens
 					lstTicket.ItemClick += lstTicket_Clicked;
 					btnArea.Click += delegate(object sender, EventArgs e) {
 						try {
-							var promptsView1 = ((Activity) Activity).LayoutInflater.Inflate (Resource.Layout.SearchListView, null);
+							var promptsView1 = Activity.LayoutInflater.Inflate (Resource.Layout.SearchListView, null);
 
 							edittextSearchName = promptsView1.FindViewById<EditText> (Resource.Id.edittextSearchName);
 							lstAreaName = promptsView1.FindViewById<ListView> (Resource.Id.listSearchName);

@@ -498,8 +498,8 @@ namespace CyvoLio.Screens
             }
             void lstPartName_Clicked(object sender, AdapterView.ItemClickEventArgs e)
             {
-                TextView primaryoutcode = e.View.FindViewById<TextView>(Resource.Id.textctrspinnerboostercode) as TextView;
-                TextView primaryout = e.View.FindViewById<TextView>(Resource.Id.textctrspinnerbooster) as TextView;
+                TextView primaryoutcode = e.View.FindViewById<TextView>(Resource.Id.textctrspinnerboostercode);
+                TextView primaryout = e.View.FindViewById<TextView>(Resource.Id.textctrspinnerbooster);
 
                 btnPrimaryReason.Text = primaryout.Text;
                 strPrimaryReasonCode = primaryoutcode.Text;
@@ -621,8 +621,8 @@ namespace CyvoLio.Screens
             }
             void lstPartName1_Clicked(object sender, AdapterView.ItemClickEventArgs e)
             {
-                TextView primaryoutcode = e.View.FindViewById<TextView>(Resource.Id.textctrspinnerboostercode) as TextView;
-                TextView primaryout = e.View.FindViewById<TextView>(Resource.Id.textctrspinnerbooster) as TextView;
+                TextView primaryoutcode = e.View.FindViewById<TextView>(Resource.Id.textctrspinnerboostercode);
+                TextView primaryout = e.View.FindViewById<TextView>(Resource.Id.textctrspinnerbooster);
 
                 btnSecondaryReason.Text = primaryout.Text;
                 strSecReasonCode = primaryoutcode.Text;

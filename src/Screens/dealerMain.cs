@@ -102,7 +102,7 @@ namespace CyvoLio.Screens
                 {
                     {
 
-                        Intent NewAct = new Intent();
+                        Intent NewAct;
                         flval1 = this.Resources.Configuration.ScreenHeightDp;
                         if (flval1 >= database.Global.flval)
                         {
@@ -136,7 +136,6 @@ namespace CyvoLio.Screens
                         var activeConnection = connectivityManager.ActiveNetworkInfo;
                         if ((activeConnection != null) && activeConnection.IsConnected)
                         {
-                            progressDialog = new ProgressDialog(this);
                             progressDialog = new ProgressDialog(this) { Indeterminate = true };
                             progressDialog.SetTitle("Sync In Progress");
                             progressDialog.SetMessage("Working...");
@@ -178,7 +177,6 @@ namespace CyvoLio.Screens
                             var activeConnection = connectivityManager.ActiveNetworkInfo;
                             if ((activeConnection != null) && activeConnection.IsConnected)
                             {
-                                progressDialog = new ProgressDialog(this);
                                 progressDialog = new ProgressDialog(this) { Indeterminate = true };
                                 progressDialog.SetTitle("Sync In Progress");
                                 progressDialog.SetMessage("Working...");
@@ -228,7 +226,6 @@ namespace CyvoLio.Screens
                         if ((activeConnection != null) && activeConnection.IsConnected)
                         {
 
-                            progressDialog = new ProgressDialog(this);
                             progressDialog = new ProgressDialog(this) { Indeterminate = true };
                             progressDialog.SetTitle("Sync In Progress");
                             progressDialog.SetMessage("Working...");
@@ -291,7 +288,6 @@ namespace CyvoLio.Screens
                     if ((activeConnection != null) && activeConnection.IsConnected)
                     {
 
-                        progressDialog = new ProgressDialog(this);
                         progressDialog = new ProgressDialog(this) { Indeterminate = true };
                         progressDialog.SetTitle("Sync In Progress");
                         progressDialog.SetMessage("Working...");
@@ -352,8 +348,7 @@ namespace CyvoLio.Screens
            (object sender, EventArgs e) =>
            {
 
-               Intent NewAct = new Intent();
-               NewAct = new Intent(this, typeof(ReportMaster));
+               Intent NewAct = new Intent(this, typeof(ReportMaster));
                StartActivity(NewAct);
                Finish();
            };

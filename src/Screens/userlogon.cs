@@ -25,7 +25,7 @@ namespace CyvoLio.Screens
 		{
 			base.OnCreate (bundle);
 
-			flval1=(int)Resources.Configuration.ScreenHeightDp;
+			flval1=Resources.Configuration.ScreenHeightDp;
 
 			SetContentView (Resource.Layout.userlogon);
 
@@ -85,7 +85,6 @@ namespace CyvoLio.Screens
 				{
                     //multi user mode, need to validate from dms
      
-					progressDialog = new ProgressDialog (this);
 					//show progress dialog
 					progressDialog = new ProgressDialog(this)
 					{
