@@ -267,8 +267,6 @@ namespace CyvoLio.Screens
 
             private class SetDataTask : AsyncTask
             {
-                private database baseObj;
-
                 private ProgressDialog progressDialog;
                 private PageFragment ctx;
 

@@ -23,16 +23,13 @@ namespace CyvoLio.Screens
     [Activity(Label = "CreateTicketMobile", ScreenOrientation = ScreenOrientation.Portrait, ConfigurationChanges = Android.Content.PM.ConfigChanges.Orientation)]
     public class CreateTicketMobile : Activity, DatePickerDialog.IOnDateSetListener
     {
-        int _num;
-        Spinner SpinnerModelCode;
-        EditText editTextModelDescription, edittextEquipmentGroupCode, editTextEquipmentNumber, edittextAssetStatus;
+        EditText editTextModelDescription, edittextEquipmentGroupCode, edittextAssetStatus;
         TextView editTextWarrantyExpiryDate;
         EditText editTextBarCode, edittextChangeInBarCode, editTextMetalTagNumber;
         EditText EditTextChangeInMetalTag, EditTextSupplierSerialNumber, EditTextUnitCode, EditTextUnitName;
         Button btnSave;
 
 
-        string[] arArea;
         public static float flval1;
         database baseObj = new database();
         protected override void OnCreate(Bundle bundle)

@@ -418,7 +418,6 @@ namespace CyvoLio.Screens
 			{
 				LayoutInflater inflater;
 				Filter filter;
-				Activity context;
 				public string[] AllItems;
 				public string[] MatchItems;
 				public AutoAdapter(Activity context, int txtViewResourceId,string[] items)  : base(context, txtViewResourceId, items)
@@ -589,7 +588,6 @@ namespace CyvoLio.Screens
 			}
 
 			private			string[] arArea;
-			ArrayAdapter workOutAdapter;
 		}
 
 	}

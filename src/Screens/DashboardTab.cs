@@ -60,7 +60,6 @@ namespace CyvoLio.Screens
 			Button btnArea;
 			database baseObj = new database();
 			string strArea = "";
-			string barcode="";
 			string strType="";
 			EditText edittextSearchName;
 			ListView lstAreaName;

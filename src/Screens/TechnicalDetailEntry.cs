@@ -17,7 +17,6 @@ namespace CyvoLio.Screens
     public class TechnicalDetailEntry : Activity, ILocationListener
     {
         database baseObj;
-        TextView shAssetDetail;
         EditText edittextInspectRatio, editTextTestedRatio, edittextInspectSyrup, editTextTestedSyrup, edittextInspectSyrupAge, editTextTestedSyrupAge, editTextTemprature, editTextpressure, editTextGasVolume, editTextInSpec, editTextTested;
         Spinner spinnerWater, spinnerDegree, spinnerSensory, spinnerChlorine, spinnerAlkalinity;
         string strWater, strSensory, strDEgree, strChlorine, strAlkalinity;
@@ -33,12 +32,10 @@ namespace CyvoLio.Screens
         EditText editTextWeightage, editTextRemark;
         string strLat = "0";
         string strLong = "0";
-        string strMsgVisible = "0";
        
         Button btnPartUsed;
         ListView lstPartDetail;
         ListView lstApperance;
-        ICursor cursor;
         Spinner spPartName;
         EditText editPartQty;
         Button btnSave;
@@ -52,7 +49,6 @@ namespace CyvoLio.Screens
         LocationManager _locationManager;
         string strLocationProvider;
         string strAddress;
-        string strLocation;
         static readonly string LogTag = "";
 
         Button btnPartName;

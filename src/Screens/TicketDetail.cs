@@ -75,7 +75,6 @@ namespace CyvoLio.Screens
             EditText editTextStatus;
 
             EditText editTextOwner;
-            ICursor cursor;
             Spinner spinnerCaseSolved;
 
             EditText editTextOTP;
@@ -92,11 +91,8 @@ namespace CyvoLio.Screens
             EditText edittextmetal;
 
 
-            bool flag;
-            int i;
             string strPrimaryReasonCode;
             string strSecReasonCode;
-            string strCaseSolved;
 
             EditText edittextSearchName;
             ListView lstPartName;
