@@ -213,7 +213,7 @@ namespace CyvoLio.Screens
 						}
 					}
 				} catch (Exception e) {
-					Toast.MakeText (v.Context, e.Message.ToString (), ToastLength.Short).Show ();		
+					Toast.MakeText (v.Context, e.Message, ToastLength.Short).Show ();		
 
 				}		
 
@@ -243,7 +243,7 @@ namespace CyvoLio.Screens
 						}
 					}
 				} catch (Exception e) {
-					Toast.MakeText (v.Context, e.Message.ToString (), ToastLength.Short).Show ();		
+					Toast.MakeText (v.Context, e.Message, ToastLength.Short).Show ();		
 				}		
 			}		
 
@@ -567,8 +567,6 @@ namespace CyvoLio.Screens
 				int n1 = r.Next(0, 10);
 				DateTime dateTime = System.DateTime.Now;
 				string yearString11 = dateTime.ToString("ddMMmmssfff");
-				string yearString1 = dateTime.ToString("mmssfff");
-				int n11 = r.Next(0, 100);
 				String o="";
 				switch (database.Global.DATAAREAID)
 				{

@@ -162,7 +162,7 @@ namespace CyvoLio.Screens
 					};
 				} catch (Exception ex) {
 
-					Toast.MakeText (v.Context, ex.Message.ToString (), ToastLength.Long).Show ();
+					Toast.MakeText (v.Context, ex.Message, ToastLength.Long).Show ();
 				}
 
 			}

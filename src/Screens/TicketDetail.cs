@@ -311,9 +311,7 @@ namespace CyvoLio.Screens
                                 editTextCallinDateTime.Text = detail.GetString(detail.GetColumnIndexOrThrow("TicketCreatedDateTime"));
                                 editTextStatus.Text = detail.GetString(detail.GetColumnIndexOrThrow("Status"));
 
-                                string strPlanningStarDateTime = baseObj.fetchWorkOrderType();
-
-                                editWorkOrderType.Text = strPlanningStarDateTime;
+                                editWorkOrderType.Text = baseObj.fetchWorkOrderType();
                             }
                             else
                             {
@@ -906,7 +904,7 @@ namespace CyvoLio.Screens
                 catch (Exception ex)
                 {
 
-                    Android.Widget.Toast.MakeText(v.Context, ex.Message.ToString(), ToastLength.Long).Show();
+                    Android.Widget.Toast.MakeText(v.Context, ex.Message, ToastLength.Long).Show();
                 }
 
             }
@@ -961,7 +959,7 @@ namespace CyvoLio.Screens
                 catch (Exception ex)
                 {
 
-                    Android.Widget.Toast.MakeText(v.Context, ex.Message.ToString(), ToastLength.Long).Show();
+                    Android.Widget.Toast.MakeText(v.Context, ex.Message, ToastLength.Long).Show();
                 }
 
             }

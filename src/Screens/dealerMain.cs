@@ -567,7 +567,7 @@ namespace CyvoLio.Screens
 
                             catch (Exception e)
                             {
-                                RunOnUiThread(() => Toast.MakeText(this, (e.Message).ToString(), ToastLength.Long).Show());
+                                RunOnUiThread(() => Toast.MakeText(this, e.Message, ToastLength.Long).Show());
                             }
 
 
@@ -818,7 +818,7 @@ namespace CyvoLio.Screens
             }
             catch (Exception e)
             {
-                return "Sync SignatureImage " + e.Message.ToString();
+                return "Sync SignatureImage " + e.Message;
             }
         }
 
@@ -881,7 +881,7 @@ namespace CyvoLio.Screens
             }
             catch (Exception e)
             {
-                return "Sync SignatureImage " + e.Message.ToString();
+                return "Sync SignatureImage " + e.Message;
             }
         }
     }
