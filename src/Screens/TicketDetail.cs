@@ -80,10 +80,10 @@ namespace CyvoLio.Screens
             EditText editTextOTP;
             Button btnPrimaryReason;
             Button btnSecondaryReason;
-            string[] arrPrimaryReasonName;
-            string[] arrPrimaryReasonCode;
-            string[] arrSecReasonName;
-            string[] arrSecReasonCode;
+            string[] arrSubStatusName;
+            string[] arrSubStatusCode;
+            string[] arrWorkStatusName;
+            string[] arrWorkStatusCode;
             string[] arName;
             string[] arCode;
 
@@ -252,8 +252,8 @@ namespace CyvoLio.Screens
                             string strSubStatusCode = databaserowTicket.GetString(databaserowTicket.GetColumnIndexOrThrow("SubStatusCode"));
                             string strWorkStatusCode = databaserowTicket.GetString(databaserowTicket.GetColumnIndexOrThrow("StatusCode"));
 
-                            spinnerWorkStatus.SetSelection(getIndexar(arrSecReasonCode, strWorkStatusCode));
-                            spinnerSubStatus.SetSelection(getIndexar(arrPrimaryReasonCode, strSubStatusCode));
+                            spinnerWorkStatus.SetSelection(getIndexar(arrWorkStatusCode, strWorkStatusCode));
+                            spinnerSubStatus.SetSelection(getIndexar(arrSubStatusCode, strSubStatusCode));
                             spinnerCaseSolved.SetSelection(getIndexar(arCode, strCaseSolv));
 
                             CyvoLio.database.Global.strSubStatusCode = databaserowTicket.GetString(databaserowTicket.GetColumnIndexOrThrow("SubStatusCode"));
@@ -279,8 +279,8 @@ namespace CyvoLio.Screens
 
                             btnPrimaryReason.Text = CyvoLio.database.Global.strPrimaryReasonName;
                             btnSecondaryReason.Text = CyvoLio.database.Global.strSecondaryReasonName;
-                            arrPrimaryReasonCode = new string[] { CyvoLio.database.Global.strSubStatusCode };
-                            arrSecReasonCode = new string[] { CyvoLio.database.Global.strWorkStatusCode };
+                            arrSubStatusCode = new string[] { CyvoLio.database.Global.strSubStatusCode };
+                            arrWorkStatusCode = new string[] { CyvoLio.database.Global.strWorkStatusCode };
 
 
 
@@ -679,14 +679,14 @@ namespace CyvoLio.Screens
             public void spinnerSubStatus_ItemSelected(object sender, AdapterView.ItemSelectedEventArgs e)
             {
                 Spinner spinner = (Spinner)sender;
-                CyvoLio.database.Global.strSubStatusCode = arrPrimaryReasonCode[e.Position].ToString();
+                CyvoLio.database.Global.strSubStatusCode = arrSubStatusCode[e.Position].ToString();
                 CyvoLio.database.Global.spinnerSubStatusValue = new string[] { spinner.SelectedItem.ToString() };
             }
 
             public void spinnerWorkStatus_ItemSelected(object sender, AdapterView.ItemSelectedEventArgs e)
             {
                 Spinner spinner = (Spinner)sender;
-                CyvoLio.database.Global.strWorkStatusCode = arrSecReasonCode[e.Position].ToString();
+                CyvoLio.database.Global.strWorkStatusCode = arrWorkStatusCode[e.Position].ToString();
                 CyvoLio.database.Global.spinnerWorkStatusValue = new string[] { spinner.SelectedItem.ToString() };
 
                 if (intFirst != 0)
@@ -715,16 +715,16 @@ namespace CyvoLio.Screens
                 {
                     if (databaserow.Count > 0)
                     {
-                        arrPrimaryReasonCode = new string[databaserow.Count];
-                        arrPrimaryReasonName = new string[databaserow.Count];
+                        arrSubStatusCode = new string[databaserow.Count];
+                        arrSubStatusName = new string[databaserow.Count];
 
                         databaserow.MoveToFirst();
 
                         do
                         {
 
-                            arrPrimaryReasonName[i] = databaserow.GetString(databaserow.GetColumnIndexOrThrow("SubStatusName"));
-                            arrPrimaryReasonCode[i] = databaserow.GetString(databaserow.GetColumnIndexOrThrow("SubStatusCode"));
+                            arrSubStatusName[i] = databaserow.GetString(databaserow.GetColumnIndexOrThrow("SubStatusName"));
+                            arrSubStatusCode[i] = databaserow.GetString(databaserow.GetColumnIndexOrThrow("SubStatusCode"));
                             i++;
 
 
@@ -733,7 +733,7 @@ namespace CyvoLio.Screens
 
 
 
-                        ArrayAdapter<string> adap = new ArrayAdapter<string>(v.Context, Android.Resource.Layout.SimpleSpinnerItem, arrPrimaryReasonName);
+                        ArrayAdapter<string> adap = new ArrayAdapter<string>(v.Context, Android.Resource.Layout.SimpleSpinnerItem, arrSubStatusName);
 
                         adap.SetDropDownViewResource(Android.Resource.Layout.SimpleSpinnerDropDownItem);
 
@@ -751,16 +751,16 @@ namespace CyvoLio.Screens
                 {
                     if (databaserow.Count > 0)
                     {
-                        arrSecReasonCode = new string[databaserow.Count];
-                        arrSecReasonName = new string[databaserow.Count];
+                        arrWorkStatusCode = new string[databaserow.Count];
+                        arrWorkStatusName = new string[databaserow.Count];
 
                         databaserow.MoveToFirst();
 
                         do
                         {
 
-                            arrSecReasonName[i] = databaserow.GetString(databaserow.GetColumnIndexOrThrow("StatusName"));
-                            arrSecReasonCode[i] = databaserow.GetString(databaserow.GetColumnIndexOrThrow("StatusCode"));
+                            arrWorkStatusName[i] = databaserow.GetString(databaserow.GetColumnIndexOrThrow("StatusName"));
+                            arrWorkStatusCode[i] = databaserow.GetString(databaserow.GetColumnIndexOrThrow("StatusCode"));
                             i++;
 
 
@@ -769,7 +769,7 @@ namespace CyvoLio.Screens
 
 
 
-                        ArrayAdapter<string> adap = new ArrayAdapter<string>(v.Context, Android.Resource.Layout.SimpleSpinnerItem, arrSecReasonName);
+                        ArrayAdapter<string> adap = new ArrayAdapter<string>(v.Context, Android.Resource.Layout.SimpleSpinnerItem, arrWorkStatusName);
 
                         adap.SetDropDownViewResource(Android.Resource.Layout.SimpleSpinnerDropDownItem);
 
