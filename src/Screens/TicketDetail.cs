@@ -492,13 +492,13 @@ namespace CyvoLio.Screens
             }
             void lstPartName_Clicked(object sender, AdapterView.ItemClickEventArgs e)
             {
-                TextView primaryoutcode = e.View.FindViewById<TextView>(Resource.Id.textctrspinnerboostercode);
-                TextView primaryout = e.View.FindViewById<TextView>(Resource.Id.textctrspinnerbooster);
+                TextView txtReasonCode = e.View.FindViewById<TextView>(Resource.Id.textctrspinnerboostercode);
+                TextView txtReasonName = e.View.FindViewById<TextView>(Resource.Id.textctrspinnerbooster);
 
-                btnPrimaryReason.Text = primaryout.Text;
-                strPrimaryReasonCode = primaryoutcode.Text;
-                CyvoLio.database.Global.strPrimaryReasonCode = primaryoutcode.Text;
-                CyvoLio.database.Global.strPrimaryReasonName = primaryout.Text;
+                btnPrimaryReason.Text = txtReasonName.Text;
+                strPrimaryReasonCode = txtReasonCode.Text;
+                CyvoLio.database.Global.strPrimaryReasonCode = txtReasonCode.Text;
+                CyvoLio.database.Global.strPrimaryReasonName = txtReasonName.Text;
                 alertView.Dismiss();
 
             }
@@ -615,13 +615,13 @@ namespace CyvoLio.Screens
             }
             void lstPartName1_Clicked(object sender, AdapterView.ItemClickEventArgs e)
             {
-                TextView primaryoutcode = e.View.FindViewById<TextView>(Resource.Id.textctrspinnerboostercode);
-                TextView primaryout = e.View.FindViewById<TextView>(Resource.Id.textctrspinnerbooster);
+                TextView txtReasonCode = e.View.FindViewById<TextView>(Resource.Id.textctrspinnerboostercode);
+                TextView txtReasonName = e.View.FindViewById<TextView>(Resource.Id.textctrspinnerbooster);
 
-                btnSecondaryReason.Text = primaryout.Text;
-                strSecReasonCode = primaryoutcode.Text;
-                CyvoLio.database.Global.strSecondaryReasonCode = primaryoutcode.Text;
-                CyvoLio.database.Global.strSecondaryReasonName = primaryout.Text;
+                btnSecondaryReason.Text = txtReasonName.Text;
+                strSecReasonCode = txtReasonCode.Text;
+                CyvoLio.database.Global.strSecondaryReasonCode = txtReasonCode.Text;
+                CyvoLio.database.Global.strSecondaryReasonName = txtReasonName.Text;
                 alertView1.Dismiss();
             }
 
