@@ -48,7 +48,7 @@ namespace CyvoLio.Screens
             spType = FindViewById<Spinner>(Resource.Id.spType);
             lstTicket = FindViewById<ListView>(Resource.Id.lstSurvey);
             EditPendingCall.Enabled = false;
-            filSpinnerStatus();
+            filSpinnerArea();
             filSpinnerType();
 
             spType.ItemSelected += spType_ItemSelected;
@@ -142,7 +142,7 @@ namespace CyvoLio.Screens
         }
 
 
-        private void filSpinnerStatus()
+        private void filSpinnerArea()
         {
             ICursor icur = baseObj.fetchArea();
             int i = 0;

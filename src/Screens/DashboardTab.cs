@@ -151,7 +151,7 @@ namespace CyvoLio.Screens
 							lstAreaName.ItemClick += lstAreaName_Clicked;
 
 
-							filSpinnerStatus ();
+							filSpinnerArea ();
 
 							AlertDialog.Builder alert = new AlertDialog.Builder (v.Context);
 							alertView = alert.Create ();
@@ -200,14 +200,14 @@ namespace CyvoLio.Screens
 						}
 					}
 				} else {
-					filSpinnerStatus ();
+					filSpinnerArea ();
 				}
 			}
 			void lstAreaName_Clicked (object sender, AdapterView.ItemClickEventArgs e)
 			{
-				TextView metaltagid = e.View.FindViewById<TextView>(Resource.Id.altArea);
-				strArea = metaltagid.Text;
-				btnArea.Text = metaltagid.Text;
+				TextView txtArea = e.View.FindViewById<TextView>(Resource.Id.altArea);
+				strArea = txtArea.Text;
+				btnArea.Text = txtArea.Text;
 				Global.AREA = strArea;
 				alertView.Dismiss ();
 				GetCursorViewArea (strArea,strType);
@@ -247,7 +247,7 @@ namespace CyvoLio.Screens
 					GetCursorViewArea (strArea, strType);
 				}
 			}
-			private void filSpinnerStatus()
+			private void filSpinnerArea()
 			{
 				Android.Database.ICursor cs = baseObj.fetchArea();
 				if (cs != null)
