@@ -89,9 +89,9 @@ namespace CyvoLio.Screens
 				handlersOn = v;
 				spinnerWorkOrderType.ItemSelected += new EventHandler<Spinner.ItemSelectedEventArgs> (spinnerworkOrderTypeID_ItemSelected);
 				AutoCompleteModelCode.ItemClick += (sender, e) => {
-					var textView = (sender as AutoCompleteTextView).Text;
-					ModelNumber = textView;
-					setData (textView);
+					var modelCode = (sender as AutoCompleteTextView).Text;
+					ModelNumber = modelCode;
+					setData (modelCode);
 				};		
 				AutoCompleteModelCode.TextChanged += (sender, e) => {
 					
@@ -124,7 +124,7 @@ namespace CyvoLio.Screens
 						AlertDialog.Builder builder = new AlertDialog.Builder (v.Context);
 						builder.SetOnDismissListener(this);
 						builder.SetView(v1);
-						AlertDialog delDialog = null;
+						AlertDialog customerDialog = null;
 						btnSave.Click += (sender1, ee) => {
 							if(edittextCustCaseNo.Text.Length==0){
 								Toast.MakeText (v.Context, "Please fill Case NO.", ToastLength.Short).Show ();
@@ -153,12 +153,12 @@ namespace CyvoLio.Screens
 								database.Global.strSecondaryReasonCode="";
 								database.Global.strPrimaryReasonName="";
 								database.Global.strSecondaryReasonName="";
-								delDialog.Dismiss ();
+								customerDialog.Dismiss ();
 								setDataModel ();
 							}
 						};
-						delDialog = builder.Create();
-						delDialog.Show();
+						customerDialog = builder.Create();
+						customerDialog.Show();
 					}
 				};	
 				editTextWarrantyExpiryDate.Click += (sender, e) => {
@@ -172,7 +172,7 @@ namespace CyvoLio.Screens
 					Random r = new Random();
 					int n1 = r.Next(0, 10);
 					DateTime dateTime = System.DateTime.Now;
-					string yearString11 = dateTime.ToString("ddMMmmssfff");
+					string timeStamp = dateTime.ToString("ddMMmmssfff");
 					string o=""; 
 					switch (database.Global.DATAAREAID)
 					{
@@ -181,7 +181,7 @@ namespace CyvoLio.Screens
 					case "9200":  o = "SL"; break;
 
 					} 
-					caseNo = o +"Case-M"+yearString11+n1;
+					caseNo = o +"Case-M"+timeStamp+n1;
 					edittextCaseNo.Text=caseNo;
 					edittextCaseNo.Enabled=false;
 					editTextAssetID.Enabled=false;
@@ -314,8 +314,8 @@ namespace CyvoLio.Screens
 			}
 			public void OnDateSet(DatePicker view, int year, int month, int dayOfMonth) 
 			{
-				TextView editTextInvoiceDate=v.FindViewById<TextView>(Resource.Id.editTextWarrantyExpiryDate);
-				editTextInvoiceDate.Text=new DateTime(year, month + 1, dayOfMonth).ToString("yyyy-MM-dd");
+				TextView editTextExpiryDate=v.FindViewById<TextView>(Resource.Id.editTextWarrantyExpiryDate);
+				editTextExpiryDate.Text=new DateTime(year, month + 1, dayOfMonth).ToString("yyyy-MM-dd");
 				expiryDate=new DateTime(year, month + 1, dayOfMonth).ToString("yyyy-MM-dd");
 			}		
 
@@ -402,12 +402,12 @@ namespace CyvoLio.Screens
 						curModel.MoveToNext();
 
 						String ModelName=curModel.GetString(curModel.GetColumnIndexOrThrow("MODELNAME"));
-						String MODELCODE=curModel.GetString(curModel.GetColumnIndexOrThrow("EQUIPMENTGROUPCODE"));
+						String EQUIPMENTGROUPCODE=curModel.GetString(curModel.GetColumnIndexOrThrow("EQUIPMENTGROUPCODE"));
 						String EQUIPMENTNAME=curModel.GetString(curModel.GetColumnIndexOrThrow("EQUIPMENTNAME"));
 						editTextEquipmentName.Text=EQUIPMENTNAME;
 						editTextEquipmentName.Enabled=false;
 						editTextModelDescription.Text=ModelName;
-						edittextEquipmentGroupCode.Text=MODELCODE;
+						edittextEquipmentGroupCode.Text=EQUIPMENTGROUPCODE;
 						editTextModelDescription.Enabled=false;
 						edittextEquipmentGroupCode.Enabled=false;					
 						curModel.Close();
@@ -517,7 +517,7 @@ namespace CyvoLio.Screens
 				Random r = new Random();
 				int n1 = r.Next(0, 10);
 				DateTime dateTime = System.DateTime.Now;
-				string yearString11 = dateTime.ToString("ddMMmmssfff");
+				string timeStamp = dateTime.ToString("ddMMmmssfff");
 				string o=""; 
 				switch (database.Global.DATAAREAID)
 				{
@@ -526,7 +526,7 @@ namespace CyvoLio.Screens
 				case "9200":  o = "SL"; break;
 
 				} 
-				caseNo = o +"Case-M"+yearString11+n1;
+				caseNo = o +"Case-M"+timeStamp+n1;
 				if (database.Global.isMobile == true) {
 					edittextCaseNo.Text = database.Global.strCurrentTicketNo;
 				} else {
@@ -545,16 +545,16 @@ namespace CyvoLio.Screens
 					int i = 0;
 					if (cur1 != null && cur1.Count > 0)
 					{
-						arArea = new String[cur1.Count];
+						arModelCode = new String[cur1.Count];
 						cur1.MoveToFirst();
 
 						do
 						{
-							arArea[i] = cur1.GetString(cur1.GetColumnIndexOrThrow("MODELCODE"));
+							arModelCode[i] = cur1.GetString(cur1.GetColumnIndexOrThrow("MODELCODE"));
 							i++;
 						}
 						while (cur1.MoveToNext());
-						AutoCompleteModelCode.Adapter = new AutoAdapter (Activity, Android.Resource.Layout.SimpleSpinnerItem, arArea);
+						AutoCompleteModelCode.Adapter = new AutoAdapter (Activity, Android.Resource.Layout.SimpleSpinnerItem, arModelCode);
 						AutoCompleteModelCode.Threshold = 1;
 					}
 					if (cur1 != null)
@@ -566,7 +566,7 @@ namespace CyvoLio.Screens
 				Random r = new Random();
 				int n1 = r.Next(0, 10);
 				DateTime dateTime = System.DateTime.Now;
-				string yearString11 = dateTime.ToString("ddMMmmssfff");
+				string timeStamp = dateTime.ToString("ddMMmmssfff");
 				String o="";
 				switch (database.Global.DATAAREAID)
 				{
@@ -575,7 +575,7 @@ namespace CyvoLio.Screens
 				case "9200":  o = "SL"; break;
 
 				} 
-				caseNo = o +"Case-M"+yearString11+n1;
+				caseNo = o +"Case-M"+timeStamp+n1;
 				if (database.Global.isMobile == true) {
 					edittextCaseNo.Text = database.Global.strCurrentTicketNo;
 				} else {
@@ -585,7 +585,7 @@ namespace CyvoLio.Screens
 				editTextAssetID.Enabled=false;
 			}
 
-			private			string[] arArea;
+			private			string[] arModelCode;
 		}
 
 	}
