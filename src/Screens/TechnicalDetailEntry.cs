@@ -198,25 +198,25 @@ namespace CyvoLio.Screens
                 Android.Locations.Location locationgps = locationManager.GetLastKnownLocation(LocationManager.GpsProvider);
                 if (locationgps != null)
                 {
-                    double val1 = locationgps.Latitude;
-                    double val = locationgps.Longitude;
-                    editTextLat.Text = val1.ToString();
-                    editTextLong.Text = val.ToString();  //this will give you last known user location ..
-                    strLat = val1.ToString();
-                    strLong = val.ToString();
+                    double latitude = locationgps.Latitude;
+                    double longitude = locationgps.Longitude;
+                    editTextLat.Text = latitude.ToString();
+                    editTextLong.Text = longitude.ToString();  //this will give you last known user location ..
+                    strLat = latitude.ToString();
+                    strLong = longitude.ToString();
                 }
                 else {
 
                     locationgps = locationManager.GetLastKnownLocation(LocationManager.NetworkProvider);
                     if (locationgps != null)
                     {
-                        double val1 = locationgps.Latitude;
-                        double val = locationgps.Longitude;
-                        editTextLat.Text = val1.ToString();
-                        editTextLong.Text = val.ToString();  //this will give you last known user location ..
+                        double latitude = locationgps.Latitude;
+                        double longitude = locationgps.Longitude;
+                        editTextLat.Text = latitude.ToString();
+                        editTextLong.Text = longitude.ToString();  //this will give you last known user location ..
 
-                        strLat = val1.ToString();
-                        strLong = val.ToString();
+                        strLat = latitude.ToString();
+                        strLong = longitude.ToString();
 
                     }
                 }
@@ -861,24 +861,24 @@ namespace CyvoLio.Screens
                 do
                 {
                     string str = cursordata.GetString(cursordata.GetColumnIndexOrThrow("TicketId"));
-                    var strmsg = str.Substring(str.Length - 2);
-                    if (strmsg =="01")
+                    var strImageValue = str.Substring(str.Length - 2);
+                    if (strImageValue =="01")
                     {
                         btnImage.SetBackgroundColor(Android.Graphics.Color.Green);
                     }
-                    if (strmsg == "02")
+                    if (strImageValue == "02")
                     {
                         btnImage1.SetBackgroundColor(Android.Graphics.Color.Green);
                     }
-                    if (strmsg == "03")
+                    if (strImageValue == "03")
                     {
                         btnImage2.SetBackgroundColor(Android.Graphics.Color.Green);
                     }
-                    if (strmsg == "04")
+                    if (strImageValue == "04")
                     {
                         btnImage3.SetBackgroundColor(Android.Graphics.Color.Green);
                     }
-                    if (strmsg == "05")
+                    if (strImageValue == "05")
                     {
                         btnImage4.SetBackgroundColor(Android.Graphics.Color.Green);
                     }
