@@ -189,9 +189,9 @@ namespace CyvoLio.Screens
 
         void lstTicket_Clicked(Object sender, AdapterView.ItemClickEventArgs e)
         {
-            TextView txtDealerId = e.View.FindViewById<TextView>(Resource.Id.txtDealerName);
+            TextView txtTicketId = e.View.FindViewById<TextView>(Resource.Id.txtDealerName);
             Intent intent = new Intent(this, typeof(Tab));
-            Global.strCurrentTicketNo = txtDealerId.Text;
+            Global.strCurrentTicketNo = txtTicketId.Text;
             Global.strPrimaryReasonCode = "";
             Global.strSecondaryReasonCode = "";
             Global.metal = "";

@@ -308,9 +308,9 @@ namespace CyvoLio.Screens
 			// Ticket List Click
 			void lstTicket_Clicked (object sender, AdapterView.ItemClickEventArgs e)
 			{
-				TextView v = e.View.FindViewById<TextView>(Resource.Id.altName);
+				TextView txtTicketId = e.View.FindViewById<TextView>(Resource.Id.altName);
 				Intent i = new Intent (this.v.Context, typeof(Tab));
-				Global.strCurrentTicketNo = Convert.ToString (v.Text);
+				Global.strCurrentTicketNo = Convert.ToString (txtTicketId.Text);
 				Global.strPrimaryReasonCode = "";
 				Global.strSecondaryReasonCode = "";
 				Global.strPrimaryReasonName = "";
