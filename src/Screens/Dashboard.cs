@@ -48,7 +48,7 @@ namespace CyvoLio.Screens
             spType = FindViewById<Spinner>(Resource.Id.spType);
             lstTicket = FindViewById<ListView>(Resource.Id.lstSurvey);
             EditPendingCall.Enabled = false;
-            filSpinnerStatus();
+            filSpinnerArea();
             filSpinnerType();
 
             spType.ItemSelected += spType_ItemSelected;
@@ -142,7 +142,7 @@ namespace CyvoLio.Screens
         }
 
 
-        private void filSpinnerStatus()
+        private void filSpinnerArea()
         {
             ICursor icur = baseObj.fetchArea();
             int i = 0;
@@ -189,9 +189,9 @@ namespace CyvoLio.Screens
 
         void lstTicket_Clicked(Object sender, AdapterView.ItemClickEventArgs e)
         {
-            TextView txtDealerId = e.View.FindViewById<TextView>(Resource.Id.txtDealerName);
+            TextView txtTicketId = e.View.FindViewById<TextView>(Resource.Id.txtDealerName);
             Intent intent = new Intent(this, typeof(Tab));
-            Global.strCurrentTicketNo = txtDealerId.Text;
+            Global.strCurrentTicketNo = txtTicketId.Text;
             Global.strPrimaryReasonCode = "";
             Global.strSecondaryReasonCode = "";
             Global.metal = "";

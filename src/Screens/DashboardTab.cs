@@ -60,7 +60,6 @@ namespace CyvoLio.Screens
 			Button btnArea;
 			database baseObj = new database();
 			string strArea = "";
-			string barcode="";
 			string strType="";
 			EditText edittextSearchName;
 			ListView lstAreaName;
@@ -139,7 +138,7 @@ namespace CyvoLio.Screens
 					lstTicket.ItemClick += lstTicket_Clicked;
 					btnArea.Click += delegate(object sender, EventArgs e) {
 						try {
-							var promptsView1 = ((Activity) Activity).LayoutInflater.Inflate (Resource.Layout.SearchListView, null);
+							var promptsView1 = Activity.LayoutInflater.Inflate (Resource.Layout.SearchListView, null);
 
 							edittextSearchName = promptsView1.FindViewById<EditText> (Resource.Id.edittextSearchName);
 							lstAreaName = promptsView1.FindViewById<ListView> (Resource.Id.listSearchName);
@@ -152,7 +151,7 @@ namespace CyvoLio.Screens
 							lstAreaName.ItemClick += lstAreaName_Clicked;
 
 
-							filSpinnerStatus ();
+							filSpinnerArea ();
 
 							AlertDialog.Builder alert = new AlertDialog.Builder (v.Context);
 							alertView = alert.Create ();
@@ -163,7 +162,7 @@ namespace CyvoLio.Screens
 					};
 				} catch (Exception ex) {
 
-					Toast.MakeText (v.Context, ex.Message.ToString (), ToastLength.Long).Show ();
+					Toast.MakeText (v.Context, ex.Message, ToastLength.Long).Show ();
 				}
 
 			}
@@ -201,14 +200,14 @@ namespace CyvoLio.Screens
 						}
 					}
 				} else {
-					filSpinnerStatus ();
+					filSpinnerArea ();
 				}
 			}
 			void lstAreaName_Clicked (object sender, AdapterView.ItemClickEventArgs e)
 			{
-				TextView metaltagid = e.View.FindViewById<TextView>(Resource.Id.altArea);
-				strArea = metaltagid.Text;
-				btnArea.Text = metaltagid.Text;
+				TextView txtArea = e.View.FindViewById<TextView>(Resource.Id.altArea);
+				strArea = txtArea.Text;
+				btnArea.Text = txtArea.Text;
 				Global.AREA = strArea;
 				alertView.Dismiss ();
 				GetCursorViewArea (strArea,strType);
@@ -248,7 +247,7 @@ namespace CyvoLio.Screens
 					GetCursorViewArea (strArea, strType);
 				}
 			}
-			private void filSpinnerStatus()
+			private void filSpinnerArea()
 			{
 				Android.Database.ICursor cs = baseObj.fetchArea();
 				if (cs != null)
@@ -309,9 +308,9 @@ namespace CyvoLio.Screens
 			// Ticket List Click
 			void lstTicket_Clicked (object sender, AdapterView.ItemClickEventArgs e)
 			{
-				TextView v = e.View.FindViewById<TextView>(Resource.Id.altName);
+				TextView txtTicketId = e.View.FindViewById<TextView>(Resource.Id.altName);
 				Intent i = new Intent (this.v.Context, typeof(Tab));
-				Global.strCurrentTicketNo = Convert.ToString (v.Text);
+				Global.strCurrentTicketNo = Convert.ToString (txtTicketId.Text);
 				Global.strPrimaryReasonCode = "";
 				Global.strSecondaryReasonCode = "";
 				Global.strPrimaryReasonName = "";

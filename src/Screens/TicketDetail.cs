@@ -75,16 +75,15 @@ namespace CyvoLio.Screens
             EditText editTextStatus;
 
             EditText editTextOwner;
-            ICursor cursor;
             Spinner spinnerCaseSolved;
 
             EditText editTextOTP;
             Button btnPrimaryReason;
             Button btnSecondaryReason;
-            string[] arrPrimaryReasonName;
-            string[] arrPrimaryReasonCode;
-            string[] arrSecReasonName;
-            string[] arrSecReasonCode;
+            string[] arrSubStatusName;
+            string[] arrSubStatusCode;
+            string[] arrWorkStatusName;
+            string[] arrWorkStatusCode;
             string[] arName;
             string[] arCode;
 
@@ -92,11 +91,8 @@ namespace CyvoLio.Screens
             EditText edittextmetal;
 
 
-            bool flag;
-            int i;
             string strPrimaryReasonCode;
             string strSecReasonCode;
-            string strCaseSolved;
 
             EditText edittextSearchName;
             ListView lstPartName;
@@ -256,8 +252,8 @@ namespace CyvoLio.Screens
                             string strSubStatusCode = databaserowTicket.GetString(databaserowTicket.GetColumnIndexOrThrow("SubStatusCode"));
                             string strWorkStatusCode = databaserowTicket.GetString(databaserowTicket.GetColumnIndexOrThrow("StatusCode"));
 
-                            spinnerWorkStatus.SetSelection(getIndexar(arrSecReasonCode, strWorkStatusCode));
-                            spinnerSubStatus.SetSelection(getIndexar(arrPrimaryReasonCode, strSubStatusCode));
+                            spinnerWorkStatus.SetSelection(getIndexar(arrWorkStatusCode, strWorkStatusCode));
+                            spinnerSubStatus.SetSelection(getIndexar(arrSubStatusCode, strSubStatusCode));
                             spinnerCaseSolved.SetSelection(getIndexar(arCode, strCaseSolv));
 
                             CyvoLio.database.Global.strSubStatusCode = databaserowTicket.GetString(databaserowTicket.GetColumnIndexOrThrow("SubStatusCode"));
@@ -283,8 +279,8 @@ namespace CyvoLio.Screens
 
                             btnPrimaryReason.Text = CyvoLio.database.Global.strPrimaryReasonName;
                             btnSecondaryReason.Text = CyvoLio.database.Global.strSecondaryReasonName;
-                            arrPrimaryReasonCode = new string[] { CyvoLio.database.Global.strSubStatusCode };
-                            arrSecReasonCode = new string[] { CyvoLio.database.Global.strWorkStatusCode };
+                            arrSubStatusCode = new string[] { CyvoLio.database.Global.strSubStatusCode };
+                            arrWorkStatusCode = new string[] { CyvoLio.database.Global.strWorkStatusCode };
 
 
 
@@ -315,9 +311,7 @@ namespace CyvoLio.Screens
                                 editTextCallinDateTime.Text = detail.GetString(detail.GetColumnIndexOrThrow("TicketCreatedDateTime"));
                                 editTextStatus.Text = detail.GetString(detail.GetColumnIndexOrThrow("Status"));
 
-                                string strPlanningStarDateTime = baseObj.fetchWorkOrderType();
-
-                                editWorkOrderType.Text = strPlanningStarDateTime;
+                                editWorkOrderType.Text = baseObj.fetchWorkOrderType();
                             }
                             else
                             {
@@ -498,13 +492,13 @@ namespace CyvoLio.Screens
             }
             void lstPartName_Clicked(object sender, AdapterView.ItemClickEventArgs e)
             {
-                TextView primaryoutcode = e.View.FindViewById<TextView>(Resource.Id.textctrspinnerboostercode) as TextView;
-                TextView primaryout = e.View.FindViewById<TextView>(Resource.Id.textctrspinnerbooster) as TextView;
+                TextView txtReasonCode = e.View.FindViewById<TextView>(Resource.Id.textctrspinnerboostercode);
+                TextView txtReasonName = e.View.FindViewById<TextView>(Resource.Id.textctrspinnerbooster);
 
-                btnPrimaryReason.Text = primaryout.Text;
-                strPrimaryReasonCode = primaryoutcode.Text;
-                CyvoLio.database.Global.strPrimaryReasonCode = primaryoutcode.Text;
-                CyvoLio.database.Global.strPrimaryReasonName = primaryout.Text;
+                btnPrimaryReason.Text = txtReasonName.Text;
+                strPrimaryReasonCode = txtReasonCode.Text;
+                CyvoLio.database.Global.strPrimaryReasonCode = txtReasonCode.Text;
+                CyvoLio.database.Global.strPrimaryReasonName = txtReasonName.Text;
                 alertView.Dismiss();
 
             }
@@ -621,13 +615,13 @@ namespace CyvoLio.Screens
             }
             void lstPartName1_Clicked(object sender, AdapterView.ItemClickEventArgs e)
             {
-                TextView primaryoutcode = e.View.FindViewById<TextView>(Resource.Id.textctrspinnerboostercode) as TextView;
-                TextView primaryout = e.View.FindViewById<TextView>(Resource.Id.textctrspinnerbooster) as TextView;
+                TextView txtReasonCode = e.View.FindViewById<TextView>(Resource.Id.textctrspinnerboostercode);
+                TextView txtReasonName = e.View.FindViewById<TextView>(Resource.Id.textctrspinnerbooster);
 
-                btnSecondaryReason.Text = primaryout.Text;
-                strSecReasonCode = primaryoutcode.Text;
-                CyvoLio.database.Global.strSecondaryReasonCode = primaryoutcode.Text;
-                CyvoLio.database.Global.strSecondaryReasonName = primaryout.Text;
+                btnSecondaryReason.Text = txtReasonName.Text;
+                strSecReasonCode = txtReasonCode.Text;
+                CyvoLio.database.Global.strSecondaryReasonCode = txtReasonCode.Text;
+                CyvoLio.database.Global.strSecondaryReasonName = txtReasonName.Text;
                 alertView1.Dismiss();
             }
 
@@ -685,14 +679,14 @@ namespace CyvoLio.Screens
             public void spinnerSubStatus_ItemSelected(object sender, AdapterView.ItemSelectedEventArgs e)
             {
                 Spinner spinner = (Spinner)sender;
-                CyvoLio.database.Global.strSubStatusCode = arrPrimaryReasonCode[e.Position].ToString();
+                CyvoLio.database.Global.strSubStatusCode = arrSubStatusCode[e.Position].ToString();
                 CyvoLio.database.Global.spinnerSubStatusValue = new string[] { spinner.SelectedItem.ToString() };
             }
 
             public void spinnerWorkStatus_ItemSelected(object sender, AdapterView.ItemSelectedEventArgs e)
             {
                 Spinner spinner = (Spinner)sender;
-                CyvoLio.database.Global.strWorkStatusCode = arrSecReasonCode[e.Position].ToString();
+                CyvoLio.database.Global.strWorkStatusCode = arrWorkStatusCode[e.Position].ToString();
                 CyvoLio.database.Global.spinnerWorkStatusValue = new string[] { spinner.SelectedItem.ToString() };
 
                 if (intFirst != 0)
@@ -721,16 +715,16 @@ namespace CyvoLio.Screens
                 {
                     if (databaserow.Count > 0)
                     {
-                        arrPrimaryReasonCode = new string[databaserow.Count];
-                        arrPrimaryReasonName = new string[databaserow.Count];
+                        arrSubStatusCode = new string[databaserow.Count];
+                        arrSubStatusName = new string[databaserow.Count];
 
                         databaserow.MoveToFirst();
 
                         do
                         {
 
-                            arrPrimaryReasonName[i] = databaserow.GetString(databaserow.GetColumnIndexOrThrow("SubStatusName"));
-                            arrPrimaryReasonCode[i] = databaserow.GetString(databaserow.GetColumnIndexOrThrow("SubStatusCode"));
+                            arrSubStatusName[i] = databaserow.GetString(databaserow.GetColumnIndexOrThrow("SubStatusName"));
+                            arrSubStatusCode[i] = databaserow.GetString(databaserow.GetColumnIndexOrThrow("SubStatusCode"));
                             i++;
 
 
@@ -739,7 +733,7 @@ namespace CyvoLio.Screens
 
 
 
-                        ArrayAdapter<string> adap = new ArrayAdapter<string>(v.Context, Android.Resource.Layout.SimpleSpinnerItem, arrPrimaryReasonName);
+                        ArrayAdapter<string> adap = new ArrayAdapter<string>(v.Context, Android.Resource.Layout.SimpleSpinnerItem, arrSubStatusName);
 
                         adap.SetDropDownViewResource(Android.Resource.Layout.SimpleSpinnerDropDownItem);
 
@@ -757,16 +751,16 @@ namespace CyvoLio.Screens
                 {
                     if (databaserow.Count > 0)
                     {
-                        arrSecReasonCode = new string[databaserow.Count];
-                        arrSecReasonName = new string[databaserow.Count];
+                        arrWorkStatusCode = new string[databaserow.Count];
+                        arrWorkStatusName = new string[databaserow.Count];
 
                         databaserow.MoveToFirst();
 
                         do
                         {
 
-                            arrSecReasonName[i] = databaserow.GetString(databaserow.GetColumnIndexOrThrow("StatusName"));
-                            arrSecReasonCode[i] = databaserow.GetString(databaserow.GetColumnIndexOrThrow("StatusCode"));
+                            arrWorkStatusName[i] = databaserow.GetString(databaserow.GetColumnIndexOrThrow("StatusName"));
+                            arrWorkStatusCode[i] = databaserow.GetString(databaserow.GetColumnIndexOrThrow("StatusCode"));
                             i++;
 
 
@@ -775,7 +769,7 @@ namespace CyvoLio.Screens
 
 
 
-                        ArrayAdapter<string> adap = new ArrayAdapter<string>(v.Context, Android.Resource.Layout.SimpleSpinnerItem, arrSecReasonName);
+                        ArrayAdapter<string> adap = new ArrayAdapter<string>(v.Context, Android.Resource.Layout.SimpleSpinnerItem, arrWorkStatusName);
 
                         adap.SetDropDownViewResource(Android.Resource.Layout.SimpleSpinnerDropDownItem);
 
@@ -910,7 +904,7 @@ namespace CyvoLio.Screens
                 catch (Exception ex)
                 {
 
-                    Android.Widget.Toast.MakeText(v.Context, ex.Message.ToString(), ToastLength.Long).Show();
+                    Android.Widget.Toast.MakeText(v.Context, ex.Message, ToastLength.Long).Show();
                 }
 
             }
@@ -965,7 +959,7 @@ namespace CyvoLio.Screens
                 catch (Exception ex)
                 {
 
-                    Android.Widget.Toast.MakeText(v.Context, ex.Message.ToString(), ToastLength.Long).Show();
+                    Android.Widget.Toast.MakeText(v.Context, ex.Message, ToastLength.Long).Show();
                 }
 
             }
